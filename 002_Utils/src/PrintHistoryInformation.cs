@@ -15,10 +15,7 @@ namespace Utils
         public string RealPrintTime { get; set; }
         public string PrintedLayers { get; set; }
         public string PrintedLines { get; set; }
-        /// <summary>
-        /// The only field here; the other columns are properties.
-        /// </summary>
-        public string PrintedScreenBitmap;
+        public string PrintedScreenBitmap { get; set; }
 
         /// <summary>
         /// Only the part, description, times and source file are cleared; estimated and actual

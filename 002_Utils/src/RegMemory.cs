@@ -125,8 +125,7 @@ namespace Utils
                     case "JPG":
                     case "JPEG":
                     case "TIF":
-                    // All raster image names share one list. The save switch has no HYBMP case, so
-                    // a HYBMP save falls to the unsupported list instead.
+                    // All raster image names share one list.
                     case "PNG":
                     case "BMP":
                     case "HYBMP":
@@ -307,9 +306,7 @@ namespace Utils
             TSMIchild = new ToolStripMenuItem();
             TSMIchild.Name = "OPEN NEW." + name;
             TSMIchild.Tag = new Dictionary<string, object> { { "actionType", type }, { "path", name } };
-            // This compares against "ImageFolder", while the enum value used elsewhere is
-            // IMGFOLDER, so this branch matches only if an enum member has that exact name.
-            if (name == "ImageFolder")
+            if (name == "IMGFOLDER")
             {
                 TSMIchild.Text = "Open Image Sequence Folder";
             }
@@ -368,7 +365,7 @@ namespace Utils
                 case ActionFileTypes.STL:
                     im = Utils.Properties.Resources.file_stl_highlight;
                     break;
-                case ActionFileTypes.STP:
+                case ActionFileTypes.STEP:
                     im = Utils.Properties.Resources.file_step_highlight;
                     break;
                 case ActionFileTypes.PCD:
@@ -490,13 +487,12 @@ namespace Utils
         #endregion
 
         /// <summary>
-        /// Records a file or folder in the recent list for its type and returns false only for an
-        /// existing path that is not a file or folder.
+        /// Records a file or folder in the recent list for its type and returns false for a path
+        /// that is not an existing file or folder.
         /// </summary>
         public static bool RegisterFileToOpen(string FileToRegeister, ActionFileTypes type = ActionFileTypes.NONE)
         {
-            // File.GetAttributes throws for a path that does not exist, so the later File.Exists
-            // check only matters when the call succeeds, not for missing paths.
+            if (!File.Exists(FileToRegeister) && !Directory.Exists(FileToRegeister)) return false;
             FileAttributes fileAtt = File.GetAttributes(FileToRegeister);
             if ((fileAtt & FileAttributes.Directory) == FileAttributes.Directory)
             {
@@ -585,6 +581,7 @@ namespace Utils
                 case "STL":
                     Settings1.Default.RecentStlFileNames = fileString;
                     break;
+                case "STEP":
                 case "STP":
                     Settings1.Default.RecentStepFileNames = fileString;
                     break;
@@ -609,6 +606,9 @@ namespace Utils
                 case "NC":
                     Settings1.Default.RecentNCFileNames = fileString;
                     break;
+                case "PLY":
+                    Settings1.Default.RecentPlyFileNames = fileString;
+                    break;
                 case "HYTXT":
                     Settings1.Default.RecentFontFileNames = fileString;
                     break;
@@ -624,6 +624,7 @@ namespace Utils
                 case "TIF":
                 case "PNG":
                 case "BMP":
+                case "HYBMP":
                     Settings1.Default.RecentHyBitmapFileNames = fileString;
                     break;
                 case "PCD":
@@ -694,7 +695,7 @@ namespace Utils
                     type = ActionFileTypes.GBR;
                     break;
                 case "STP":
-                    type = ActionFileTypes.STP;
+                    type = ActionFileTypes.STEP;
                     break;
                 case "TXT":
                     type = ActionFileTypes.TXT;
@@ -892,7 +893,7 @@ namespace Utils
         /// <summary>
         /// A maximized window saves its restore bounds, so un-maximizing returns to the last normal
         /// size. The trailing '|' is always written, so with state off the string has 5 parts and
-        /// the last one is empty.
+        /// the last one is empty, which StringToWindowPos reads as Normal.
         /// </summary>
         public static string WindowPosSizeToString(Form f, bool state)
         {
@@ -962,7 +963,7 @@ namespace Utils
 
             string state = "Normal";
             // Only the 3- and 5-part forms carry a state; the others default to Normal.
-            if (p.Length == 3 || p.Length == 5) state = p[p.Length - 1];
+            if ((p.Length == 3 || p.Length == 5) && p[p.Length - 1] != "") state = p[p.Length - 1];
 
             if (state == "Normal")
             {

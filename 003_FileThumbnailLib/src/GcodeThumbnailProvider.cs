@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Runtime.InteropServices;
 using SharpShell.Attributes;
 using SharpShell.SharpThumbnailHandler;
 using System.Windows;
@@ -11,6 +12,8 @@ using HelixToolkit.Wpf;
 
 namespace FileThumbnailLib
 {
+    [ComVisible(true)]
+    [COMServerAssociation(AssociationType.FileExtension, ".gcode")]
     public class GcodeThumbnailProvider : SharpThumbnailHandler
     {
         /// <summary>

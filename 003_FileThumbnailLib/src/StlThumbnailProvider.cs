@@ -10,6 +10,7 @@ using FileThumbnailLib.Properties;
 using System.Windows.Media.Media3D;
 using System.Windows.Controls;
 using System.Threading;
+using System.Globalization;
 
 using HelixToolkit.Wpf;
 
@@ -38,12 +39,12 @@ namespace FileThumbnailLib
             // than two spaces throws. A field that does not parse becomes 0.
             s = s.Trim();
             int n = s.IndexOf(' '); if (n < 0) throw new Exception("Format error");
-            float.TryParse(s.Substring(0, n), out x);
+            float.TryParse(s.Substring(0, n), NumberStyles.Float, CultureInfo.InvariantCulture, out x);
             s = s.Substring(n).Trim();
             n = s.IndexOf(' '); if (n < 0) throw new Exception("Format error");
-            float.TryParse(s.Substring(0, n), out y);
+            float.TryParse(s.Substring(0, n), NumberStyles.Float, CultureInfo.InvariantCulture, out y);
             s = s.Substring(n).Trim();
-            float.TryParse(s, out z);
+            float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out z);
             return true;
         }
 
@@ -65,7 +66,8 @@ namespace FileThumbnailLib
             // example, 2 triangles give exactly 184 bytes. Any other length is treated as text.
             if (stream.Length != (84 + nCount * 50))
             {
-                // TEXT FILE
+                // TEXT FILE: go back over the 84 bytes already read as header and count.
+                stream.Seek(0, SeekOrigin.Begin);
                 StreamReader sr = new StreamReader(stream);
                 String szFile = sr.ReadToEnd();
 

@@ -176,6 +176,15 @@ namespace Repetrel
         /// The GB can motor
         /// </summary>
         [Description("Can_Motor")] GBCanMotor,                         // 41     New CAN Motor
+        /// <summary>
+        /// The head types the print panel's head tiles are set to (PrintPanel.2.Designer.cs, PrintPanel.6.cs).
+        /// </summary>
+        [Description("HeatBed")] HeatBed,                              // 42     Hot bed tile
+        [Description("Standard_Head")] Standard_Head,                  // 43     Standard print head tile
+        [Description("BULLDOG")] BULLDOG,                              // 44
+        [Description("KEYENCE")] KEYENCE,                              // 45
+        [Description("QUATTRO")] QUATTRO,                              // 46
+        [Description("SPINDLE")] SPINDLE,                              // 47
     };
 
     /// <summary>

@@ -243,7 +243,7 @@ namespace PelvaVo
 				{
 					Rtb.SelectionStart = 0;
 					Rtb.SelectionLength = Rtb.Text.Length / 2;
-					Rtb.SelectedRtf.Remove( Rtb.SelectionStart, Rtb.SelectionLength );
+					Rtb.SelectedText = "";
 					// Exceptions while trimming are swallowed so that logging never throws into
 					// the caller.
 					Rtb.SelectionStart = Rtb.Text.Length - 1;
@@ -2143,9 +2143,6 @@ namespace PelvaVo
 					return false;
 
 				SafeLoader.Load( NudMaxLinesToDisplay, S[i] );
-				i++;
-				if( i == S.Length )
-					return false;
 				return true;
 			}
 			catch( Exception )

@@ -409,7 +409,7 @@ namespace PelvaVo
                 int green = ParseInt(colorData[1]);
                 int blue = ParseInt(colorData[2]);
                 int alpha = ParseInt(colorData[3]);
-                return Color.FromArgb(red, green, blue, alpha);
+                return Color.FromArgb(alpha, red, green, blue);
             }
             catch (Exception e)
             {

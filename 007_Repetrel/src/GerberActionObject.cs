@@ -177,8 +177,7 @@ namespace Repetrel
                         T4G.actionObject = this;
                         T4G.LineColor = p.MyColor;
                         T4G.Visible = true;
-                        // j is never incremented in this loop, so every element gets Index 0.
-                        T4G.Index = j;
+                        T4G.Index = j++;
                         T4G.IsOutline = PLS.IsOutline();
 
                         T4G.ControlPoints = new List<Point3D>();

@@ -10,8 +10,6 @@ using PelvaVo;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 using Repetrel.Properties;
-using Triangle;
-using Triangle.Meshing.Iterators;
 
 namespace Repetrel
 {
@@ -61,6 +59,7 @@ namespace Repetrel
 
         public bool showTemp = false;
 
+        [System.Xml.Serialization.XmlIgnore]
         public Bitmap textureBitmap = null;
 
         Utils.StlObject PointStl = new Utils.StlObject();

@@ -62,7 +62,7 @@ namespace Repetrel
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
 
-            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.FontFileHistory, ActionFileTypes.HYTEXT);
+            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.FontFileHistory, ActionFileTypes.HYTXT);
         }
         /// <summary>
         /// Creates the projects folder if it is missing, even when the dialog is then cancelled.
@@ -76,7 +76,7 @@ namespace Repetrel
             {
                 Directory.CreateDirectory(InstallationProjectsPath);
             }
-            String initialPath = RegMemory.GetLastdirectoryUsed(ActionFileTypes.HYTEXT);
+            String initialPath = RegMemory.GetLastdirectoryUsed(ActionFileTypes.HYTXT);
             if (Directory.Exists(initialPath))
             {
                 openFileDialog.InitialDirectory = initialPath;
@@ -89,7 +89,7 @@ namespace Repetrel
                 {
                     CreateTextObject(openFileDialog.FileName, true, false); // user opened .hytxt file
                 }
-                RegMemory.SaveToRecentFileHistory(openFileDialog.FileName, ActionFileTypes.HYTEXT);
+                RegMemory.SaveToRecentFileHistory(openFileDialog.FileName, ActionFileTypes.HYTXT);
 
             }
             else
@@ -422,7 +422,7 @@ namespace Repetrel
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
 
-            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.PictureFileHistory, ActionFileTypes.PICTURE);
+            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.PictureFileHistory, ActionFileTypes.BMP);
         }
 
         private void TSBFileOperations_Click(object sender, EventArgs e)

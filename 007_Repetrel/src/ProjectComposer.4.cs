@@ -453,7 +453,7 @@ namespace Repetrel
 				case Utils.ActionFileTypes.GCODE:
 					openGCodeandAdd2Treeview();
 					break;
-				case Utils.ActionFileTypes.PCD:
+				case Utils.ActionFileTypes.PCODE:
 					openPCodeandAdd2Treeview();
 					break;
 				case Utils.ActionFileTypes.CNC:
@@ -479,7 +479,7 @@ namespace Repetrel
 				case Utils.ActionFileTypes.SHELLTXT:
 					openShellTEXTandAdd2Treeview();
 					break;
-				case Utils.ActionFileTypes.HYPRJ:
+				case Utils.ActionFileTypes.HYPROJ:
 					OpenandLoadProject(""); break;
 				case Utils.ActionFileTypes.PNG:
 					openBitMapandAdd2Treeview();
@@ -487,7 +487,7 @@ namespace Repetrel
 				case Utils.ActionFileTypes.PDF:
 					openPDFandAdd2Treeview();
 					break;
-				case Utils.ActionFileTypes.PCLOUD:
+				case Utils.ActionFileTypes.PCD:
 					openPCDandAdd2Treeview();
 					break;
 				case Utils.ActionFileTypes.HYBMP:
@@ -548,7 +548,7 @@ namespace Repetrel
 			case Utils.ActionFileTypes.GCODE:
 				openGCodeandAdd2Treeview(fullFileName, 0f, 0f, 0f);
 				break;
-			case Utils.ActionFileTypes.PCD:
+			case Utils.ActionFileTypes.PCODE:
 				openPCodeandAdd2Treeview(fullFileName);
 				break;
 			case Utils.ActionFileTypes.CNC:
@@ -569,7 +569,7 @@ namespace Repetrel
 			case Utils.ActionFileTypes.SHELLTXT:
 				openShellTEXTandAdd2Treeview(fullFileName);
 				break;
-			case Utils.ActionFileTypes.HYPRJ:
+			case Utils.ActionFileTypes.HYPROJ:
 				OpenandLoadProject(fullFileName); break;
 			case Utils.ActionFileTypes.PNG:
 				openHyBMPandAdd2Treeview(fullFileName);
@@ -577,7 +577,7 @@ namespace Repetrel
 			case Utils.ActionFileTypes.PDF:
 				openPDFandAdd2Treeview(fullFileName);
 				break;
-			case Utils.ActionFileTypes.PCLOUD:
+			case Utils.ActionFileTypes.PCD:
 				openPCDandAdd2Treeview(fullFileName);
 				break;
 			case Utils.ActionFileTypes.PNP:
@@ -667,14 +667,14 @@ namespace Repetrel
 		private void addPcodeFileToolStripMenuItem_MouseOver(object sender, EventArgs e)
 		{
 			ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
-			Utils.RegMemory.PopulateTSMIWithRecentFiles(tsmi, Utils.RegMemory.GCODEFileHistory, Utils.ActionFileTypes.PCD);
+			Utils.RegMemory.PopulateTSMIWithRecentFiles(tsmi, Utils.RegMemory.GCODEFileHistory, Utils.ActionFileTypes.PCODE);
 		}
 
 		public void openPCodeandAdd2Treeview()
 		{
 			TSMIEdit_AddObjects.DropDown.Close();
 			OpenFileDialog ofd = new OpenFileDialog();
-			string directory = Utils.RegMemory.GetLastdirectoryUsed(Utils.ActionFileTypes.PCD);
+			string directory = Utils.RegMemory.GetLastdirectoryUsed(Utils.ActionFileTypes.PCODE);
 			if(Directory.Exists(directory))
 				ofd.InitialDirectory = directory;
 			ofd.Filter = "PCODE Files (.pcode)|*.PCODE|All Files(*.*)|*.*";

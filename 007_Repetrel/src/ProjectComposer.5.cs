@@ -45,7 +45,7 @@ namespace Repetrel
         {
             // Every file opener returns early when RegisterFileToOpen refuses the file, so nothing
             // is added to the tree.
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.GCODEFile))
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.GCODE))
                 return;
 
 
@@ -115,7 +115,7 @@ namespace Repetrel
         }
         public void openPCodeandAdd2Treeview(string fullFileName, bool forceSaveAs)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.PCODEFile))
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.PCODE))
                 return;
 
             PcodeActionObject actionObject = new PcodeActionObject();
@@ -274,7 +274,7 @@ namespace Repetrel
             if (Mode != OperationMode.productionMode)
                 return;
             string fileName = actionObject.GcodeEditor.FilePath;
-            RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.Image);
+            RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.IMG);
 
             if (File.Exists(fileName))
             {
@@ -301,7 +301,7 @@ namespace Repetrel
         #region CNC Functions
         public void openCNCandAdd2Treeview(string fullFileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.CNCFile))
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.CNC))
                 return;
 
             var actionObject = new CNCActionObject();
@@ -366,7 +366,7 @@ namespace Repetrel
         {
             var tsmi = (ToolStripMenuItem)sender;
 
-            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.STLFileHistory, ActionFileTypes.STLFile);
+            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.STLFileHistory, ActionFileTypes.STL);
         }
         private void addSTEPFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -377,13 +377,13 @@ namespace Repetrel
         {
             var tsmi = (ToolStripMenuItem)sender;
 
-            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.STEPFileHistory, ActionFileTypes.STEPFile);
+            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.STEPFileHistory, ActionFileTypes.STEP);
         }
         public void openSTLandAdd2Treeview()
         {
             // Create an instance of the open file dialog box.
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.STLFile);
+            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.STL);
             if (Directory.Exists(lastDirUsed))
                 openFileDialog1.InitialDirectory = lastDirUsed;
             openFileDialog1.Multiselect = true;
@@ -461,7 +461,7 @@ namespace Repetrel
         }
         public void openSTLandAdd2Treeview(string fullFileName, int Alpha = 255)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.STLFile))
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.STL))
                 return;
 
             STLActionObject actionObject = new STLActionObject();
@@ -482,7 +482,7 @@ namespace Repetrel
         {
             // Create an instance of the open file dialog box.
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.STEPFile);
+            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.STEP);
             if (Directory.Exists(lastDirUsed))
                 openFileDialog1.InitialDirectory = lastDirUsed;
             openFileDialog1.Multiselect = true;
@@ -509,7 +509,7 @@ namespace Repetrel
         }
         public void openSTEPandAdd2Treeview(string fullFileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.STEPFile))
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.STEP))
                 return;
 
             StepActionObject actionObject = new StepActionObject();
@@ -556,7 +556,7 @@ namespace Repetrel
         }
         public void openPlotandAdd2Treeview(string fullFileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.PCODEFile))
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.PCODE))
                 return;
 
             HPGLActionObject actionObject = new HPGLActionObject();
@@ -732,7 +732,7 @@ namespace Repetrel
         private void addDXFFileToolStripMenuItem_MouseOver(object sender, EventArgs e)
         {
             var tsmi = (ToolStripMenuItem)sender;
-            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.DXFFileHistory, ActionFileTypes.DXFFile);
+            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.DXFFileHistory, ActionFileTypes.DXF);
         }
         public void openDXFandAdd2Treeview()
         {
@@ -741,7 +741,7 @@ namespace Repetrel
             isDxfAdd = true;
             // Create an instance of the open file dialog box.
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.DXFFile);
+            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.DXF);
             if (Directory.Exists(lastDirUsed))
                 openFileDialog1.InitialDirectory = lastDirUsed;
             // Set filter options and filter index.
@@ -774,7 +774,7 @@ namespace Repetrel
         }
         public void openDXFandAdd2Treeview(string fileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.DXFFile))
+            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.DXF))
                 return;
 
             DXFActionObject actionObject = new DXFActionObject();
@@ -792,7 +792,7 @@ namespace Repetrel
         public void openImageFolderAndAdd2Treeview()
         {
             FolderBrowserDialog openFileDialog1 = new FolderBrowserDialog();
-            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.ImageFolder);
+            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.IMGFOLDER);
             if (Directory.Exists(lastDirUsed))
                 openFileDialog1.SelectedPath = lastDirUsed;
             // Call the ShowDialog method to show the dialog box.
@@ -815,7 +815,7 @@ namespace Repetrel
             // fails to load stays out of the history.
             if (openImageFolderAndAdd2Treeview(actionObject, treeViewActionObjects.Nodes[0].Nodes) != null)
             {
-                RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.ImageFolder);
+                RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.IMGFOLDER);
             }
         }
         public ActionObjectTreeNode openImageFolderAndAdd2Treeview(ImageFolderActionObject actionObject, System.Windows.Forms.TreeNodeCollection Nodes)
@@ -862,7 +862,7 @@ namespace Repetrel
         {
             // Create an instance of the open file dialog box.
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.HyBMP);
+            string lastDirUsed = RegMemory.GetLastdirectoryUsed(ActionFileTypes.HYBMP);
             if (Directory.Exists(lastDirUsed))
                 openFileDialog1.InitialDirectory = lastDirUsed;
 
@@ -906,7 +906,7 @@ namespace Repetrel
         }
         public void openHyBMPandAdd2Treeview(string fileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.HyBMP))
+            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.HYBMP))
                 return;
 
             HyBitmapActionObject actionObject = new HyBitmapActionObject();

@@ -41,7 +41,7 @@ namespace Repetrel
         public void openPCDandAdd2Treeview()
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.ActionFileType_PCD);
+            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.PCD);
             if (System.IO.Directory.Exists(default_directory))
                 openFileDialog1.InitialDirectory = default_directory;
             openFileDialog1.Filter = "PCD Files (.pcd)|*.pcd";
@@ -152,7 +152,7 @@ namespace Repetrel
 
         public void openPCDandAdd2Treeview(string fileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.ActionFileType_PCD)) return;
+            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.PCD)) return;
             PointCloudActionObject actionObject = new PointCloudActionObject();
             actionObject.FULLFILENAME = fileName;
             writeGUIToActionObject(actionObject);
@@ -255,13 +255,13 @@ namespace Repetrel
         private void addGerberFileToolStripMenuItem_MouseOver(object sender, EventArgs e)
         {
             ToolStripMenuItem tsmi = ((ToolStripMenuItem)sender);
-            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.GerberFileHistory, ActionFileTypes.ActionFileType_GBR);
+            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.GerberFileHistory, ActionFileTypes.GBR);
         }
 
         public void openGBRandAdd2Treeview()
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.ActionFileType_GBR);
+            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.GBR);
             if (System.IO.Directory.Exists(default_directory))
                 openFileDialog1.InitialDirectory = default_directory;
             openFileDialog1.Filter = "Gerber Files (.gbr)|*.GBR";
@@ -304,7 +304,7 @@ namespace Repetrel
 
         public void openGBRandAdd2Treeview(string fullFileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.ActionFileType_GBR)) return;
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.GBR)) return;
             GerberActionObject actionObject = new GerberActionObject();
             actionObject.FULLFILENAME = fullFileName;
             writeGUIToActionObject(actionObject);
@@ -322,13 +322,13 @@ namespace Repetrel
         private void addDrillFileToolStripMenuItem_MouseOver(object sender, EventArgs e)
         {
             ToolStripMenuItem tsmi = ((ToolStripMenuItem)sender);
-            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.DRLFileHistory, ActionFileTypes.ActionFileType_DRL);
+            RegMemory.PopulateTSMIWithRecentFiles(tsmi, RegMemory.DRLFileHistory, ActionFileTypes.DRL);
         }
 
         public void openDRLandAdd2Treeview()
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.ActionFileType_DRL);
+            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.DRL);
             if (System.IO.Directory.Exists(default_directory))
                 openFileDialog1.InitialDirectory = default_directory;
             openFileDialog1.Filter = "Drill Files (.drl)|*.drl";
@@ -342,7 +342,7 @@ namespace Repetrel
         }
         public void openDRLandAdd2Treeview(string fullFileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.ActionFileType_DRL)) return;
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.DRL)) return;
             DrillActionObject actionObject = new DrillActionObject();
             actionObject.FULLFILENAME = fullFileName;
             writeGUIToActionObject(actionObject);
@@ -380,7 +380,7 @@ namespace Repetrel
         public void openBitMapandAdd2Treeview()
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.ActionFileType_Bitmap);
+            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.BMP);
 
             if (System.IO.Directory.Exists(default_directory))
                 openFileDialog1.InitialDirectory = default_directory;
@@ -394,9 +394,7 @@ namespace Repetrel
         }
         public void openBitMapandAdd2Treeview(string fileName)
         {
-            // The file is registered under the GTA type, while the dialog's last directory comes
-            // from the Bitmap type.
-            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.ActionFileType_GTA)) return;
+            if (!RegMemory.RegisterFileToOpen(fileName, ActionFileTypes.BMP)) return;
             BitmapActionObject actionObject = new BitmapActionObject();
             actionObject.RTBRawTextDisplay = RTBRawText;
             actionObject.FULLFILENAME = fileName;
@@ -435,7 +433,7 @@ namespace Repetrel
         public void openPickPlaceandAdd2Treeview()
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.ActionFileType_Pickandplace);
+            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.PNP);
 
             if (System.IO.Directory.Exists(default_directory))
                 openFileDialog1.InitialDirectory = default_directory;
@@ -459,7 +457,7 @@ namespace Repetrel
         }
         public void openPickPlaceandAdd2Treeview(string fullFileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.ActionFileType_Pickandplace)) return;
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.PNP)) return;
             PickPlaceActionObject actionObject = new PickPlaceActionObject();
             actionObject.FULLFILENAME = fullFileName;
             FileInfo fi = new System.IO.FileInfo(fullFileName);
@@ -578,7 +576,7 @@ namespace Repetrel
         private void iMPORTSTEPFILEToolStripMenuItem_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.OpenFileDialog openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.ActionFileType_STEP);
+            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.STEP);
             if (System.IO.Directory.Exists(default_directory))
                 openFileDialog1.InitialDirectory = default_directory;
             openFileDialog1.Filter = "STEP Files (.stp)|*.STP| IGES Files (.igs)|*.IGS|inventor Files (.iv)|*.IV|All Files(*.*)|*.*";

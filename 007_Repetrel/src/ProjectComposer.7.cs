@@ -54,7 +54,7 @@ namespace Repetrel
         private void pickAndPlaceGridToolStripMenuItem_MouseHover(object sender, EventArgs e)
         {
             ToolStripMenuItem OpenCsvSelect = (ToolStripMenuItem)sender;
-            RegMemory.PopulateTSMIWithRecentFiles(OpenCsvSelect, RegMemory.CSVFileHistory, ActionFileTypes.CSVFile);
+            RegMemory.PopulateTSMIWithRecentFiles(OpenCsvSelect, RegMemory.CSVFileHistory, ActionFileTypes.CSV);
         }
 
         private void insertG54OffsetToolStripMenuItem_Click(object sender, EventArgs e)

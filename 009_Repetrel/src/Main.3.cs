@@ -77,7 +77,7 @@ namespace Repetrel
         }
         private void OpenFileTMSI_Click_1(object sender, EventArgs e)
         {
-            Utils.RegMemory.PopulateTSMIWithRecentFiles(OpenFileTMSI, Utils.RegMemory.ProjectFileHistory, "HYPROJ");
+            Utils.RegMemory.PopulateTSMIWithRecentFiles(OpenFileTMSI, Utils.RegMemory.ProjectFileHistory, Utils.ActionFileTypes.HYPROJ);
         }
 
 
@@ -95,7 +95,7 @@ namespace Repetrel
             if (result != DialogResult.OK)
                 return;
 
-            if (!Utils.RegMemory.RegisterFileToOpen(openFileDialog1.FileName))
+            if (!Utils.RegMemory.RegisterFileToOpen(openFileDialog1.FileName, Utils.ActionFileTypes.HYPROJ))
                 return;
 
             OpenandLoadProject(openFileDialog1.FileName, isAddProject);
@@ -136,7 +136,7 @@ namespace Repetrel
             string projectname = Path.GetFileNameWithoutExtension(ProjectFullFileName);
 
             SerializableTreeCollection sTreeCol = new SerializableTreeCollection();
-            Utils.RegMemory.SaveToRecentFileHistory(ProjectFullFileName);
+            Utils.RegMemory.SaveToRecentFileHistory(ProjectFullFileName, Utils.ActionFileTypes.HYPROJ);
             XmlSerializer serializer = new XmlSerializer(sTreeCol.GetType());
 
             // Read the XML file and deserialize it back in an object
@@ -157,9 +157,9 @@ namespace Repetrel
                 ProjectComposerControl1.treeViewActionObjects.Nodes.Clear();
             }
             ActionObjectTreeNode newNode = (ActionObjectTreeNode)newTree.Nodes[0];
-            if (newNode.ACTIONOBJECT.actionType == ActionType.PROJECTFILE)
+            if (newNode.ACTIONOBJECT.actionType == ActionType.Project)
             {
-                newNode = ProjectComposerControl1.addNode(TreeNodeType.PROJECT, null, projectname, "");
+                newNode = ProjectComposerControl1.addNode(TreeNodeType.Project, null, projectname, "");
             }
 
 
@@ -172,17 +172,17 @@ namespace Repetrel
                     
                             switch (nodeIterator.ACTIONOBJECT.actionType)
                             {
-                                case ActionType.PROJECTFILE:
+                                case ActionType.Project:
                                     newNodeName = Path.GetFileNameWithoutExtension(nodeIterator.ACTIONOBJECT.fullFileName);
                                     if (newNodeName.Length < 2)
                                     {
                                         break;
                                     }
-                                    newNode = ProjectComposerControl1.addNode(TreeNodeType.PROJECT, null, newNodeName, "");
+                                    newNode = ProjectComposerControl1.addNode(TreeNodeType.Project, null, newNodeName, "");
 
                                     break;
 
-                                case ActionType.TEXT:
+                                case ActionType.Text:
                                     newNodeName = nodeIterator.ACTIONOBJECT.TEXT;
                                     newIterateNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(nodeIterator.ACTIONOBJECT), nodeIterator.ACTIONOBJECT, nodeIterator.ACTIONOBJECT.TEXT, nodeIterator.fileName);
                                     ProjectComposerControl1.WORKINGACTIONOBJECT = nodeIterator.ACTIONOBJECT;
@@ -192,12 +192,12 @@ namespace Repetrel
                                     
 
                                     break;
-                                case ActionType.GCODE_SMS:
+                                case ActionType.TextMessage:
                                     newNodeName = nodeIterator.ACTIONOBJECT.TEXT;
                                     newIterateNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(nodeIterator.ACTIONOBJECT), nodeIterator.ACTIONOBJECT, ((SMSActionObject)nodeIterator.ACTIONOBJECT).SMSNumber, nodeIterator.fileName);
                                     break;
 
-                                case ActionType.DXF:
+                                case ActionType.DXFFile:
                                     newNodeName = Path.GetFileNameWithoutExtension(nodeIterator.ACTIONOBJECT.FULLFILENAME);
                                     DXFActionObject thisDxf = (DXFActionObject)nodeIterator.ACTIONOBJECT;
                                     ProjectComposerControl1.processDxfFile(thisDxf, thisDxf.FULLFILENAME);
@@ -206,7 +206,7 @@ namespace Repetrel
                                     thisDxf.CopyActionCheckBoxState(ProjectComposerControl1.WORKINGACTIONOBJECT);
 
                                     break;
-                                case ActionType.DRILL:
+                                case ActionType.DrillFile:
                                     newNodeName = Path.GetFileNameWithoutExtension(nodeIterator.ACTIONOBJECT.FULLFILENAME);
 
                                     newIterateNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(nodeIterator.ACTIONOBJECT), nodeIterator.ACTIONOBJECT, newNodeName, nodeIterator.fileName);
@@ -220,15 +220,15 @@ namespace Repetrel
                                     break;
                                 case ActionType.GCODE_PASTE:
                                     break;
-                                case ActionType.GCODE_OP:
+                                case ActionType.CNCFile:
                                     break;
-                                case ActionType.GCODE_FDM:
+                                case ActionType.Gcode:
                                     newNodeName = Path.GetFileNameWithoutExtension(nodeIterator.ACTIONOBJECT.FULLFILENAME);
                                     newIterateNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(nodeIterator.ACTIONOBJECT), nodeIterator.ACTIONOBJECT, newNodeName, nodeIterator.fileName);
                                     ((GcodeActionObject)nodeIterator.ACTIONOBJECT).LoadFile(nodeIterator.ACTIONOBJECT.FULLFILENAME);
                                     ProjectComposerControl1.LoadGUIFromActionObjectProperties();
                                     break;
-                                case ActionType.STL:
+                                case ActionType.STLFile:
                                     newNodeName = Path.GetFileNameWithoutExtension(nodeIterator.ACTIONOBJECT.FULLFILENAME);
                                     newIterateNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(nodeIterator.ACTIONOBJECT), nodeIterator.ACTIONOBJECT, newNodeName, nodeIterator.fileName);
                                     ((STLActionObject)nodeIterator.ACTIONOBJECT).loadFile(nodeIterator.ACTIONOBJECT.FULLFILENAME);
@@ -236,7 +236,7 @@ namespace Repetrel
                                     break;
                                 case ActionType.QRCODE:
                                     break;
-                                case ActionType.GERBER:
+                                case ActionType.Gerber:
                                     newNodeName = Path.GetFileNameWithoutExtension(nodeIterator.ACTIONOBJECT.FULLFILENAME);
                                     newIterateNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(nodeIterator.ACTIONOBJECT), nodeIterator.ACTIONOBJECT, newNodeName, nodeIterator.fileName);
                                     ((GerberActionObject)(nodeIterator.ACTIONOBJECT)).LoadFile(nodeIterator.ACTIONOBJECT.FULLFILENAME);
@@ -406,13 +406,13 @@ namespace Repetrel
                     newNodeName = iteratedNode.ACTIONOBJECT.TEXT;
                     switch (iteratedNode.ACTIONOBJECT.actionType)
                     {
-                        case ActionType.PROJECTFILE:
+                        case ActionType.Project:
                             newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.fullFileName);
                             if (newNodeName.Length < 2) newNodeName = "Project";
-                            ActionObjectTreeNode newNode = ProjectComposerControl1.addNode(TreeNodeType.PROJECT, null, newNodeName, "");
+                            ActionObjectTreeNode newNode = ProjectComposerControl1.addNode(TreeNodeType.Project, null, newNodeName, "");
                             break;
 
-                        case ActionType.TEXT:
+                        case ActionType.Text:
                             newNodeName = iteratedNode.ACTIONOBJECT.TEXT;
                             baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, iteratedNode.ACTIONOBJECT.TEXT, iteratedNode.fileName);
                             ProjectComposerControl1.WORKINGACTIONOBJECT = iteratedNode.ACTIONOBJECT;
@@ -420,11 +420,11 @@ namespace Repetrel
                             ProjectComposerControl1.UpdateFontObject();
                             
                             break;
-                        case ActionType.GCODE_SMS:
+                        case ActionType.TextMessage:
                             newNodeName = iteratedNode.ACTIONOBJECT.TEXT;
                             baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, ((SMSActionObject)iteratedNode.ACTIONOBJECT).SMSNumber, iteratedNode.fileName);
                             break;
-                        case ActionType.DXF:
+                        case ActionType.DXFFile:
 
                             newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
@@ -433,7 +433,7 @@ namespace Repetrel
                             
                             
                             break;
-                        case ActionType.DRILL:
+                        case ActionType.DrillFile:
                             newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
                             ((DrillActionObject)iteratedNode.ACTIONOBJECT).LoadFile(newIteratedNode.fileName);
@@ -446,18 +446,18 @@ namespace Repetrel
                         case ActionType.GCODE_PASTE:
                             break;
 
-                        case ActionType.GCODE_OP:
+                        case ActionType.CNCFile:
                             newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
                             ((CNCActionObject)iteratedNode.ACTIONOBJECT).LoadFile(newIteratedNode.fileName);
                             break;
-                        case ActionType.GCODE_FDM:
+                        case ActionType.Gcode:
                             break;
-                        case ActionType.STL:
+                        case ActionType.STLFile:
                             break;
                         case ActionType.QRCODE:
                             break;
-                        case ActionType.GERBER:
+                        case ActionType.Gerber:
                             break;
                         case ActionType.GERBERPACKAGE:
                             break;
@@ -477,7 +477,7 @@ namespace Repetrel
         private void sTEPFILEToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string fileDir = Utils.RegMemory.GetLastdirectoryUsed("STEP");
+            string fileDir = Utils.RegMemory.GetLastdirectoryUsed(Utils.ActionFileTypes.STEP);
             if (Directory.Exists(fileDir)) openFileDialog1.InitialDirectory = fileDir;
             openFileDialog1.Filter = "STEP Files (.stp)|*.STP| IGES Files (.igs)|*.IGS|inventor Files (.iv)|*.IV|All Files(*.*)|*.*";
             DialogResult result = openFileDialog1.ShowDialog();
@@ -531,7 +531,7 @@ namespace Repetrel
         private void fLATCAMFILEToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string fileDir = Utils.RegMemory.GetLastdirectoryUsed("GCODE");
+            string fileDir = Utils.RegMemory.GetLastdirectoryUsed(Utils.ActionFileTypes.GCODE);
             if (Directory.Exists(fileDir)) openFileDialog1.InitialDirectory = fileDir;
             openFileDialog1.Filter = "GCODE Files (.gcode)|*.GCODE|All Files(*.*)|*.*";
             DialogResult result = openFileDialog1.ShowDialog();
@@ -569,7 +569,7 @@ namespace Repetrel
             ProjectComposerControl1.openGCodeandAdd2Treeview(tempFileName);
             if(ProjectComposerControl1.WORKINGACTIONOBJECT == null)
                 return;
-                if(ProjectComposerControl1.WORKINGACTIONOBJECT.actionType == ActionType.GCODE_FDM)
+                if(ProjectComposerControl1.WORKINGACTIONOBJECT.actionType == ActionType.Gcode)
                 {
                     this.ReportGcodePrintTime((int)((GcodeActionObject)ProjectComposerControl1.WORKINGACTIONOBJECT).PrintTime);
                     ProjectComposerControl1.FCTBGCODEEditor.Text = "";

@@ -186,14 +186,14 @@ namespace Repetrel
         {
             string searchFolder = @"C:\repetrel\Manuals";
             ToolStripMenuItem ms = (ToolStripMenuItem)sender;
-            RegMemory.PopulateTSMIWithFilesInFolder(ms, searchFolder, "PDF");
+            RegMemory.PopulateTSMIWithFilesInFolder(ms, searchFolder, ActionFileTypes.PDF);
         }
 
         private void accesoryManualsToolStripMenuItem_MouseHover(object sender, EventArgs e)
         {
             string searchFolder = @"C:\repetrel\Manuals\Accesories";
             ToolStripMenuItem ms = (ToolStripMenuItem)sender;
-            RegMemory.PopulateTSMIWithFilesInFolder(ms, searchFolder, "PDF");
+            RegMemory.PopulateTSMIWithFilesInFolder(ms, searchFolder, ActionFileTypes.PDF);
         }
 
         private void toolStripMenuItem13_Click_2(object sender, EventArgs e)
@@ -228,7 +228,7 @@ namespace Repetrel
 
         private void OpenFileTMSI_MouseHover(object sender, EventArgs e)
         {
-            RegMemory.PopulateTSMIWithRecentFiles(OpenFileTMSI, RegMemory.ProjectFileHistory, "HYPROJ");
+            RegMemory.PopulateTSMIWithRecentFiles(OpenFileTMSI, RegMemory.ProjectFileHistory, ActionFileTypes.HYPROJ);
         }
 
         private void listUSBDevicesOnThisComputerToolStripMenuItem_Click(object sender, EventArgs e)
@@ -253,7 +253,7 @@ namespace Repetrel
         private void sImplyCamCNCFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd1 = new OpenFileDialog();
-            string oldDirectory = RegMemory.GetLastdirectoryUsed("GCODE");
+            string oldDirectory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.GCODE);
             if (Directory.Exists(oldDirectory)) ofd1.InitialDirectory = oldDirectory;
             ofd1.Filter = "SimplyCam GCODE Files (.nc)|*.NC|All Files(*.*)|*.*";
             if (ofd1.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
@@ -517,7 +517,7 @@ namespace Repetrel
                 StreamWriter _streamWriter = new StreamWriter(projectLocation);
                 xmlStreamOptions.Serialize(_streamWriter, treeData);
                 _streamWriter.Close();
-                RegMemory.SaveToRecentFileHistory(projectLocation);
+                RegMemory.SaveToRecentFileHistory(projectLocation, ActionFileTypes.HYPROJ);
 
 
                 GCodePrintFileName = projectImagesDirectory + "\\Project.Gcode";

@@ -175,7 +175,7 @@ namespace Repetrel
         {
             string VideoDirectory = "C:\\repetrel\\Manuals";
             ToolStripMenuItem TSI = (ToolStripMenuItem)sender;
-            RegMemory.PopulateTSMIWithFilesInFolder(TSI, VideoDirectory, "AVI");
+            RegMemory.PopulateTSMIWithFilesInFolder(TSI, VideoDirectory, ActionFileTypes.AVI);
         }
 
         private void toolStripMenuItem13_Click(object sender, EventArgs e)
@@ -402,7 +402,7 @@ namespace Repetrel
         private void cNCFIleToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog d = new OpenFileDialog();
-            string lastDirectory = RegMemory.GetLastdirectoryUsed("CNC");
+            string lastDirectory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.CNC);
             // The last used CNC folder is offered only if it still exists.
             if (Directory.Exists(lastDirectory)) d.InitialDirectory = lastDirectory;
 

@@ -234,7 +234,7 @@ namespace Repetrel
             this.CBAddChecksum.Size = new System.Drawing.Size(55, 30);
             this.CBAddChecksum.TabIndex = 560;
             this.CBAddChecksum.Text = "Sum";
-            this.toolTip1.SetToolTip(this.CBAddChecksum, "Show Recieved characters with HEX format");
+            this.toolTip1.SetToolTip(this.CBAddChecksum, "Add a checksum to each line sent");
             this.CBAddChecksum.UseVisualStyleBackColor = false;
             // 
             // CBLogToFile
@@ -253,7 +253,7 @@ namespace Repetrel
             this.CBLogToFile.Size = new System.Drawing.Size(55, 30);
             this.CBLogToFile.TabIndex = 561;
             this.CBLogToFile.Text = "Log";
-            this.toolTip1.SetToolTip(this.CBLogToFile, "Show Recieved characters with HEX format");
+            this.toolTip1.SetToolTip(this.CBLogToFile, "Log the traffic to a file");
             this.CBLogToFile.UseVisualStyleBackColor = false;
             this.CBLogToFile.CheckedChanged += new System.EventHandler(this.CBLogToFile_CheckedChanged);
             // 

@@ -16,7 +16,7 @@ namespace Repetrel
 	{
 		//***************************************************************************************************************
 		public delegate void HyrelMessageDelegate(string command);
-		public HyrelMessageDelegate            ProcessHyrelMessage;
+		public HyrelMessageDelegate            ProcessZalnotraMessage;
 		public System.IO.StreamWriter          DataLogFile;
         public delegate void SimpleDelegate();
 
@@ -446,7 +446,7 @@ namespace Repetrel
 				return;
 
 			//================== NR JobString Printing ================
-			while (JobString.Length > NextStringToSendIndex)
+			while (JobString.Length > NextStringToSendIndex && acknowledgeCounter < 10)
 			{
 				string GcodeStringToSend = JobString[NextStringToSendIndex];
 			    NextStringToSendIndex++;
@@ -481,7 +481,6 @@ namespace Repetrel
                 while (acknowledgeCounter < 10)
                 {
                     string GcodeStringToSend = BigJobStreamReader.ReadLine();
-                    PrintingLineNumber++;
                     Main.main.toolKillJob.Enabled = true;
                     {
                         // A null line is the end of the stream. The method returns without
@@ -492,6 +491,7 @@ namespace Repetrel
                         }
 
                     }
+                    PrintingLineNumber++;
                     StripCommentsIfCheckedandSend(GcodeStringToSend);
                 }
             }
@@ -744,7 +744,7 @@ namespace Repetrel
                         if(Main.main.printPanel == null)
                             return;
 
-                        Main.main.printPanel.ProcessHyrelMessage(incomingstring);
+                        Main.main.printPanel.ProcessZalnotraMessage(incomingstring);
 
                         incomingstring = "";
                     }// end not AUX port

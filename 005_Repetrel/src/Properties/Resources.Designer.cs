@@ -469,5 +469,43 @@ namespace Repetrel.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] sphere {
+            get {
+                object obj = ResourceManager.GetObject("sphere", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] unitcube {
+            get {
+                object obj = ResourceManager.GetObject("unitcube", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to the vertex shader of the point cloud surface.
+        /// </summary>
+        internal static string vertexShaderProgram {
+            get {
+                return ResourceManager.GetString("vertexShaderProgram", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to the fragment shader of the point cloud surface.
+        /// </summary>
+        internal static string fragShaderProgram {
+            get {
+                return ResourceManager.GetString("fragShaderProgram", resourceCulture);
+            }
+        }
     }
 }

@@ -152,5 +152,53 @@ namespace Repetrel.Properties {
                 this["BleHead9"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("38400")]
+        public string PrinterBaudRate {
+            get {
+                return ((string)(this["PrinterBaudRate"]));
+            }
+            set {
+                this["PrinterBaudRate"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("OFF")]
+        public string ComportName {
+            get {
+                return ((string)(this["ComportName"]));
+            }
+            set {
+                this["ComportName"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("38400")]
+        public string AuxPrinterBaudRate {
+            get {
+                return ((string)(this["AuxPrinterBaudRate"]));
+            }
+            set {
+                this["AuxPrinterBaudRate"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("OFF")]
+        public string AuxComportName {
+            get {
+                return ((string)(this["AuxComportName"]));
+            }
+            set {
+                this["AuxComportName"] = value;
+            }
+        }
     }
 }

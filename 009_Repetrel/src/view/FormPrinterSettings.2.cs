@@ -5,14 +5,9 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Timers;
 using System.Drawing;
-using WBrowserLib;
-using Repetrel.Utils;
 using Microsoft.Win32;
 using Repetrel.view;
-using Repetrel.Utils.PrintProcessQueue;
-using gTrajectory;
 using System.Security.Permissions;
-using Repetrel.praxisCMI.DataSource;
 
 
 
@@ -225,9 +220,9 @@ namespace Repetrel.view
             SettingsNuds[158] = NUDG38XStart;
             SettingsNuds[159] = NUDG38XStop;
             SettingsNuds[160] = NUDG38XSpace;
-            SettingsNuds[161] = NUDG38XStart;
-            SettingsNuds[162] = NUDG38XStop;
-            SettingsNuds[163] = NUDG38XSpace;
+            SettingsNuds[161] = NUDG38YStart;
+            SettingsNuds[162] = NUDG38YStop;
+            SettingsNuds[163] = NUDG38YSpace;
             SettingsNuds[164] = NUDMaxMoveWhenProbing;
             SettingsNuds[165] = NudFixture1Xoffset;
             SettingsNuds[166] = NudFixture1Yoffset;

@@ -1,17 +1,10 @@
 using System.IO.Ports;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using RepetierHostExtender.utils;
-using RepetierHostExtender.utils.GCode;
-using RepetierHostExtender.info;
-using zalnotra.GCode;
-using RepetierHostExtender.utils.ConfigurationUtil;
 using System.Drawing.Drawing2D;
 
 using ProjectComposer;
-using RepetierHostExtender;
 using PelvaVo;
-using ZalnotraPrinterFirmware;
 
 namespace Repetrel.view
 {

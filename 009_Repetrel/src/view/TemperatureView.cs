@@ -361,7 +361,7 @@ namespace Repetrel.view
                 // One pixel of drag moves by the same zoom*1000 that one pixel spans in Paint, so
                 // the trace tracks the mouse. Example: dragging 5 px left at zoom 200 moves the
                 // window 1,000,000 later.
-                long delta_ms = delta * workingTemperatureDataSet.currentZoomLevel * 1000; //one pixel move
+                long delta_ms = delta * workingTemperatureDataSet.CurrentZoomLevel * 1000; //one pixel move
                 lefttime += delta_ms;
                 
                 // Only the start is clamped here; panning past the last reading leaves an empty
@@ -481,6 +481,8 @@ namespace Repetrel.view
             }
             else
             {
+                FileNameForLastDataSetLoaded = dlg.FileName;
+                temperatureDataSetFromFile = TemperatureDataSet.ReadTemperatureDataSetFromFile(dlg.FileName);
                 TemperatureViewLabel = FileNameForLastDataSetLoaded;
                 this.Refresh();
             }            
@@ -522,7 +524,7 @@ namespace Repetrel.view
         private void watchHistoryToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //check the data
-            if (temperatureDataSetFromFile.history.entries.Count == 0)
+            if (temperatureDataSetFromFile.currentHistory.entries.Count == 0)
             {                
                 DialogResult r = MessageBox.Show("No history data has been loaded.  Would you like to open a data file?", "Open a file?"
                     , MessageBoxButtons.YesNo);

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Repetrel.GcodeClasses
+{
+    /// <summary>How the editor treats its text: as G-code, or as other text (raw files, point clouds).</summary>
+    public enum PARSE_MODE
+    {
+        GCODE,
+        OTHER,
+    }
+
+    /// <summary>Text an editor hands on to be printed.</summary>
+    public class GcodeEditorEventArgs : EventArgs
+    {
+        public string Text { get; set; }
+
+        public GcodeEditorEventArgs() { }
+
+        public GcodeEditorEventArgs(string text)
+        {
+            Text = text;
+        }
+    }
+
+    public delegate void SendSelectedTextToPrint(object sender, GcodeEditorEventArgs e);
+    public delegate void SendSelectedTextToPrintWithoutStartingJob(object sender, GcodeEditorEventArgs e);
+    public delegate void RequestResetOffsetEvent(object sender, EventArgs e);
+
+    /// <summary>
+    /// The text editor that holds an action object's code. gcodeBytesList is its text split into
+    /// lines (ASCII bytes, without line ends), rebuilt whenever the text has changed.
+    /// </summary>
+    public class GcodeEditor : RichTextBox
+    {
+        public delegate void simpleDelegate();
+        public delegate void listParamDelegate(string[] filePaths);
+        public delegate void SimpleIntelegate(string text, bool findReplace);
+
+        public simpleDelegate RequestSaveAs;
+        public simpleDelegate RequestUpdateVisualInformation;
+        public simpleDelegate RequestRedraw3D;
+        public listParamDelegate RequestOpenFiles;
+        public SimpleIntelegate RequestFindReplace;
+
+        public event SendSelectedTextToPrint SendTextToPrint;
+        public event SendSelectedTextToPrintWithoutStartingJob SendTextToPrintWithoutStartingJob;
+        public event RequestResetOffsetEvent requestResetEvent;
+
+        /// <summary>The file the text was read from.</summary>
+        public string FilePath { get; set; } = "";
+
+        public PARSE_MODE ParseMode { get; set; } = PARSE_MODE.GCODE;
+
+        /// <summary>True when a line of the text starts with M30 (a program end).</summary>
+        public bool IsM30Code { get; private set; }
+
+        readonly List<byte[]> lines = new List<byte[]>();
+        string parsedText = "";
+
+        public GcodeEditor()
+        {
+            Multiline = true;
+            WordWrap = false;
+            ScrollBars = RichTextBoxScrollBars.Both;
+        }
+
+        public List<byte[]> gcodeBytesList
+        {
+            get
+            {
+                string text = Text ?? "";
+                if (text != parsedText) SplitLines(text);
+                return lines;
+            }
+        }
+
+        void SplitLines(string text)
+        {
+            lines.Clear();
+            IsM30Code = false;
+            using (StringReader sr = new StringReader(text))
+            {
+                string line;
+                while ((line = sr.ReadLine()) != null)
+                {
+                    if (line.TrimStart().StartsWith("M30")) IsM30Code = true;
+                    lines.Add(Encoding.ASCII.GetBytes(line));
+                }
+            }
+            parsedText = text;
+        }
+
+        /// <summary>
+        /// Reads a file into the editor. A point cloud is read as other text, not as G-code.
+        /// Returns false when the file does not exist.
+        /// </summary>
+        public bool ReadFile(string fileName, bool pointCloud)
+        {
+            if (!File.Exists(fileName)) return false;
+            FilePath = fileName;
+            if (pointCloud) ParseMode = PARSE_MODE.OTHER;
+            string text = File.ReadAllText(fileName);
+            Text = text;
+            SplitLines(Text ?? "");
+            return true;
+        }
+
+        /// <summary>Inserts a command as its own line at the caret.</summary>
+        public void InsertCommand(string command)
+        {
+            SelectedText = command + Environment.NewLine;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            RequestUpdateVisualInformation?.Invoke();
+        }
+
+        /// <summary>Sends the selected text (or all of it) to the printer.</summary>
+        public void SendToPrint(bool startJob)
+        {
+            var args = new GcodeEditorEventArgs(SelectionLength > 0 ? SelectedText : Text);
+            if (startJob) SendTextToPrint?.Invoke(this, args);
+            else SendTextToPrintWithoutStartingJob?.Invoke(this, args);
+        }
+
+        /// <summary>Asks the owner to reset the object's offsets; the sender is the object given.</summary>
+        public void RequestResetOffset(object actionObject)
+        {
+            requestResetEvent?.Invoke(actionObject, EventArgs.Empty);
+        }
+    }
+}

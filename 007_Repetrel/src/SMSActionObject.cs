@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace Repetrel
+{
+    /// <summary>
+    /// A text message to send (.smstxt): the number and the message (TEXT), stored as XML
+    /// (&lt;SMSActionObject&gt;&lt;TEXT&gt;…&lt;/TEXT&gt;&lt;SMSNumber&gt;…&lt;/SMSNumber&gt;&lt;/SMSActionObject&gt;).
+    /// </summary>
+    [Serializable]
+    public class SMSActionObject : ActionObject
+    {
+        public string SMSNumber { get; set; } = "";
+
+        public SMSActionObject()
+        {
+            actionType = ActionType.TextMessage;
+        }
+
+        public static ActionObject getSMSActionObjectFromXML(string fileName)
+        {
+            SMSActionObject sms;
+            using (FileStream fs = File.OpenRead(fileName))
+                sms = (SMSActionObject)new XmlSerializer(typeof(SMSActionObject)).Deserialize(fs);
+            sms.actionType = ActionType.TextMessage;
+            sms.FULLFILENAME = fileName;
+            return sms;
+        }
+    }
+}
