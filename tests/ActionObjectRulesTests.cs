@@ -79,6 +79,30 @@ namespace Repetrel.Tests
         }
 
         [Fact]
+        public void ClosedShapeToolPassesFollowProfileSettings()
+        {
+            var square = new ZalnotraPolylineElement();
+            foreach (var (x, y) in new[] { (0, 0), (10, 0), (10, 10), (0, 10), (0, 0) }) square.ControlPoints.Add(new Point3D(x, y, 0));
+            square.ResamplePoints();
+            var shape = new ShapeActionObject { ToolDiameter = 2, LINENUM = 2, LINESPACE = 1 };
+            shape.ShapesList.Add(square);
+            Func<List<Point3D>, (float, float)[]> xy = pass => pass.Select(p => (p.X, p.Y)).ToArray();
+
+            shape.ProfileOptionType = ProfileOptionType.Inset;
+            shape.ProfileDirectionType = DirectionType.CounterClockwise;
+            var passes = shape.ToolPasses(square);
+            Assert.Equal(2, passes.Count);
+            Assert.Equal(new[] { (1f, 1f), (9f, 1f), (9f, 9f), (1f, 9f), (1f, 1f) }, xy(passes[0]));
+            Assert.Equal(new[] { (2f, 2f), (8f, 2f), (8f, 8f), (2f, 8f), (2f, 2f) }, xy(passes[1]));
+
+            shape.ProfileOptionType = ProfileOptionType.Outset;
+            shape.ProfileDirectionType = DirectionType.Clockwise;
+            shape.ProfileStartPosition = 2;
+            shape.LINENUM = 1;
+            Assert.Equal(new[] { (11f, 11f), (11f, -1f), (-1f, -1f), (-1f, 11f), (11f, 11f) }, xy(Assert.Single(shape.ToolPasses(square))));
+        }
+
+        [Fact]
         public void ExcellonInchWithSuppressedTrailingZeros()
         {
             // INCH,LZ: leading zeros kept, so "015" in 2.4 format is 01.5000 inch.
@@ -164,6 +188,12 @@ namespace Repetrel.Tests
             Assert.Equal(20f, cloud.ProbeMinQ);
             Assert.Equal(25f, cloud.ProbeMaxQ);
             Assert.Equal(1f, cloud.ProbeMaxZ);
+
+            // An edit of the editor text is what the next rebuild reads.
+            cloud.GcodeEditor.Text = "X0 Y0 Z2 Q60";
+            cloud.RebuildPointCloudFromEditorText();
+            Assert.False(cloud.HasCloudPoints);
+            Assert.Equal(2f, Assert.Single(cloud.ListLayerInfos).LayerHeight);
         }
 
         [Fact]

@@ -401,19 +401,6 @@ namespace Repetrel
             else if (GcodeLogBox is ListBox lb) lb.Items.Add(text);
             RequireUpdateErrorMessages?.Invoke(text);
         }
-
-        /// <summary>Tells the composer that this object was picked in a view.</summary>
-        public void RaisePicked()
-        {
-            if (treeNode != null) selectedActionObjectPickEvent?.Invoke(treeNode);
-        }
-
-        /// <summary>Tells the composer that this object's selection changed.</summary>
-        public void RaiseSelectionChanged(bool selected)
-        {
-            ISSELECTED = selected;
-            if (treeNode != null) selectedActionObjectSelectionEvent?.Invoke(treeNode, selected);
-        }
         #endregion
     }
 }

@@ -59,7 +59,7 @@ namespace Repetrel.GcodeClasses
         public bool IsM30Code { get; private set; }
 
         readonly List<byte[]> lines = new List<byte[]>();
-        string parsedText = "";
+        bool linesOutdated = true;
 
         public GcodeEditor()
         {
@@ -72,9 +72,18 @@ namespace Repetrel.GcodeClasses
         {
             get
             {
-                string text = Text ?? "";
-                if (text != parsedText) SplitLines(text);
+                if (linesOutdated) SplitLines(Text ?? "");
                 return lines;
+            }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                linesOutdated = true;
             }
         }
 
@@ -91,7 +100,7 @@ namespace Repetrel.GcodeClasses
                     lines.Add(Encoding.ASCII.GetBytes(line));
                 }
             }
-            parsedText = text;
+            linesOutdated = false;
         }
 
         /// <summary>
@@ -117,22 +126,9 @@ namespace Repetrel.GcodeClasses
 
         protected override void OnTextChanged(EventArgs e)
         {
+            linesOutdated = true;
             base.OnTextChanged(e);
             RequestUpdateVisualInformation?.Invoke();
-        }
-
-        /// <summary>Sends the selected text (or all of it) to the printer.</summary>
-        public void SendToPrint(bool startJob)
-        {
-            var args = new GcodeEditorEventArgs(SelectionLength > 0 ? SelectedText : Text);
-            if (startJob) SendTextToPrint?.Invoke(this, args);
-            else SendTextToPrintWithoutStartingJob?.Invoke(this, args);
-        }
-
-        /// <summary>Asks the owner to reset the object's offsets; the sender is the object given.</summary>
-        public void RequestResetOffset(object actionObject)
-        {
-            requestResetEvent?.Invoke(actionObject, EventArgs.Empty);
         }
     }
 }

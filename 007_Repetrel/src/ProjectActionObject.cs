@@ -35,7 +35,6 @@ namespace Repetrel
         public ProjectActionObject()
         {
             actionType = ActionType.Project;
-            TEXT = "Main";
         }
 
         /// <summary>Loads the print file for the simulation; the root does not watch it for changes.</summary>

@@ -17,7 +17,6 @@ namespace Repetrel
     {
         #region Variables
         public delegate void intDelegate(int Value);
-        public delegate void simpleDelegate();
         #endregion
         #region Openers
         public ActionObjectTreeNode openHYTEXTandAdd2Treeview(FontActionObject actionObject, TreeNodeCollection Nodes)

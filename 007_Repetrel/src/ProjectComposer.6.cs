@@ -13,22 +13,13 @@ using System.Runtime.Serialization.Formatters.Soap;
 using OpenTK;
 using OpenTK.Graphics;
 using System.Xml.Serialization;
-using System.Windows.Media.Media3D;
-using IntersectionClass;
 using System.Data.SqlClient;
 using System.ComponentModel.Design;
 using netDxf;
-using AForge.Imaging.Filters;
-using AForge.Imaging;
-using AForge;
 using GerberLibrary;
-using ElarMarker;
-using ProjectComposer;
 using PelvaVo;
 using System.Security.Cryptography;
 using System.Linq.Expressions;
-using CSGBuilder.Models;
-using OC3DUtilityLib;
 
 namespace Repetrel
 {

@@ -82,7 +82,7 @@ namespace Repetrel
 
         public void TransformPoint(ref Vector3 p, out float x, out float y, out float z)
         {
-            Vector3 t = Vector3.Transform(p, matrix);
+            Vector3 t = Vector3.TransformPosition(p, matrix);
             x = t.X; y = t.Y; z = t.Z;
         }
 

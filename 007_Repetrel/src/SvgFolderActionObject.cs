@@ -22,7 +22,7 @@ namespace Repetrel
         [XmlIgnore] public HyrelSilcer.SliceParam slaSliceParams;
 
         static readonly Regex LastNumber = new Regex(@"(\d+)(?!.*\d)");
-        static readonly Regex PathToken = new Regex(@"[MmLlHhVvZz]|[-+]?(\d+\.?\d*|\.\d+)([eE][-+]?\d+)?");
+        static readonly Regex PathToken = new Regex(@"[A-Za-z]|[-+]?(\d+\.?\d*|\.\d+)([eE][-+]?\d+)?");
 
         public SvgFolderActionObject()
         {
@@ -74,7 +74,7 @@ namespace Repetrel
             }
         }
 
-        /// <summary>The sub-paths of path data made of straight segments (absolute and relative M, L, H, V, Z).</summary>
+        /// <summary>The sub-paths of path data made of straight segments (absolute and relative M, L, H, V, Z); other commands are skipped.</summary>
         static List<List<float[]>> PathOutlines(string d)
         {
             List<List<float[]>> subs = new List<List<float[]>>();
@@ -112,7 +112,12 @@ namespace Repetrel
                     // Pairs after a moveto are linetos.
                     if (c == 'M') cmd = rel ? 'l' : 'L';
                 }
-                else continue;
+                else
+                {
+                    // Curves and arcs are not read: their numbers are dropped.
+                    if ("MLHV".IndexOf(c) < 0) args.Clear();
+                    continue;
+                }
                 if (cur == null) { cur = new List<float[]>(); subs.Add(cur); }
                 cur.Add(new[] { x, y });
             }

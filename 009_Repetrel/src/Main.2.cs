@@ -5,13 +5,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
-using CameraControl;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
-using System.Windows;
 using Repetrel.View;
 
 namespace Repetrel
@@ -382,7 +380,7 @@ namespace Repetrel
 
         private void printSelectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            StartHyrelPrintJob(RTBGCodeEditor.SelectedText);
+            StartZalnotraPrintJob(RTBGCodeEditor.SelectedText);
         }
 
         /// <summary>
@@ -1028,13 +1026,13 @@ namespace Repetrel
 
         private void TSMIHyrelForum_Click(object sender, EventArgs e)
         {
-            BrowserForm.NavigateToHyrelWiki();
+            BrowserForm.NavigateToZalnotraWiki();
             tabControlView.SelectedTab = TPWebBrowser;
         }
 
         private void TSMIHyrelDownlaods_Click(object sender, EventArgs e)
         {
-            BrowserForm.NavigateToHyrelDownloads();
+            BrowserForm.NavigateToZalnotraDownloads();
             tabControlView.SelectedTab = TPWebBrowser;
         }
 

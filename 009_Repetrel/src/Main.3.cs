@@ -11,18 +11,12 @@ using System.Speech.Synthesis;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Net.NetworkInformation;
-using ProjectComposer;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
 
-using CameraControl;
-using Google.GData.Client;
-using Google.GData.Contacts;
 
 
 
-using Emgu.CV;
-using AxWMPLib;
 using System.Data.SqlClient;
 
 using CustomTools;

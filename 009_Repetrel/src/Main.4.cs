@@ -1,44 +1,29 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ProjectComposer;
 using System.Speech.Synthesis;
 using Repetrel.Properties;
-using Repetrel.Classes;
 using Utils;
 using WBrowser;
 using SplashScreen;
 using Repetrel.view;
-using Repetrel.Classes.Printing;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using ProjectComposer.ActionObjects;
-using Google.GData.Client;
-using Google.GData.Contacts;
 using System.Management;
 using System.Linq.Expressions;
 using System.Drawing.Imaging;
-using static ProjectComposer.ImageUtils;
 using System.Net.Cache;
-using UsbLibrary;
-using Repetrel.Classes.ImageProcessing;
 using System.Security.Policy;
 using System.Media;
-using HyrelExtruderControl;
 using System.Data.Odbc;
-using CameraControl;
-using OpenTK.Platform.Windows;
 
 namespace Repetrel
 {
     public partial class Main : Form
     {
 
-        public string projectFolderFilesName;  //where all the pics fo the projects are kept
-        public string GCodePrintFileName;  // the filename with complete path 
 
-        private string hotHeadSettings;
         public FastColoredTextBoxNS.FastColoredTextBox CurrentRTB;
         public static Main main;
         public static FormPrinterSettings printerSettings;
@@ -48,26 +33,22 @@ namespace Repetrel
         /// the flash erase before every setting line.
         /// </summary>
         public LinkedList<string> HotInjectCommands;
-        public PrintPanel printPanel;
 
         private string currentPartDirectory;
-        private string currentPartNumber;
         /// <summary>
         /// Loaded from a part's Properties file; element 1 fills the export grid's description
         /// column.
         /// </summary>
         private string[] PartWorkArray;
-        public int DDlightFuncitonIndex;
 
         /// <summary>
         /// Null or empty makes saveProject ask for a file; its name without extension names the
         /// folder under C:\RepetrelProjects that gets Project.Gcode.
         /// </summary>
-        private string projectLocation;  // curreently open project file location
+        public string projectLocation;  // curreently open project file location
 
         private System.ComponentModel.IContainer components = null;
-        public static WBrowser.WBrowser BrowserForm;
-        public ProjectComposer.ProjectComposer ProjectComposerControl1;
+        public ProjectComposer ProjectComposerControl1;
         public System.Windows.Forms.TabPage TPWebBrowser;
         public System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton2;
         private System.Windows.Forms.ToolStripMenuItem OpenFileTMSI;
@@ -85,9 +66,5 @@ namespace Repetrel
         public FastColoredTextBoxNS.FastColoredTextBox RTBGCodeEditor;
         private FastColoredTextBoxNS.FastColoredTextBox FastRTBEditor2;
         public ToolStripSplitButton TSBWorkLightStatus;
-        /// <summary>
-        /// When set, its processes are killed in Dispose.
-        /// </summary>
-        public static Slic3r slic3r;
     }
 }

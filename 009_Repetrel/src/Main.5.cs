@@ -10,15 +10,7 @@ using System.Xml.Serialization;
 using System.Management;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
-using Emgu.CV;
-using Google.GData.Client;
-using Google.GData.Contacts;
-using ZalnotraGuiControls;
-using Ionic.Zip;
-using Repetrel.view.jobPreview;
-using Repetrel.view.task;
 using Repetrel.view.utils;
-using Repetrel.view.widget;
 using Utils;
 
 #endregion
@@ -32,8 +24,6 @@ namespace Repetrel
     {
         public  static  view.GlobalSettings  globalSettings  = null;
         public  static  bool                 IsMono          = (Type.GetType("Mono.Runtime") != null);
-        public  static  view.utils.Slicer    slicer          = null;
-        public  static  view.Slic3r          slic3r          = null;
         public  static  bool                 IsMac           = false;
 
 		public static WBrowser.WBrowser BrowserForm = null;

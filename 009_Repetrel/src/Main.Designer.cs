@@ -6,36 +6,24 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ProjectComposer;
 using System.Speech.Synthesis;
 using Repetrel.Properties;
-using Repetrel.Classes;
 using Utils;
 using WBrowser;
 using SplashScreen;
 using Repetrel.view;
-using Repetrel.Classes.Printing;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using ProjectComposer.ActionObjects;
-using Google.GData.Client;
-using Google.GData.Contacts;
 using System.Management;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Drawing.Imaging;
-using static ProjectComposer.ImageUtils;
 using System.Net.Cache;
-using UsbLibrary;
-using Repetrel.Classes.ImageProcessing;
 using System.Security.Policy;
 using System.Media;
 using System.Diagnostics;
-using HyrelExtruderControl;
 using System.Data.Odbc;
-using CameraControl;
-using OpenTK.Platform.Windows;
 
 namespace Repetrel
 {

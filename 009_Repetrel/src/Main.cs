@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Ionic.Zip;
 using System.IO;
 using Repetrel.model;
 using System.Windows.Forms;
@@ -8,13 +7,10 @@ using Repetrel.view.utils;
 using System.Drawing;
 using System.Threading;
 using Utils;
-using View;
 using PelvaVo;
 using Repetrel.view;
-using DrillControl;
 using System.Collections;
 using System.Text;
-using Pbar;
 using Repetrel.View;
 using Microsoft.Win32;
 
@@ -128,9 +124,7 @@ namespace Repetrel
             jobVisual = new GCodeVisual();
 
             printVisual = null;
-            RedrawVisual = null;
             newVisual = null;
-            QuickVisual = null;
 
 
             jobPreviewThreadFinished = true;
@@ -849,7 +843,6 @@ namespace Repetrel
         public Int64 lastPrintTime;
 
 
-        public ZalnotraCamera.Tip31.Svr1 SVR1;
         public int SlideShow;
         public int SlideShowTimer;
         public int NextPicture;
@@ -895,10 +888,8 @@ namespace Repetrel
         public Boolean silentSerialMessageReceived;
         
 
-        public View.PrinterStatusPingTimer PrinterStatusPingTimerObject;
 
 
-        public RemoteDesktopManager RemoteDesktopManagerObj;
 
         public int testCycleCount;
 
@@ -912,7 +903,6 @@ namespace Repetrel
         public string ValidNumberCharacters;
         public string ValidKeyCodeLetters;
 
-        public CameraControlPopup CCP;
   
 
         public FastColoredTextBoxNS.FastColoredTextBox[] RichTextBoxes;     // array of Gcode editing boxes
@@ -946,7 +936,6 @@ namespace Repetrel
         public string[] USBNames;
 
         public string HotInjectString;
-        public LinkedList<string> HotInjectCommands;
         public LinkedList<string> WarmInjectCommands;
         public List<string> subroutinesStrings;
         public List<string> ToolpathStrings;
@@ -965,12 +954,10 @@ namespace Repetrel
         
         public Model jobVisual;
         public Model printVisual;
-        public RedrawGCodeModelThread RedrawVisual;
-        public View.NewGCodeModelThread newVisual;
-        public View.NewGCodeModelThreadQuick QuickVisual;
+        public GCodeVisual newVisual;
 
         public bool jobPreviewThreadFinished;
-        public View.ThreeDView previewThread;
+        public Thread previewThread;
 
         #region partslistDeclarations
 
@@ -1040,7 +1027,6 @@ namespace Repetrel
         public String[] GerberArgs;
 
 
-        public printTimer printtimer;
         public int refreshCounter;
         public int printTimeDisplayPrescaler;
         public bool recalcJobPreviewRunFlag;
@@ -1114,7 +1100,6 @@ namespace Repetrel
         /// </summary>
         public String FilesToAdd;
 
-        public Repetrel.view.ECoSystem myECoSystem;
         #endregion
 
 
@@ -1139,7 +1124,6 @@ namespace Repetrel
         public bool ReverseAotor;
         public bool ReverseBMotor;
 
-        public string projectLocation;
 
         #endregion
 
@@ -1149,7 +1133,7 @@ namespace Repetrel
 
         public EcosystemConfiguration ecosystemConfig;
 
-        public string[] ecosystemFileNames;
+        public string ecosystemFileNames;
 
         public Repetrel.View.EcosystemLineItem[] ecosystemElements;
 

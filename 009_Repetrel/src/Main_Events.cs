@@ -10,24 +10,15 @@ using System.Text;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using DravaviaEngineeringLibrary;
-using Repetrel.Model;
 using Repetrel.View;
-using Repetrel.View.Settings;
-using CameraControl;
-using Parts.View;
 using Utils;
 using System.Speech.Synthesis;
 using Repetrel.Properties;
-using Repetrel.logic;
 using Repetrel.model;
-using Utils.View;
 using PelvaVo;
 using System.Media;
 using AxWMPLib;
 using AxAcroPDFLib;
-using Repetrel.logic.Printer;
-using Repetrel.logic.EDM;
 
 namespace Repetrel
 {

@@ -14,7 +14,7 @@ namespace Repetrel
         public delegate void simpleDelegate();
         public simpleDelegate LabelClickDelegate;
 
-        private int value;
+        private float value;
         private int maximum = 100;
         private Label label;
 
@@ -33,16 +33,17 @@ namespace Repetrel
         }
 
         /// <summary>
-        /// The progress; values outside 0…Maximum are shown as the nearest end (the serial link
-        /// reports a start-up value far below 0).
+        /// The progress (the serial link hands a float, the other callers an int); values outside
+        /// 0…Maximum are shown as the nearest end (the serial link reports a start-up value far
+        /// below 0).
         /// </summary>
-        public int Value
+        public float Value
         {
             get { return value; }
             set
             {
                 this.value = Math.Min(maximum, Math.Max(0, value));
-                label.Text = (100L * this.value / maximum) + "%";
+                label.Text = (int)(100f * this.value / maximum) + "%";
                 Invalidate();
             }
         }
@@ -52,7 +53,7 @@ namespace Repetrel
             base.OnPaint(e);
             Rectangle bar = new Rectangle(0, 0, ClientSize.Width - label.Width, ClientSize.Height);
             e.Graphics.FillRectangle(Brushes.White, bar);
-            e.Graphics.FillRectangle(Brushes.LimeGreen, 0, 0, (int)((long)bar.Width * value / maximum), bar.Height);
+            e.Graphics.FillRectangle(Brushes.LimeGreen, 0, 0, (int)(bar.Width * value / maximum), bar.Height);
             e.Graphics.DrawRectangle(Pens.Gray, 0, 0, bar.Width - 1, bar.Height - 1);
         }
     }

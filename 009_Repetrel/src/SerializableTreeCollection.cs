@@ -1,12 +1,29 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace Repetrel
 {
     /// <summary>
     /// One node of a saved project tree: its text, node type, source file, action object and
-    /// child nodes.
+    /// child nodes. The action object kinds that ActionObject itself does not name for
+    /// XmlSerializer are named here, so a tree holding any kind can be saved and read.
     /// </summary>
+    [XmlInclude(typeof(STLActionObject))]
+    [XmlInclude(typeof(StepActionObject))]
+    [XmlInclude(typeof(PLYActionObject))]
+    [XmlInclude(typeof(DrillActionObject))]
+    [XmlInclude(typeof(FontActionObject))]
+    [XmlInclude(typeof(DXFActionObject))]
+    [XmlInclude(typeof(CNCActionObject))]
+    [XmlInclude(typeof(ProjectActionObject))]
+    [XmlInclude(typeof(PickPlaceActionObject))]
+    [XmlInclude(typeof(HPGLActionObject))]
+    [XmlInclude(typeof(SMSActionObject))]
+    [XmlInclude(typeof(ShellActionObject))]
+    [XmlInclude(typeof(BitmapActionObject))]
+    [XmlInclude(typeof(HyBitmapActionObject))]
+    [XmlInclude(typeof(SvgFolderActionObject))]
     public class SerializableTreeNode
     {
         public string Text = "";

@@ -200,5 +200,233 @@ namespace Repetrel.Properties {
                 this["AuxComportName"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string NetworkAddress {
+            get {
+                return ((string)(this["NetworkAddress"]));
+            }
+            set {
+                this["NetworkAddress"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BinFolderAddress {
+            get {
+                return ((string)(this["BinFolderAddress"]));
+            }
+            set {
+                this["BinFolderAddress"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string lastGcodeFileOpened {
+            get {
+                return ((string)(this["lastGcodeFileOpened"]));
+            }
+            set {
+                this["lastGcodeFileOpened"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string lastStlFileOpened {
+            get {
+                return ((string)(this["lastStlFileOpened"]));
+            }
+            set {
+                this["lastStlFileOpened"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MyEmailAddress {
+            get {
+                return ((string)(this["MyEmailAddress"]));
+            }
+            set {
+                this["MyEmailAddress"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string DxfDefaultDirectory {
+            get {
+                return ((string)(this["DxfDefaultDirectory"]));
+            }
+            set {
+                this["DxfDefaultDirectory"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RecentDxfFileNAMES {
+            get {
+                return ((string)(this["RecentDxfFileNAMES"]));
+            }
+            set {
+                this["RecentDxfFileNAMES"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string GcodeDictionaryPathName {
+            get {
+                return ((string)(this["GcodeDictionaryPathName"]));
+            }
+            set {
+                this["GcodeDictionaryPathName"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("slicr3")]
+        public string defaultSlicer {
+            get {
+                return ((string)(this["defaultSlicer"]));
+            }
+            set {
+                this["defaultSlicer"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Cyan")]
+        public global::System.Drawing.Color Extruder1Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder1Color"]));
+            }
+            set {
+                this["Extruder1Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Lime")]
+        public global::System.Drawing.Color Extruder2Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder2Color"]));
+            }
+            set {
+                this["Extruder2Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Magenta")]
+        public global::System.Drawing.Color Extruder3Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder3Color"]));
+            }
+            set {
+                this["Extruder3Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Ivory")]
+        public global::System.Drawing.Color Extruder4Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder4Color"]));
+            }
+            set {
+                this["Extruder4Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Lavender")]
+        public global::System.Drawing.Color Extruder5Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder5Color"]));
+            }
+            set {
+                this["Extruder5Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Red")]
+        public global::System.Drawing.Color Extruder21Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder21Color"]));
+            }
+            set {
+                this["Extruder21Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Plum")]
+        public global::System.Drawing.Color Extruder22Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder22Color"]));
+            }
+            set {
+                this["Extruder22Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Yellow")]
+        public global::System.Drawing.Color Extruder23Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder23Color"]));
+            }
+            set {
+                this["Extruder23Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("WhiteSmoke")]
+        public global::System.Drawing.Color Extruder24Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder24Color"]));
+            }
+            set {
+                this["Extruder24Color"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Aqua")]
+        public global::System.Drawing.Color Extruder25Color {
+            get {
+                return ((global::System.Drawing.Color)(this["Extruder25Color"]));
+            }
+            set {
+                this["Extruder25Color"] = value;
+            }
+        }
     }
 }

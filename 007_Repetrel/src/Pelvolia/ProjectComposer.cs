@@ -5,14 +5,12 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using OpenTK.Graphics;
-using OpenTK.Graphics.OpenGL;
 using GerberLibrary;
-using AForge.Imaging;
 using System.Drawing.Drawing2D;
 using Microsoft.Win32;
-using Pelvolia.Panel;
+using Repetrel.Panel;
 
-namespace Pelvolia
+namespace Repetrel
 {
     public partial class ProjectComposer : UserControl
     {
@@ -120,7 +118,7 @@ namespace Pelvolia
         public string SubroutineInReverseForExtrusionReturnTrip = "";
 
 
-        public List<Pelvolia.GcodeClasses.GcodeEditor> fctbList = new List<Pelvolia.GcodeClasses.GcodeEditor>();
+        public List<Repetrel.GcodeClasses.GcodeEditor> fctbList = new List<Repetrel.GcodeClasses.GcodeEditor>();
 
         public List<System.Windows.Forms.PropertyGrid> PropertiesGridList = new List<System.Windows.Forms.PropertyGrid>();
         public List<System.Windows.Forms.TreeView> ElementsTreeViewsList = new List<System.Windows.Forms.TreeView>();
@@ -265,10 +263,10 @@ namespace Pelvolia
         public bool firstSync = true;
         public List<ActionObjectTreeNode> typeNodeList = new List<ActionObjectTreeNode>();
         public List<ActionObjectTreeNode> STLnodesList = new List<ActionObjectTreeNode>();
-        public Pelvolia.GcodeClasses.GcodeEditor FCTBGCODEEditor = new Pelvolia.GcodeClasses.GcodeEditor();
+        public Repetrel.GcodeClasses.GcodeEditor FCTBGCODEEditor = new Repetrel.GcodeClasses.GcodeEditor();
 
-        public Pelvolia.GcodeClasses.GcodeEditor rtbZebraCode = null;
-        public Pelvolia.GcodeClasses.GcodeEditor RTBRawText = new Pelvolia.GcodeClasses.GcodeEditor();
+        public Repetrel.GcodeClasses.GcodeEditor rtbZebraCode = null;
+        public Repetrel.GcodeClasses.GcodeEditor RTBRawText = new Repetrel.GcodeClasses.GcodeEditor();
 
         public GcodeActionObject ZebraGcodeActionObject = new GcodeActionObject(GCODEFILETYPE.NC);
         ActionObjectTreeNode DownDropNode = null;
@@ -315,9 +313,9 @@ namespace Pelvolia
             RTBRawText.Dock = DockStyle.Fill;
             TPRawText.Controls.Add(RTBRawText);
 
-            RTBRawText.ParseMode = Pelvolia.GcodeClasses.PARSE_MODE.OTHER;
-            RTBRawText.SendTextToPrint += new Pelvolia.GcodeClasses.SendSelectedTextToPrint(GcodeEditor_SendTextToPrint);
-            RTBRawText.SendTextToPrintWithoutStartingJob+=new Pelvolia.GcodeClasses.SendSelectedTextToPrintWithoutStartingJob(GcodeEditor_SendTextToPrintWithoutStartingJob);
+            RTBRawText.ParseMode = Repetrel.GcodeClasses.PARSE_MODE.OTHER;
+            RTBRawText.SendTextToPrint += new Repetrel.GcodeClasses.SendSelectedTextToPrint(GcodeEditor_SendTextToPrint);
+            RTBRawText.SendTextToPrintWithoutStartingJob+=new Repetrel.GcodeClasses.SendSelectedTextToPrintWithoutStartingJob(GcodeEditor_SendTextToPrintWithoutStartingJob);
 
             // The control arrays must be filled before SaveParameters or LoadParameters run,
             // because both walk only these arrays.

@@ -3,9 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Media;
 using System.Windows.Forms;
-using Pelvolia.View;
+using Repetrel.View;
 
-namespace Pelvolia
+namespace Repetrel
 {
     public partial class Main : Form
     {

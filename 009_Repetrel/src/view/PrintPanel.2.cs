@@ -3,15 +3,10 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ZalnotraObjectModel;
-using Repetrel.view.wiring;
 
-using ZalnotraSystem;
 using Repetrel;
 using Repetrel.view;
 using Repetrel.view.utils;
-using Repetrel.view.actions;
-using Repetrel.view.objectmodel;
 using System.Management;
 using System.Speech.Synthesis;
 using Microsoft.Win32;
@@ -135,12 +130,12 @@ namespace Repetrel.view
 
             if (CBFineMove.Checked) moveAmount *= 0.05f;
 
-            // Without big moves enabled the amount is capped at 1, after fine scaling but before
+            // Without big moves enabled the amount is capped at 1 (upward, -1), after fine scaling but before
             // the 25.4 division.
             if (!checkBoxEnableBigZMove.Checked)
             {
-                if (moveAmount > 1)
-                    moveAmount = 1;
+                if (moveAmount < -1)
+                    moveAmount = -1;
             }
             else
             {
@@ -367,7 +362,7 @@ public void startZaxisCalibration()
             // On a failed parse the value is 0, so the label and the stored position both show 0.
             // Values are rounded to 3 places: "X12.34567" gives 12.346, and that rounded value
             // goes both to this panel and to the project composer.
-            decimal.TryParse(workstring.Substring(1), System.Globalization.NumberStyles.Float,format, out axisValueSring);
+            decimal.TryParse(workstring.Substring(1), System.Globalization.NumberStyles.Float,Utils.GCode.format, out axisValueSring);
 
             targetLabel.Text = Math.Round(axisValueSring, 3).ToString();
 

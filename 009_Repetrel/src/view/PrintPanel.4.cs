@@ -5,16 +5,13 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
-using Repetrel.Main;
+using static Repetrel.Main;
 using Repetrel.Properties;
 
 namespace Repetrel.view
 {
     using System.IO.Ports;
-    using Repetrel.UI.unified.controls;
     using System.Media;
-    using Repetrel.Utils;
-    using Repetrel.Object.ZalnotraObject;
 
 
     public partial class PrintPanel : UserControl

@@ -1,4 +1,3 @@
-using Repetrel.controls;
 namespace Repetrel.view
 {
     partial class PrintPanel

@@ -66,7 +66,7 @@ namespace Repetrel.view
                 this.loadToolStripMenuItem.Name = "loadToolStripMenuItem";
                 this.loadToolStripMenuItem.Size = new System.Drawing.Size(393, 30);
                 this.loadToolStripMenuItem.Text = "Load";
-                this.loadToolStripMenuItem.Click += new System.EventHandler(this.loadToolStripMenuItem_Click);
+                this.loadToolStripMenuItem.Click += new System.EventHandler(this.loadFromFileToolStripMenuItem_Click);
                 // 
                 // saveToolStripMenuItem
                 // 
@@ -160,14 +160,14 @@ namespace Repetrel.view
                 this.asciiToolStripMenuItem.Name = "asciiToolStripMenuItem";
                 this.asciiToolStripMenuItem.Size = new System.Drawing.Size(216, 26);
                 this.asciiToolStripMenuItem.Text = "Soap String Ascii";
-                this.asciiToolStripMenuItem.Click += new System.EventHandler(this.asciiToolStripMenuItem_Click);
+                this.asciiToolStripMenuItem.Click += new System.EventHandler(this.ReadSoapString_Click);
                 // 
                 // hexToolStripMenuItem
                 // 
                 this.hexToolStripMenuItem.Name = "hexToolStripMenuItem";
                 this.hexToolStripMenuItem.Size = new System.Drawing.Size(190, 26);
                 this.hexToolStripMenuItem.Text = "Soap String Hex";
-                this.hexToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+                this.hexToolStripMenuItem.Click += new System.EventHandler(this.Read_Raw_Device_Soap_Click);
                 // 
                 // historyPage0AsciiToolStripMenuItem
                 // 
@@ -279,14 +279,14 @@ namespace Repetrel.view
                 this.ledPWMTableToolStripMenuItem.Name = "ledPWMTableToolStripMenuItem";
                 this.ledPWMTableToolStripMenuItem.Size = new System.Drawing.Size(261, 26);
                 this.ledPWMTableToolStripMenuItem.Text = "Led PWM Table";
-                this.ledPWMTableToolStripMenuItem.Click += new System.EventHandler(this.ledPWMTableToolStripMenuItem_Click);
+                this.ledPWMTableToolStripMenuItem.Click += new System.EventHandler(this.ReadLedTable_Click);
                 // 
                 // pulseTrainTableToolStripMenuItem
                 // 
                 this.pulseTrainTableToolStripMenuItem.Name = "pulseTrainTableToolStripMenuItem";
                 this.pulseTrainTableToolStripMenuItem.Size = new System.Drawing.Size(261, 26);
                 this.pulseTrainTableToolStripMenuItem.Text = "Pulse Train Table";
-                this.pulseTrainTableToolStripMenuItem.Click += new System.EventHandler(this.pulseTrainTableToolStripMenuItem_Click);
+                this.pulseTrainTableToolStripMenuItem.Click += new System.EventHandler(this.readPulseTrainTable_Click);
                 // 
                 // rawTablePageToolStripMenuItem
                 // 
@@ -556,7 +556,7 @@ namespace Repetrel.view
                 this.requestPasswordToolStripMenuItem.Name = "requestPasswordToolStripMenuItem";
                 this.requestPasswordToolStripMenuItem.Size = new System.Drawing.Size(307, 26);
                 this.requestPasswordToolStripMenuItem.Text = "Request Password";
-                this.requestPasswordToolStripMenuItem.Click += new System.EventHandler(this.requestPasswordToolStripMenuItem_Click_1);
+                this.requestPasswordToolStripMenuItem.Click += new System.EventHandler(this.requestPasswordToolStripMenuItem_Click);
 
 
                 tabPage9.Location = new System.Drawing.Point(104, 4);

@@ -10,12 +10,7 @@ using Utils;
 using WBrowser;
 using System.Management;
 using Microsoft.Win32;
-using Repetrel.view.forms;
-using Google.GData.Client;
-using Google.GData.Contacts;
 using Repetrel.model;
-using Repetrel.controller;
-using Repetrel.controller.network;
 using System.Security.Cryptography;
 using UsbLibrary;
 using UsbHid;
@@ -24,7 +19,7 @@ namespace Repetrel.view
 {
 	public partial class PrintPanel : UserControl
 	{
-		public TemperatureEntry currentTemperatureData = new TemperatureEntry();
+		public TemperatureEntry currentTemperatureData { get { return new TemperatureEntry(Extruders, HotBed1.ChamberTemp, HotBed1.Humidity) { LayerNumber = (int)CurrentLayer }; } }
 		public RichTextBox ActiveSendBox = null;
 		public PointF lastXYLocation = new PointF(0f, 0f);
 		public float lastPartRotation = 0f;
@@ -91,7 +86,6 @@ namespace Repetrel.view
 		{
 			Main.main.printPanel.Status = PrinterStatus.jobKilled;
 		});
-		private IContainer components = null;
 
 		public PrintPanel()
 		{

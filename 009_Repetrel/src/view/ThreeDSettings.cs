@@ -7,33 +7,27 @@ namespace Repetrel.view
 {
     /// <summary>
     /// The 3D view's settings, shown on the advanced page of the printer settings form: whether
-    /// the bed grid and the travel moves are drawn, and the background colour. The values are kept
+    /// the bed grid is drawn, and the background colour. The values are kept
     /// in the registry and read by the 3D view at each redraw.
     /// </summary>
     public class ThreeDSettings : UserControl
     {
         public static bool ShowGrid = true;
-        public static bool ShowTravelMoves = false;
         public static Color BackgroundColor = Color.Black;
 
         CheckBox checkShowGrid;
-        CheckBox checkShowTravel;
         Button buttonBackground;
 
         public ThreeDSettings()
         {
             ShowGrid = RegMemory.GetBool("threeDShowGrid", true);
-            ShowTravelMoves = RegMemory.GetBool("threeDShowTravel", false);
             BackgroundColor = RegMemory.GetColor("threeDBackground", Color.Black);
 
             checkShowGrid = new CheckBox { Text = "Show bed grid", Checked = ShowGrid, Location = new Point(10, 10), AutoSize = true };
-            checkShowTravel = new CheckBox { Text = "Show travel moves", Checked = ShowTravelMoves, Location = new Point(10, 35), AutoSize = true };
-            buttonBackground = new Button { Text = "Background colour", BackColor = BackgroundColor, Location = new Point(10, 60), AutoSize = true };
+            buttonBackground = new Button { Text = "Background colour", BackColor = BackgroundColor, Location = new Point(10, 35), AutoSize = true };
             checkShowGrid.CheckedChanged += (s, e) => { ShowGrid = checkShowGrid.Checked; RegMemory.SetBool("threeDShowGrid", ShowGrid); };
-            checkShowTravel.CheckedChanged += (s, e) => { ShowTravelMoves = checkShowTravel.Checked; RegMemory.SetBool("threeDShowTravel", ShowTravelMoves); };
             buttonBackground.Click += buttonBackground_Click;
             Controls.Add(checkShowGrid);
-            Controls.Add(checkShowTravel);
             Controls.Add(buttonBackground);
         }
 
