@@ -18,6 +18,8 @@ namespace Repetrel
         public string Text = "";
         public string comment = "";
         public int compressedCommand = 0;
+        /// <summary>The line's G command; Other for M codes and lines without a G word.</summary>
+        public GCodeEnum Type => compressedCommand == G0Code ? GCodeEnum.G0 : (compressedCommand > 0 && compressedCommand < MCodeBase ? (GCodeEnum)compressedCommand : GCodeEnum.Other);
         public bool IsCommentLine = false;
         public bool hasX, hasY, hasZ, hasE, hasF, hasQ;
         public float x, y, z, e, f, q;

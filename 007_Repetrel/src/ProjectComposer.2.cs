@@ -1,7 +1,4 @@
-using FastColoredTextBoxNS;
-using GerberLibrary.Core;
 using PelvaVo;
-using Ionic.Zip;
 using Net3dBool;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;

@@ -9,16 +9,7 @@ using Microsoft.Win32;
 using System.Drawing;
 using System.Drawing.Imaging;
 using OpenTK;
-using OpenTK.Graphics;
-using OpenTK.Platform.Windows;
-using netDxf;
-using Net3dBool;
 using System.Drawing.Drawing2D;
-using OpenTK.Platform.Windows;
-using System.Net.NetworkInformation;
-using System.Security;
-using System.Security.Cryptography;
-using System.Security.Cryptography;
 
 namespace Repetrel
 {
@@ -256,7 +247,7 @@ namespace Repetrel
 
                 switch (WorkBox.Name)
                 {
-                    case "ComboBoxHeadType": selectedTreeNode.ACTIONOBJECT.HeadTypeIndex = (HeadType)cmbHeadType.SelectedIndex; break;
+                    case "cmbHeadType": selectedTreeNode.ACTIONOBJECT.HeadTypeIndex = (HeadType)cmbHeadType.SelectedIndex; break;
 
                 }
             }
@@ -282,13 +273,13 @@ namespace Repetrel
                 case "NudZQStep": actionObject.ZQStep = (float)NudZQStep.Value; break; 
                 case "NudToolOffset": actionObject.ToolOffset = (float)NudToolOffset.Value; break; 
                 case "NudFeedRate": actionObject.FEEDRATE = (int)NudFeedRate.Value; break; 
-                case "NuDHeadIndex": actionObject.ToolPosition = (int)NudHeadIndex.Value; break; 
+                case "NudHeadIndex": actionObject.ToolPosition = (int)NudHeadIndex.Value; break; 
                 case "NudDiameter": actionObject.ToolDiameter = (float)NudDiameter.Value; break; 
                 case "NudPitch": actionObject.Pitch = (float)NudPitch.Value; break; 
                 case "NudPercentOverlap": actionObject.OVERLAP= (float)NudPercentOverlap.Value; break;
-                case "NuDToolChangeX": actionObject.ToolChangeLocationX = (int)NUDToolChangeX.Value; break;
-                case "NuDToolChangeY": actionObject.ToolChangeLocationY = (int)NUDToolChangeY.Value; break;
-                case "NuDToolChangeZ": actionObject.ToolChangeLocationZ = (int)NUDToolChangeZ.Value; break;
+                case "NUDToolChangeX": actionObject.ToolChangeLocationX = (int)NUDToolChangeX.Value; break;
+                case "NUDToolChangeY": actionObject.ToolChangeLocationY = (int)NUDToolChangeY.Value; break;
+                case "NUDToolChangeZ": actionObject.ToolChangeLocationZ = (int)NUDToolChangeZ.Value; break;
 
             }
         }
@@ -313,7 +304,7 @@ namespace Repetrel
         public float GetMaxLayerHeight(TreeNodeCollection Nodes)
         {
             float maxLayerHeight = 0;
-            if (Mode != ActionType.Project) return GetProjectActionObject().LayerHeight;
+            if (Mode != OperationMode.ObjectMode) return GetProjectActionObject().LayerHeight;
             foreach(ActionObjectTreeNode node in Nodes)
             {
                 float nodeHeight = GetMaxLayerHeight(node.Nodes);
@@ -961,7 +952,7 @@ namespace Repetrel
                         }
                         else actionObject.ProfilePreview = CB.Checked;
                     }
-                    else if (CB.Name == "CBDirection")
+                    else if (CB.Name == "cbDirection")
                     {
                         if (selectedElement != null)
                             selectedElement.ProfileDirectionType = CB.Checked ? DirectionType.CounterClockwise : DirectionType.Clockwise;

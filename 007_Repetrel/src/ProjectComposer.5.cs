@@ -1,4 +1,3 @@
-using FastColoredTextBoxNS;
 using Net3dBool;
 using OpenTK;
 using System;

@@ -9,17 +9,8 @@ using System.Diagnostics;
 using Utils;
 using OpenTK.Graphics.OpenGL;
 using Repetrel.GcodeClasses;
-using System.Runtime.Serialization.Formatters.Soap;
 using OpenTK;
-using OpenTK.Graphics;
-using System.Xml.Serialization;
-using System.Data.SqlClient;
-using System.ComponentModel.Design;
-using netDxf;
-using GerberLibrary;
 using PelvaVo;
-using System.Security.Cryptography;
-using System.Linq.Expressions;
 
 namespace Repetrel
 {
@@ -273,6 +264,7 @@ namespace Repetrel
             actionObject.TEXT = fullFileName[0] + ":\\...\\" + fileInfo.Name + "\n";
 
             SetEventAndControlToActionObject(actionObject);
+            actionObject.RTBRawTextDisplay = this.RTBRawText;
 
             actionObject.LoadFile(fileInfo.FullName, false);
             // The raw Gerber text is read again here only for display; LoadFile above does the
@@ -691,20 +683,20 @@ namespace Repetrel
 
         private void Cut_Click(object sender, EventArgs e)
         {
-            NumericUpDown num = (NumericUpDown)sender;
+            NumericUpDown num = (NumericUpDown)((ContextMenuStrip)((ToolStripItem)sender).Owner).SourceControl;
             System.Windows.Forms.Clipboard.SetText(num.Value.ToString());
             num.Value = 0;
         }
 
         private void Copy_Click(object sender, EventArgs e)
         {
-            NumericUpDown num = (NumericUpDown)sender;
+            NumericUpDown num = (NumericUpDown)((ContextMenuStrip)((ToolStripItem)sender).Owner).SourceControl;
             System.Windows.Forms.Clipboard.SetText(num.Value.ToString());
         }
 
         private void Paste_Click(object sender, EventArgs e)
         {
-            NumericUpDown num = (NumericUpDown)sender;
+            NumericUpDown num = (NumericUpDown)((ContextMenuStrip)((ToolStripItem)sender).Owner).SourceControl;
             // Clipboard text that is not a number throws here, and a value outside the control's
             // range throws on assignment.
             num.Value = Convert.ToDecimal(System.Windows.Forms.Clipboard.GetText());
@@ -712,13 +704,13 @@ namespace Repetrel
 
         private void Delete_Click(object sender, EventArgs e)
         {
-            NumericUpDown num = (NumericUpDown)sender;
+            NumericUpDown num = (NumericUpDown)((ContextMenuStrip)((ToolStripItem)sender).Owner).SourceControl;
             num.Value = 0;
         }
 
         private void SetToDefault_Click(object sender, EventArgs e)
         {
-            NumericUpDown num = (NumericUpDown)sender;
+            NumericUpDown num = (NumericUpDown)((ContextMenuStrip)((ToolStripItem)sender).Owner).SourceControl;
             string name = num.Name;
             // Controls whose name holds "Scale" reset to 1, since a scale of 0 would collapse the
             // object; all others reset to 0.

@@ -1,10 +1,5 @@
-using CodeFullToolkit;
-using FastColoredTextBoxNS;
-using GerberLibrary;
 using PelvaVo;
-using Ionic.Zip;
 using Microsoft.Win32;
-using netDxf.Objects;
 using Repetrel.GcodeClasses;
 using System;
 using System.Collections.Generic;
@@ -13,17 +8,11 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
-using System.Runtime;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Runtime.Serialization.Formatters.Soap;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Utils;
-using Vector = CodeFullToolkit.Vector;
 
 namespace Repetrel
 {

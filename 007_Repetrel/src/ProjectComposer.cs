@@ -1,21 +1,10 @@
-using CodeFullToolkit;
-using FastColoredTextBoxNS;
-using GerberLibrary.Core;
-using GerberLibrary.Core.Primitives;
 using PelvaVo;
-using Ionic.Zip;
-using Net3dBool;
-using netDxf;
-using netDxf.Entities;
-using netDxf.Header;
+using Repetrel.GcodeClasses;
 using Repetrel.Panel;
 using System;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Media;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -117,6 +106,11 @@ namespace Repetrel
             catch (UnauthorizedAccessException)
             {
                 return false;
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // No access-control lists here (Mono): a write that is not allowed fails later.
+                return true;
             }
         }
         #endregion

@@ -29,7 +29,7 @@ namespace Repetrel
                     Directory.CreateDirectory(destinationDirectory);
                 }
 
-            foreach (ActionObjectTreeNode ao in ProjectComposerControl1.treeViewActionObjects.Nodes)
+            foreach (ActionObjectTreeNode ao in AllNodes(ProjectComposerControl1.treeViewActionObjects.Nodes))
             {
                 // Nodes without an action object are skipped.
                 if (ao.ACTIONOBJECT == null) continue;

@@ -452,7 +452,7 @@ namespace Repetrel
             g = Graphics.FromImage(bitmap);
             g.CopyFromScreen(p2.X, p2.Y, 0, 0, rect.Size, CopyPixelOperation.SourceCopy);
 
-            string filename = projectFolderFilesName + @"screenshot.bmp";
+            string filename = projectFolderFilesName + @"\screenshot.bmp";
             for (int i = 0; i < 99; i++)
             {
                 if (!System.IO.File.Exists(filename))

@@ -502,6 +502,7 @@ namespace Repetrel
             RegMemory.OpenFilesInDirectoryHandler = OpenFilesInDirectoryHandler;
             ProjectComposerControl1.MainlogBox = LogBox;
             main.slicerStatusPanel1.KillSlice = slic3r.KillSlice;
+            slic3r.GcodeWritten = gcodeFile => ProjectComposerControl1.GcodeAutoLoadFileName = gcodeFile;
             serialCommTool1.ProcessZalnotraMessage = main.printPanel.ProcessZalnotraMessage;
             ProjectComposerControl1.RequestRedraw3D = redraw3DRequest;
             ProjectComposerControl1.UpdateHeadColors = UpdateHeadColors;

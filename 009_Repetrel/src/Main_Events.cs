@@ -291,7 +291,8 @@ namespace Repetrel
         {
             // ES_CONTINUOUS with ES_DISPLAY_REQUIRED keeps the display on and the system awake
             // while this state stays set. Each tick sets it again.
-            SetThreadExecutionState(EXECUTION_STATE.ES_CONTINUOUS | EXECUTION_STATE.ES_DISPLAY_REQUIRED);
+            // kernel32 is Windows only; under Mono there is no such call.
+            if (!IsMono) SetThreadExecutionState(EXECUTION_STATE.ES_CONTINUOUS | EXECUTION_STATE.ES_DISPLAY_REQUIRED);
         }
 
         private void addProjectToolStripMenuItem_Click(object sender, EventArgs e)
@@ -494,9 +495,12 @@ namespace Repetrel
                     subroutinesStrings.Add(ToolPathStringForToolPath.ToString());
                     ToolPathStringForToolPath.Clear();
                 }
+                else if (!workingGcodeString.StartsWith("M6"))
+                    ToolPathStringForToolPath.Append(workingGcodeString + "\n");
                 sb.Append(workingGcodeString + "\n");
 
             }
+            RTBGCodeEditor.Text = sb.ToString();
             colorizeFlag = true;
         }
 

@@ -428,5 +428,17 @@ namespace Repetrel.Properties {
                 this["Extruder25Color"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string CurrentRecipeName {
+            get {
+                return ((string)(this["CurrentRecipeName"]));
+            }
+            set {
+                this["CurrentRecipeName"] = value;
+            }
+        }
     }
 }

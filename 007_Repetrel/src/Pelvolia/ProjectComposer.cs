@@ -4,8 +4,6 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
-using OpenTK.Graphics;
-using GerberLibrary;
 using System.Drawing.Drawing2D;
 using Microsoft.Win32;
 using Repetrel.Panel;
@@ -112,7 +110,7 @@ namespace Repetrel
 
 
         public Utils.PrintSettingsInformation PrintSettingsInfo = new Utils.PrintSettingsInformation();
-        public PelvaVo.ObjectVisualizationSettingInfo VisualizationSetting = null;
+        public PelvaVo.ObjectVisualizationSettingInfo VisualizationSetting = new PelvaVo.ObjectVisualizationSettingInfo();
         public ActionObjectHistory actionObjectHistory = new ActionObjectHistory();
         public string SubroutineForExtrusion = "";
         public string SubroutineInReverseForExtrusionReturnTrip = "";
@@ -305,6 +303,8 @@ namespace Repetrel
             // Set before anything below runs, so code reached from addNode and the panels can
             // already see this instance.
             projectComposer = this;
+            // The "New" items of the recent-file menus (new text object, SVG folder) come here.
+            Utils.RegMemory.NewActionObjectHandler = NewActionObjecthandler;
             rtbZebraCode = ZebraGcodeActionObject.GcodeEditor;
             rtbZebraCode.Dock = DockStyle.Fill;
             ZebraGcodeActionObject.isZebra=true;
@@ -339,7 +339,7 @@ namespace Repetrel
             // Without a base key there is no place to store the last parameter file, so the rest
             // of the setup is skipped.
             if (this.repetierKey == null) { return; }
-            this.printerKey = this.repetierKey.OpenSubKey("printer", true);
+            this.printerKey = this.repetierKey.CreateSubKey("printer");
             timerGcodeUpdate.Start();
             this.panelPrusaSlicerConfig.projectComposer = this;
             this.panelSlicerConfig.projectComposer = this;
@@ -533,13 +533,13 @@ namespace Repetrel
         {
             String pathOriginal = file;
 
-            // Raised while controls change, so handlers can tell these changes come from a load
-            // and not from the user.
-            this.UpdatingActionObjectFlag = true;
-           
             // A missing file changes nothing, including the registry entry.
             if (!File.Exists(file))
                 return;
+           
+            // Raised while controls change, so handlers can tell these changes come from a load
+            // and not from the user.
+            this.UpdatingActionObjectFlag = true;
             
             StreamReader sR = new StreamReader(file);
             String line;

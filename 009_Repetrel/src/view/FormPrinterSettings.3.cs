@@ -5,6 +5,7 @@ using Microsoft.Win32;
 
 namespace Repetrel.view
 {
+    using Panel = System.Windows.Forms.Panel;
     /// <summary>
     /// Signature of FormPrinterSettings.eventPrinterChanged; Main.PrinterChanged has this shape. The
     /// key is the current printer's registry key, changed is true when its settings were replaced.

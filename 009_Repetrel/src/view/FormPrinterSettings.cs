@@ -3,11 +3,11 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Drawing.Drawing2D;
 
-using ProjectComposer;
 using PelvaVo;
 
 namespace Repetrel.view
 {
+    using Panel = System.Windows.Forms.Panel;
     public partial class FormPrinterSettings : Form
     {
         /// <summary>

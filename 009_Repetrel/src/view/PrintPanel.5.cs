@@ -88,7 +88,7 @@ namespace Repetrel.view
         {
 
             string result = (string)e.Result;
-            FlashPrintHeadFirmwareFlag = true;
+            FlashPrintHeadFirmwareFlag = false;
             Main.main.printPanel.PrintInProgress = false;
         }
 
