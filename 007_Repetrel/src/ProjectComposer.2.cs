@@ -534,10 +534,8 @@ namespace Repetrel
                     break;
                 case ActionType.STLFile:
                     break;
-                // PLY objects are drawn through the Gerber cast here and in the 3D path. That cast
-                // throws unless the object derives from GerberActionObject.
                 case ActionType.PLYFile:
-                    ((GerberActionObject)(ObjectToDraw)).Add2DVectorsToGDI(g, topleft, bedWidth, bedHeight, hRate, vRate, IsGray, IsInvert);
+                    ((PLYActionObject)(ObjectToDraw)).Add2DVectorsToGDI(g, topleft, bedWidth, bedHeight, hRate, vRate, IsGray, IsInvert);
                     break;
                 case ActionType.Gerber:
                     ((GerberActionObject)(ObjectToDraw)).Add2DVectorsToGDI(g, topleft, bedWidth, bedHeight, hRate, vRate, IsGray, IsInvert);
@@ -610,7 +608,7 @@ namespace Repetrel
                         ((StepActionObject)(ObjectToDraw)).Add3DVectorsToGL(false);
                     break;
                 case ActionType.PLYFile:
-                    ((GerberActionObject)(ObjectToDraw)).Add3DVectorsToGL();
+                    ((PLYActionObject)(ObjectToDraw)).Add3DVectorsToGL();
                     break;
                 case ActionType.Gerber:
                     ((GerberActionObject)(ObjectToDraw)).Add3DVectorsToGL();

@@ -647,7 +647,7 @@ namespace Repetrel
             _fileName = fileName;
             try
             {
-                int i = fileName.LastIndexOf("\\");
+                int i = fileName.LastIndexOf(Path.DirectorySeparatorChar);
                 pictureBoxAutoViewer.Image = Image.FromFile(_fileName);
                 if (CBFlipImageVertical.Checked) PictureViewerEditor.Image.RotateFlip(RotateFlipType.Rotate180FlipX);
                 fileListGroupBox.Text = fileName.Substring(i);
@@ -1004,7 +1004,7 @@ namespace Repetrel
             opw.Write("G90 \n");
             printPanel.WriteInitialPrintHeadParameters(opw);
             // Reset before the objects are written, so the total covers this job only.
-            main.ProjectComposerControl1.totalProjectPrintTime = 0;
+            main.ProjectComposerControl1.TotalProjectPrintTime = 0;
             int issuesFound = ProjectComposerControl1.WriteAllObjectsGcodeToPrintFile(opw);
             
             

@@ -446,12 +446,21 @@ namespace Repetrel
                             ((CNCActionObject)iteratedNode.ACTIONOBJECT).LoadFile(newIteratedNode.fileName);
                             break;
                         case ActionType.Gcode:
+                            newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
+                            baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
+                            ((GcodeActionObject)iteratedNode.ACTIONOBJECT).LoadFile(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             break;
                         case ActionType.STLFile:
+                            newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
+                            baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
+                            ((STLActionObject)iteratedNode.ACTIONOBJECT).loadFile(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             break;
                         case ActionType.QRCODE:
                             break;
                         case ActionType.Gerber:
+                            newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
+                            baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
+                            ((GerberActionObject)iteratedNode.ACTIONOBJECT).LoadFile(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             break;
                         case ActionType.GERBERPACKAGE:
                             break;

@@ -464,7 +464,8 @@ namespace Repetrel
             this.Refresh();
 
             // file does not exist, save the screen shot
-            bitmap.Save(filename, System.Drawing.Imaging.ImageFormat.Bmp);
+            // Saved through a stream: GDI+ under Mono opens file names itself and does not fold backslashes.
+            using (FileStream file = File.Create(filename)) bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
 
 
         }
@@ -508,7 +509,7 @@ namespace Repetrel
                 RegMemory.SaveToRecentFileHistory(projectLocation, ActionFileTypes.HYPROJ);
 
 
-                GCodePrintFileName = projectImagesDirectory + "\\Project.Gcode";
+                GCodePrintFileName = projectImagesDirectory + "Project.Gcode";
 
                 StreamWriter NewStreamWriter = new System.IO.StreamWriter(GCodePrintFileName);
 
@@ -532,7 +533,7 @@ namespace Repetrel
 
                 printPanel.WriteInitialPrintHeadParameters(NewStreamWriter);
 
-                main.ProjectComposerControl1.totalProjectPrintTime = 0;  // set to zero before a new calculation is started
+                main.ProjectComposerControl1.TotalProjectPrintTime = 0;  // set to zero before a new calculation is started
                 int GCodeLineCount= ProjectComposerControl1.WriteAllObjectsGcodeToPrintFile(NewStreamWriter);   // time is computed when objects are put to NewGcodeFile
 
                 NewStreamWriter.Write(@"M106 T10 S0 P0 W0; turn off the laser" + "\n");

@@ -728,9 +728,12 @@ namespace Repetrel
             // Args.txt raises it. The watcher lives only in this local variable.
             FileSystemWatcher watcher = new FileSystemWatcher();
             watcher.Path = "C:\\Repetrel";
-            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
+            // No LastAccess: where reads raise it (Linux), the handler's own read of Args.txt would raise Changed again and again.
+            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
             watcher.Filter = "Args.txt";
             watcher.Changed += argumentsWritten;
+            // Raised on the window's thread: Mono's WinForms hangs when the log box is written from another thread.
+            watcher.SynchronizingObject = this;
             watcher.EnableRaisingEvents = true;
         }
 

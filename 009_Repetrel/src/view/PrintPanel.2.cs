@@ -130,7 +130,7 @@ namespace Repetrel.view
 
             if (CBFineMove.Checked) moveAmount *= 0.05f;
 
-            // Without big moves enabled the amount is capped at 1 (upward, -1), after fine scaling but before
+            // Without big moves enabled the (upward, negative) amount is capped at 1, after fine scaling but before
             // the 25.4 division.
             if (!checkBoxEnableBigZMove.Checked)
             {

@@ -5,8 +5,6 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
 using System.IO;
-using Ionic.Crc;
-using Ionic.Zip;
 using System.Xml.Serialization;
 using System.Data;
 using System.Drawing;
@@ -504,7 +502,7 @@ namespace Repetrel.view
                     if (acknowledgeCounter > 1) return;
                     PrintInProgress = false;
                     Main.main.serialCommTool1.PrintingFromFile = false;
-                    Main.main.serialCommTool1.BigJobStreamReader.Close();
+                    Main.main.serialCommTool1.BigJobStreamReader?.Close();
                     Main.main.IncrementSerialNumbers();
                     Main.main.serialCommTool1.InitializeDataLogFile();
                     groupBoxPrintControl.Text = "Job Finished";
