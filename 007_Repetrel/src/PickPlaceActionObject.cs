@@ -80,7 +80,7 @@ namespace Repetrel
         }
 
         /// <summary>The cells of one CSV line; a quoted cell may hold the separator and doubled quotes.</summary>
-        static List<string> SplitLine(string line, char sep)
+        internal static List<string> SplitLine(string line, char sep)
         {
             List<string> cells = new List<string>();
             StringBuilder cell = new StringBuilder();

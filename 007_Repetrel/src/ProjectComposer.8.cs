@@ -105,9 +105,10 @@ namespace Repetrel
             return addNode(type, actionObject, text, null, fullPath);
         }
 
-        /// <summary>Adds a node for the object (null for a bare project node) to the collection (null: as above) and selects it.</summary>
+        /// <summary>Adds a node for the object (null for a new project root, which gets its project object) to the collection (null: as above) and selects it.</summary>
         public ActionObjectTreeNode addNode(TreeNodeType type, ActionObject actionObject, string text, TreeNodeCollection nodes, string fullPath)
         {
+            if (actionObject == null && type == TreeNodeType.Project) actionObject = new ProjectActionObject { TEXT = text };
             if (nodes == null)
                 nodes = treeViewActionObjects.Nodes.Count == 0 ? treeViewActionObjects.Nodes : treeViewActionObjects.Nodes[0].Nodes;
             ActionObjectTreeNode node = new ActionObjectTreeNode(type, actionObject, text, fullPath);
