@@ -151,21 +151,32 @@ namespace Repetrel.Tests
         [Fact]
         public void SliceThatCannotRunOrFailsReportsNoGcode()
         {
-            BasicConfiguration.basicConf.Slic3rExecutable = Path.Combine(folder, "missing.exe");
-            Slic3r slic3r = new Slic3r();
-            bool reported = false;
-            slic3r.GcodeWritten = file => reported = true;
-            Assert.False(slic3r.RunSliceFile(WriteCube(), ""));
+            // No slicer anywhere: neither the executable setting nor the ecosystem page's slot 0 (both restored after).
+            string ecosystem = EcosystemConfiguration.ecosystemConf.EcosystemFileNames, exe = BasicConfiguration.basicConf.Slic3rExecutable;
+            try
+            {
+                BasicConfiguration.basicConf.Slic3rExecutable = Path.Combine(folder, "missing.exe");
+                EcosystemConfiguration.ecosystemConf.EcosystemFileNames = "";
+                Slic3r slic3r = new Slic3r();
+                bool reported = false;
+                slic3r.GcodeWritten = file => reported = true;
+                Assert.False(slic3r.RunSliceFile(WriteCube(), ""));
 
-            // A file that is no STL: the slicer ends with an error.
-            BasicConfiguration.basicConf.Slic3rExecutable = StandInSlicer();
-            string bad = Path.Combine(folder, "bad.stl");
-            File.WriteAllText(bad, "not a mesh");
-            Assert.True(slic3r.RunSliceFile(bad, ""));
-            for (int i = 0; i < 600 && !slic3r.textBoxOutput.Text.Contains("slice failed"); i++) Thread.Sleep(100);
-            Assert.Contains("slice failed", slic3r.textBoxOutput.Text);
-            Assert.False(reported);
-            Assert.Equal("", slic3r.LastGcodeFile);
+                // A file that is no STL: the slicer ends with an error.
+                BasicConfiguration.basicConf.Slic3rExecutable = StandInSlicer();
+                string bad = Path.Combine(folder, "bad.stl");
+                File.WriteAllText(bad, "not a mesh");
+                Assert.True(slic3r.RunSliceFile(bad, ""));
+                for (int i = 0; i < 600 && !slic3r.textBoxOutput.Text.Contains("slice failed"); i++) Thread.Sleep(100);
+                Assert.Contains("slice failed", slic3r.textBoxOutput.Text);
+                Assert.False(reported);
+                Assert.Equal("", slic3r.LastGcodeFile);
+            }
+            finally
+            {
+                BasicConfiguration.basicConf.Slic3rExecutable = exe;
+                EcosystemConfiguration.ecosystemConf.EcosystemFileNames = ecosystem;
+            }
         }
     }
 }

@@ -1,0 +1,163 @@
+// The one "Main window" fixture: Main.main is static, so one main window per test process, started as
+// Program starts it, shared by the main-window, serial, print-panel and printer-settings tests.
+// Needs the stand-in printer built (make -C stubs/FakePrinter), LD_PRELOAD=<repo>/stubs/FakePrinter/bin/ptyshim.so
+// and MONO_IOMAP=all in the test process (see .ci/run); runs as root so the stand-in can link its pty under /dev.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Repetrel;
+using Xunit;
+
+[CollectionDefinition("Main window", DisableParallelization = true)]
+public class MainWindowCollection : ICollectionFixture<MainWindow> { }
+
+/// <summary>
+/// Prepares the folders the program uses, starts two stand-in printers (the main port, and a device on the
+/// aux port that sends what is written to its stdin) and runs Program.Main (instance lock, Main, message
+/// loop) on its own UI thread.
+/// </summary>
+public sealed class MainWindow : IDisposable
+{
+    public readonly string Dir = Path.Combine(Path.GetTempPath(), "mainwin-" + Guid.NewGuid().ToString("N"));
+    public readonly string Port, AuxPort;
+    public readonly Process Printer, Aux;
+    public Main Main;
+
+    public MainWindow()
+    {
+        Directory.CreateDirectory(Dir);
+        foreach (string folder in new[] { "Repetrel", "PrintHistory", "RepetrelProjects", "ComLogFiles" }) WindowsFolder(folder);
+        Directory.CreateDirectory("C:/Repetrel/Parameters");
+        if (!Directory.Exists("c:")) Process.Start("ln", "-s C: c:").WaitForExit();   // the code writes both c:\ and C:\
+        File.WriteAllText("C:/Repetrel/Args.txt", "");   // a first start on a fresh machine: the file is there but holds nothing
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Repetrel.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+        string exe = Path.Combine(root, "stubs/FakePrinter/bin/fake_printer");
+        int n = 6000 + Process.GetCurrentProcess().Id % 1000;
+        Port = "/dev/ttyUSB" + n;
+        AuxPort = "/dev/ttyUSB" + (n + 1000);
+        Printer = Start(exe, $"--link {Port} --log {Dir}/printer.log --rt-interval 1");
+        Aux = Start(exe, $"--link {AuxPort} --log {Dir}/aux.log --rt-interval 0 --hello-delay -1 --heads none --stdin");
+        Thread ui = new Thread(() => typeof(Main).Assembly.GetType("Repetrel.Program")
+            .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.IsBackground = true;
+        ui.Start();
+        Stopwatch sw = Stopwatch.StartNew();
+        while ((Main.main == null || !Main.main.IsHandleCreated) && sw.ElapsedMilliseconds < 60000) Thread.Sleep(50);
+        Main = Main.main;
+    }
+
+    static Process Start(string exe, string args)
+    {
+        var p = Process.Start(new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+        p.StandardOutput.ReadLine();   // the first line names the port: the link exists now
+        return p;
+    }
+
+    /// <summary>
+    /// C:\name as the program's two kinds of path see it: Directory.Exists and the file watcher take
+    /// the name literally (a folder "C:\name" in the working folder), while MONO_IOMAP opens files
+    /// at "C:/name/..."; the second is a link to the first.
+    /// </summary>
+    static void WindowsFolder(string name)
+    {
+        string literal = "C:\\" + name, mapped = "C:/" + name;
+        Directory.CreateDirectory(literal);
+        Directory.CreateDirectory("C:");
+        // Another test may have made C:/name a plain folder: its files move into the literal one, then it becomes the link.
+        Process.Start("sh", $"-c \"if [ -d '{mapped}' ] && [ ! -L '{mapped}' ]; then cp -a '{mapped}/.' '{literal}/' && rm -rf '{mapped}'; fi; " +
+            $"[ -e '{mapped}' ] || ln -s '../{literal}' '{mapped}'\"").WaitForExit();
+    }
+
+    bool blocked;
+    /// <summary>Runs f on the window's thread; fails (no hang) if that thread does not answer within a minute.</summary>
+    public T Ui<T>(Func<T> f)
+    {
+        Assert.False(blocked, "the main window's thread stopped answering earlier");
+        IAsyncResult r = Main.BeginInvoke(f);
+        blocked = !r.AsyncWaitHandle.WaitOne(60000);
+        Assert.False(blocked, "the main window's thread does not answer (a modal dialog, or another test host running: NumberOfInstances)");
+        return (T)Main.EndInvoke(r);
+    }
+    public void Ui(Action a) => Ui<object>(() => { a(); return null; });
+    public bool Wait(Func<bool> cond, int ms = 15000)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (sw.ElapsedMilliseconds < ms) { if (Ui(cond)) return true; Thread.Sleep(20); }
+        return false;
+    }
+    public string Log(string name = "printer.log")
+    {
+        using (var fs = new FileStream(Path.Combine(Dir, name), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            return new StreamReader(fs).ReadToEnd();
+    }
+    public static T Field<T>(object o, string name) =>
+        (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    public void Call(string method, params object[] args) =>
+        Ui(() => { typeof(Main).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Main, args); });
+
+    /// <summary>The user's way: COM menu → port, BAUD menu → rate, Apply.</summary>
+    public void Apply(SerialCommTool tool, string port, string baudItem)
+    {
+        Ui(() =>
+        {
+            tool.loadAvailableSerialPorts();
+            Field<ToolStripMenuItem>(tool, "COMToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == port).PerformClick();
+            Field<ToolStripMenuItem>(tool, baudItem).PerformClick();
+            Field<ToolStripMenuItem>(tool, "applyToolStripMenuItem").PerformClick();
+        });
+    }
+
+    /// <summary>Opens the stand-in printer's port as the user does and waits for its hello.</summary>
+    public SerialCommTool Connect()
+    {
+        SerialCommTool tool = Main.serialCommTool1;
+        if (!Ui(() => tool.serialPort1.IsOpen)) Apply(tool, Port, "TSMI_115200_Baud");
+        Assert.True(Wait(() => tool.connected), "no hello from the stand-in printer (LD_PRELOAD ptyshim.so?)");
+        Assert.True(Wait(() => tool.acknowledgeCounter == 0));
+        return tool;
+    }
+
+    public IEnumerable<ActionObjectTreeNode> Nodes()
+    {
+        var all = new List<ActionObjectTreeNode>();
+        void Walk(TreeNodeCollection nodes) { foreach (TreeNode n in nodes) { if (n is ActionObjectTreeNode a) all.Add(a); Walk(n.Nodes); } }
+        Walk(Main.ProjectComposerControl1.treeViewActionObjects.Nodes);
+        return all;
+    }
+
+    public string Write(string name, string text)
+    {
+        string file = Path.Combine(Dir, name);
+        File.WriteAllText(file, text);
+        return file;
+    }
+
+    public string Cube(string name)
+    {
+        var sb = new System.Text.StringBuilder("solid cube\n");
+        float[][] v = { new float[] { 0, 0, 0 }, new float[] { 10, 0, 0 }, new float[] { 10, 10, 0 }, new float[] { 0, 10, 0 },
+                        new float[] { 0, 0, 10 }, new float[] { 10, 0, 10 }, new float[] { 10, 10, 10 }, new float[] { 0, 10, 10 } };
+        int[][] faces = { new[] { 0, 2, 1 }, new[] { 0, 3, 2 }, new[] { 4, 5, 6 }, new[] { 4, 6, 7 }, new[] { 0, 1, 5 }, new[] { 0, 5, 4 },
+                          new[] { 1, 2, 6 }, new[] { 1, 6, 5 }, new[] { 2, 3, 7 }, new[] { 2, 7, 6 }, new[] { 3, 0, 4 }, new[] { 3, 4, 7 } };
+        foreach (int[] f in faces)
+        {
+            sb.Append("facet normal 0 0 0\nouter loop\n");
+            foreach (int i in f) sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "vertex {0} {1} {2}\n", v[i][0], v[i][1], v[i][2]);
+            sb.Append("endloop\nendfacet\n");
+        }
+        return Write(name, sb.Append("endsolid cube\n").ToString());
+    }
+
+    public void Dispose()
+    {
+        try { if (!blocked) Main.BeginInvoke((Action)(() => Main.Close())).AsyncWaitHandle.WaitOne(10000); } catch { }
+        foreach (var p in new[] { Printer, Aux }) { try { p.Kill(); p.WaitForExit(5000); } catch { } }
+    }
+}

@@ -1,0 +1,195 @@
+// The program's jobs through the main window as Program starts it (issue 15); fixture: tests/MainWindowFixture.cs.
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Repetrel;
+using Utils;
+using Xunit;
+
+[Collection("Main window")]
+public class MainWindowTests
+{
+    readonly MainWindow w;
+    public MainWindowTests(MainWindow w) { this.w = w; }
+
+    [Fact]
+    public void SecondInstanceHandsItsFileToTheRunningWindow()
+    {
+        string stl = w.Cube("handed.stl");
+        // The running window holds the instance lock, so this second start only passes its argument on.
+        string exe = new Uri(typeof(Main).Assembly.CodeBase).LocalPath;   // CodeBase: the runner may run a shadow copy
+        var second = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" \"{stl}\"") { UseShellExecute = false });
+        Assert.True(second.WaitForExit(60000));
+        Assert.Equal(stl, File.ReadAllText("C:/Repetrel/Args.txt").Trim());
+        Assert.True(w.Wait(() => w.Nodes().Any(n => n.ACTIONOBJECT != null && Path.GetFileName(n.ACTIONOBJECT.fullFileName ?? "") == "handed.stl")));
+    }
+
+    [Fact]
+    public void ProjectSavedAsHyprojOpensAgainWithItsObjects()
+    {
+        string gcode = w.Write("bracket.gcode", "G1 X10 Y10 F1200\nG1 X20\n");
+        string project = Path.Combine(w.Dir, "job1.hyproj");
+        Directory.CreateDirectory("C:/RepetrelProjects/job1");   // saveProject copies the sources there
+        w.Ui(() =>
+        {
+            w.Main.ProjectComposerControl1.OpenandSaveRecent(gcode);
+            w.Main.projectLocation = project;
+            w.Main.saveToolStripMenuItem.PerformClick();
+        });
+        Assert.True(File.Exists(project));
+        Assert.True(File.Exists("C:/RepetrelProjects/job1/bracket.gcode"));
+        Assert.Contains("G1 X20", File.ReadAllText("C:/RepetrelProjects/job1/Project.Gcode"));
+        w.Ui(() => { w.Main.ProjectComposerControl1.treeViewActionObjects.Nodes.Clear(); w.Main.OpenandLoadProject(project); });
+        GcodeActionObject reopened = w.Ui(() => w.Nodes().Select(n => n.ACTIONOBJECT).OfType<GcodeActionObject>().Single(g => g.FULLFILENAME == gcode));
+        Assert.Contains("G1 X20", reopened.GcodeEditor.Text);
+    }
+
+    [Fact]
+    public void GcodeFilePrintsToTheStandInPrinterWithProgress()
+    {
+        w.Connect();
+        string gcode = w.Write("print.gcode", string.Join("\n", Enumerable.Range(1, 30).Select(i => $"G1 X{i} F3000")) + "\n");
+        w.Ui(() =>
+        {
+            w.Main.ProjectComposerControl1.OpenandSaveRecent(gcode);
+            w.Main.toolRunJob.PerformClick();
+        });
+        float progress = 0;
+        Assert.True(w.Wait(() => { progress = Math.Max(progress, (float)w.Main.ProgressBarPrintJob.Value); return w.Log().Contains("<- G1 X30 F3000"); }));
+        Assert.True(w.Wait(() => { progress = Math.Max(progress, (float)w.Main.ProgressBarPrintJob.Value); return !w.Main.serialCommTool1.PrintJobRunning(); }));
+        Assert.InRange(progress, 50f, 100f);   // the worker puts the bar back to 0 after the job
+        Assert.Contains("G1 X30 F3000", File.ReadAllText("C:/PrintHistory/HyrelPrintFile.Gcode"));
+    }
+
+    [Fact]
+    public void MenuPrinterCommandsGoStraightToThePrinter()
+    {
+        w.Connect();
+        w.Ui(() =>
+        {
+            w.Main.toolStripMenuItem18.PerformClick();                 // work light function 1
+            w.Main.m7TurnOnAUXOUTPUTToolStripMenuItem.PerformClick();  // aux output 1
+            w.Main.readSettingsToolStripMenuItem.PerformClick();       // controller flash settings
+            w.Main.dUMPCrashDataToolStripMenuItem.PerformClick();      // crash dump
+        });
+        Assert.True(w.Wait(() =>
+        {
+            string log = w.Log();
+            return log.Contains("<- \\tM672 O1") && log.Contains("<- \\tM7") && log.Contains("<- \\tM761 P1 S1") && log.Contains("<- M777 S1");
+        }));
+    }
+
+    [Fact]
+    public void CncProgramSplitsIntoToolBlocksInTheEditor()
+    {
+        string cnc = w.Write("part.cnc", "N10 M6 T1\nN20 G1 X5\nN30 M6 T2\nN40 G1 Y5\nN50 M17\n");
+        w.Ui(() => w.Main.LoadDataFromFile(cnc));
+        Assert.Equal("M6 T1\nG1 X5\n", w.Ui(() => w.Main.ToolpathStrings[1]));
+        Assert.Equal("M6 T2\nG1 Y5\nM17\n", w.Ui(() => w.Main.subroutinesStrings[0]));
+        Assert.StartsWith("M6 T1\nG1 X5\nM6 T2", w.Ui(() => w.Main.RTBGCodeEditor.Text));
+    }
+
+    [Fact]
+    public void SlicedStlComesBackIntoTheProjectAsGcode()
+    {
+        string stl = w.Cube("sliced.stl");
+        string recipe = Path.Combine(w.Dir, "recipe");
+        Directory.CreateDirectory(Path.Combine(recipe, "print"));
+        File.WriteAllText(Path.Combine(recipe, "print", "fine.ini"), "layer_height = 0.5\n");
+        BasicConfiguration.basicConf.Slic3rExecutable = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MainWindow).Assembly.CodeBase).LocalPath), "slic3r-console.exe");
+        w.Ui(() => { Repetrel.view.Slic3r.slic3r.textBoxRecipeFolder.Text = recipe; w.Main.slicer.RunSlice(stl); });
+        Assert.True(w.Wait(() => w.Nodes().Any(n => n.ACTIONOBJECT is GcodeActionObject g && (g.fullFileName ?? "").ToLower().EndsWith("sliced.gcode")), 60000));
+    }
+
+    [Fact]
+    public void ScreenshotGoesIntoTheProjectFolder()
+    {
+        string folder = Path.Combine(w.Dir, "shots");
+        Directory.CreateDirectory(folder);
+        w.Ui(() =>
+        {
+            w.Main.WindowState = FormWindowState.Normal;
+            w.Main.Bounds = new Rectangle(0, 0, 600, 400);   // inside Xvfb's default 640x480 screen
+            w.Main.projectFolderFilesName = folder;
+            w.Main.screenShotToProjectFolderToolStripMenuItem.PerformClick();
+        });
+        using (Image shot = Image.FromFile(Path.Combine(folder, "screenshot.bmp")))
+            Assert.Equal(w.Ui(() => w.Main.Bounds.Size), shot.Size);
+    }
+
+    [Fact]
+    public void PictureFolderIsShownAndTheSlideshowMovesOn()
+    {
+        string folder = Path.Combine(w.Dir, "pictures");
+        Directory.CreateDirectory(folder);
+        foreach (string name in new[] { "a.png", "b.png", "c.png" })
+            using (var bmp = new Bitmap(8, 8)) bmp.Save(Path.Combine(folder, name));
+        w.Ui(() => w.Main.CurrentPictureViewerDirectory = folder);
+        w.Call("UpdateFileList");
+        Assert.Equal(3, w.Ui(() => w.Main.filesListTrackBar.Maximum));
+        Assert.NotNull(w.Ui(() => w.Main.pictureBoxAutoViewer.Image));
+        w.Ui(() =>
+        {
+            w.Main.tabControlView.SelectedTab = w.Main.TPPictureViewer;   // a button clicks only while shown
+            w.Main.buttonCloseImage.PerformClick();
+            w.Main.SlideShow = 1;   // one picture a second
+        });
+        Assert.True(w.Wait(() => w.Main.filesListTrackBar.Value == 2));
+        w.Ui(() => w.Main.button2.PerformClick());
+        Assert.Equal(0, w.Ui(() => w.Main.SlideShow));
+    }
+
+    [Fact]
+    public void PartsManagerFindsAPartAndShowsItsFolder()
+    {
+        string components = Path.Combine(w.Dir, "components");
+        Directory.CreateDirectory(Path.Combine(components, "P1001"));
+        File.WriteAllText(Path.Combine(components, "PartsList.csv"), "GEPart#,Description\nP1001,\"Bracket, blue\"\nP1002,Knob\n");
+        using (var bmp = new Bitmap(8, 8)) bmp.Save(Path.Combine(components, "P1001", "DefaultLabelImage.jpg"));
+        var hydra = w.Ui(() => w.Main.printPanel.printerKey.CreateSubKey("Hydra"));
+        hydra.SetValue("textBoxSurferbuddyRootDirectory", components);
+        w.Ui(() =>
+        {
+            w.Main.LoadPartsList();
+            MainWindow.Field<ToolStripComboBox>(w.Main, "ComboBoxSearchItem").Text = "bracket";
+            w.Main.TSBFindPart.PerformClick();
+        });
+        Assert.Equal("P1001", w.Ui(() => w.Main.DGVSearchResults.Rows[0].Cells[0].Value));
+        Assert.Equal(1, w.Ui(() => w.Main.DGVSearchResults.Rows.Count));
+        w.Ui(() => w.Main.DGVSearchResults.CurrentCell = w.Main.DGVSearchResults.Rows[0].Cells[0]);
+        w.Call("DGVSearchResults_CellClick", null, new DataGridViewCellEventArgs(0, 0));
+        Assert.Equal(1, w.Ui(() => w.Main.fileSystemTreeViewPartData.Nodes.Count));
+        Assert.NotNull(w.Ui(() => w.Main.pictureBoxPart.Image));
+        hydra.DeleteValue("textBoxSurferbuddyRootDirectory");   // a later start would load this list again
+    }
+
+    [Fact]
+    public void ExternalToolPathsAreAppliedToTheConfiguration()
+    {
+        string slicerExe = w.Write("slicer.exe", "");
+        string cad = w.Write("cad.exe", "");
+        w.Ui(() =>
+        {
+            w.Main.ecosystemLineItemSlic3rEXE.EXELOCATION = slicerExe;
+            w.Main.ecosystemLineItemFreeCAD.EXELOCATION = cad;
+            w.Main.tabControlView.SelectedTab = w.Main.TPEcosystem;
+            w.Main.buttonApplySettings.PerformClick();
+        });
+        Assert.Equal(slicerExe, BasicConfiguration.basicConf.Slic3rExecutable);
+        Assert.Equal(cad, EcosystemConfiguration.ecosystemConf.EcosystemFileNames.Split('\n')[3].Split('<')[0]);
+        Assert.Equal(cad, w.Ui(() => w.Main.FindEcoSystemExecutablePath("cad.exe")));
+    }
+
+    [Fact]
+    public void PdfAndWebPagesOpenOnTheirTabs()
+    {
+        string pdf = w.Write("manual.pdf", "%PDF-1.4\n");
+        w.Ui(() => w.Main.loadPDFFile(pdf));
+        Assert.Same(w.Main.TP_PDFVIewer, w.Ui(() => w.Main.tabControlView.SelectedTab));
+        w.Ui(() => w.Main.NavigateToURL("http://printer-maker.example/wiki"));
+        Assert.Same(w.Main.TPWebBrowser, w.Ui(() => w.Main.tabControlView.SelectedTab));
+    }
+}
