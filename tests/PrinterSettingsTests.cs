@@ -152,8 +152,9 @@ namespace Repetrel.Tests
         }
 
         [Fact]
-        public void G0ParametersOfTheSixAxesAreQueuedForThePrinter()
+        public void G0ParametersOfTheSixAxesReachThePrinter()
         {
+            w.Connect();
             w.Ui(() =>
             {
                 FormPrinterSettings f = NewForm();
@@ -161,10 +162,8 @@ namespace Repetrel.Tests
 
                 f.SendG0ParametersToPrinter();
 
-                Assert.Equal(24, Main.main.HotInjectCommands.Count(c => c.StartsWith("M762 P666 S1;")));
-                Assert.Contains("M762 P666 S1;NUDZG0Speed=900", Main.main.HotInjectCommands);
-                Assert.Contains("M762 P666 S1;NUDCNoRampSpeed=0", Main.main.HotInjectCommands);
             });
+            Assert.True(w.Wait(() => w.Log().Contains("M762 P666 S1;NUDZG0Speed=900") && w.Log().Contains("M762 P666 S1;NUDCNoRampSpeed=0")), w.Log());
         }
     }
 }
