@@ -11,27 +11,8 @@ using Xunit;
 namespace Repetrel.Tests
 {
     /// <summary>The rules and branches the action-object jobs rest on.</summary>
-    public class ActionObjectRulesTests : IDisposable
+    public class ActionObjectRulesTests : TempFolderTests
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "aor-" + Guid.NewGuid().ToString("N"));
-
-        public ActionObjectRulesTests()
-        {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            try { Directory.Delete(dir, true); } catch (Exception) { }
-        }
-
-        string Write(string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         [Fact]
         public void GCodeShortReadsCommandsWordsAndComments()
         {

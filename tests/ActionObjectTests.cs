@@ -10,27 +10,8 @@ using Xunit;
 namespace Repetrel.Tests
 {
     /// <summary>The jobs of the action objects, each through the object's own LoadFile on a file made here.</summary>
-    public class ActionObjectTests : IDisposable
+    public class ActionObjectTests : TempFolderTests
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "ao-" + Guid.NewGuid().ToString("N"));
-
-        public ActionObjectTests()
-        {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            try { Directory.Delete(dir, true); } catch (Exception) { }
-        }
-
-        string Write(string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         [Fact]
         public void GerberLayerBecomesPolylinesWithBounds()
         {

@@ -11,27 +11,8 @@ using Xunit;
 namespace Repetrel.Tests
 {
     /// <summary>The loaders of the other action objects (issue 8), each on a file made here.</summary>
-    public class LoaderTests : IDisposable
+    public class LoaderTests : TempFolderTests
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "ld-" + Guid.NewGuid().ToString("N"));
-
-        public LoaderTests()
-        {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            try { Directory.Delete(dir, true); } catch (Exception) { }
-        }
-
-        string Write(string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         static STLTriangle Tri(float x0, float y0, float x1, float y1, float x2, float y2, float z)
         {
             return new STLTriangle { normal = Vector3.UnitZ, p1 = new Vector3(x0, y0, z), p2 = new Vector3(x1, y1, z), p3 = new Vector3(x2, y2, z) };
