@@ -98,8 +98,17 @@ namespace Utils
             GL.Rotate(rotation.X, Vector3.UnitX);
             GL.Scale(scale);
             GLUtils.SetGLMaterialColor(c, false);
+            DrawTriangles(triangles);
+            GL.PopMatrix();
+        }
+
+        /// <summary>
+        /// Sends the triangles, with their normals, to GL in the current matrix and colour.
+        /// </summary>
+        public static void DrawTriangles(IEnumerable<STLTriangle> list)
+        {
             GL.Begin(PrimitiveType.Triangles);
-            foreach (STLTriangle t in triangles)
+            foreach (STLTriangle t in list)
             {
                 GL.Normal3(t.normal);
                 GL.Vertex3(t.p1);
@@ -107,7 +116,6 @@ namespace Utils
                 GL.Vertex3(t.p3);
             }
             GL.End();
-            GL.PopMatrix();
         }
     }
 }

@@ -320,6 +320,17 @@ namespace Repetrel
             return Matrix4.Invert(GetTransformMatrix(withZ));
         }
 
+        /// <summary>Reads an object saved as XML by its own type, as the given kind, named by its file.</summary>
+        protected static T ReadXml<T>(string fileName, ActionType type) where T : ActionObject
+        {
+            T read;
+            using (FileStream fs = File.OpenRead(fileName))
+                read = (T)new XmlSerializer(typeof(T)).Deserialize(fs);
+            read.actionType = type;
+            read.FULLFILENAME = fileName;
+            return read;
+        }
+
         /// <summary>Unit normal of the triangle a, b, c.</summary>
         protected static Vector3 normal(Vector3 a, Vector3 b, Vector3 c)
         {

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Xml.Serialization;
 
 namespace Repetrel
 {
@@ -20,12 +18,7 @@ namespace Repetrel
 
         public static ActionObject getSMSActionObjectFromXML(string fileName)
         {
-            SMSActionObject sms;
-            using (FileStream fs = File.OpenRead(fileName))
-                sms = (SMSActionObject)new XmlSerializer(typeof(SMSActionObject)).Deserialize(fs);
-            sms.actionType = ActionType.TextMessage;
-            sms.FULLFILENAME = fileName;
-            return sms;
+            return ReadXml<SMSActionObject>(fileName, ActionType.TextMessage);
         }
     }
 }

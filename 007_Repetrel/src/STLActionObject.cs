@@ -139,15 +139,7 @@ namespace Repetrel
             GL.PushMatrix();
             GL.MultMatrix(ref m);
             GL.Color4(c.R / 255f, c.G / 255f, c.B / 255f, Alpha / 255f);
-            GL.Begin(PrimitiveType.Triangles);
-            foreach (STLTriangle t in stlTriangleList)
-            {
-                GL.Normal3(t.normal);
-                GL.Vertex3(t.p1);
-                GL.Vertex3(t.p2);
-                GL.Vertex3(t.p3);
-            }
-            GL.End();
+            StlObject.DrawTriangles(stlTriangleList);
             GL.PopMatrix();
         }
     }

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Xml.Serialization;
 
 namespace Repetrel
 {
@@ -18,12 +16,7 @@ namespace Repetrel
 
         public static ActionObject getShellActionObjectFromXML(string fileName)
         {
-            ShellActionObject shell;
-            using (FileStream fs = File.OpenRead(fileName))
-                shell = (ShellActionObject)new XmlSerializer(typeof(ShellActionObject)).Deserialize(fs);
-            shell.actionType = ActionType.Shell;
-            shell.FULLFILENAME = fileName;
-            return shell;
+            return ReadXml<ShellActionObject>(fileName, ActionType.Shell);
         }
     }
 }
