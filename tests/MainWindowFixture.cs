@@ -13,6 +13,9 @@ using System.Windows.Forms;
 using Repetrel;
 using Xunit;
 
+// Mono's WinForms is not safe to drive from several threads at once: test collections run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 [CollectionDefinition("Main window", DisableParallelization = true)]
 public class MainWindowCollection : ICollectionFixture<MainWindow> { }
 
@@ -51,6 +54,9 @@ public sealed class MainWindow : IDisposable
         Stopwatch sw = Stopwatch.StartNew();
         while ((Main.main == null || !Main.main.IsHandleCreated) && sw.ElapsedMilliseconds < 60000) Thread.Sleep(50);
         Main = Main.main;
+        // Mono posts every WinForms synchronization context's work through one control, made on the first thread that
+        // used WinForms; when that was another test's thread (no message loop), the job worker's events never arrive.
+        Ui(() => typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, Main));
     }
 
     static Process Start(string exe, string args)

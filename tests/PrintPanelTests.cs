@@ -100,6 +100,32 @@ public class PrintPanelTests
     }
 
     [Fact]
+    public void RunPauseResumeAndAbortAJob()
+    {
+        int parks = System.Text.RegularExpressions.Regex.Matches(s.Log("printer.log"), "M103 T10").Count;
+        s.Ui(() => Main.main.StartZalnotraPrintJob(string.Join("\n", Enumerable.Range(0, 400).Select(i => "G1 X" + (i % 50) + " F3000"))));
+        Click("TBRunPause");                              // STATE true: run
+        Click("TBRunPause");                              // STATE false: pause at end of move
+        Assert.True(s.Wait(() => C<GroupBox>("groupBoxPrintControl").Text == "Paused on end of move"));
+        Click("TBRunPause");
+        Assert.True(s.Wait(() => C<GroupBox>("groupBoxPrintControl").Text == "Printing"));
+        Click("buttonKillJob");
+        Assert.False(s.Ui(() => Main.main.toolKillJob.Enabled));
+        Assert.True(s.Wait(() => !p.BGWPrintBigJob.IsBusy));
+        System.Threading.Thread.Sleep(300);
+        Assert.Equal(parks, System.Text.RegularExpressions.Regex.Matches(s.Log("printer.log"), "M103 T10").Count);   // a killed job does not park
+    }
+
+    [Fact]
+    public void AFinishedJobParksTheHead()
+    {
+        s.Ui(() => Main.main.StartZalnotraPrintJob("G1 X1\nG1 X2"));
+        Assert.True(Sent("G91 Z10.0") && Sent("M103 T10") && Sent("G90") && Sent("G28 X0 Y0 ") && Sent("M30 "));
+        Assert.True(s.Wait(() => !p.BGWPrintBigJob.IsBusy));
+        Assert.False(p.FlashPrintHeadFirmwareFlag);       // the next job parks as well
+    }
+
+    [Fact]
     public void ZCalibrationSendsM682AndLoadsTheFiveStops()
     {
         Click("buttonCalibrateZAxis");
@@ -162,5 +188,28 @@ public class PrintPanelTests
         var b = s.Ui(() => p.currentTemperatureData);
         Assert.NotSame(a, b);
         Assert.True(b.time > a.time);
+    }
+
+    [Fact]
+    public void TemperatureViewDrawsTheTracesOfEnabledHeads()
+    {
+        FDMExtruder head = s.Ui(() => p.Extruders[0]);   // reports every second from the stand-in printer
+        Assert.True(s.Wait(() => head.Enabled && head.LogDataHistory.Count > 5, 30000));
+        int traced = s.Ui(() =>
+        {
+            TemperatureView v = Main.main.tempView;
+            Bitmap b = new Bitmap(v.Width, v.Height);
+            // The user's way: wheel up zooms in to the finest level, "Goto Last Time" shows the latest reports.
+            typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(v, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 10, 120) });
+            v.DrawToBitmap(b, new Rectangle(0, 0, v.Width, v.Height));
+            MainWindow.Field<ToolStripMenuItem>(v, "gotoLastTimeToolStripMenuItem").PerformClick();
+            v.DrawToBitmap(b, new Rectangle(0, 0, v.Width, v.Height));
+            int n = 0, colour = head.buttonMaterialColor.BackColor.ToArgb();
+            for (int x = 60; x < b.Width - 60; x++)        // inside the plot: the axes and their labels left out
+                for (int y = 10; y < b.Height - 30; y++)
+                    if (b.GetPixel(x, y).ToArgb() == colour) n++;
+            return n;
+        });
+        Assert.True(traced > 100, traced + " trace pixels");
     }
 }
