@@ -98,6 +98,24 @@ public sealed class MainWindow : IDisposable
         while (sw.ElapsedMilliseconds < ms) { if (Ui(cond)) return true; Thread.Sleep(20); }
         return false;
     }
+    /// <summary>Clicks item, which opens a modal window, and answers that window (on the window's thread).</summary>
+    public void Modal(ToolStripItem item, Action<Form> answer)
+    {
+        IAsyncResult r = Main.BeginInvoke((Action)item.PerformClick);
+        Form f = null;
+        Wait(() => (f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Visible)) != null || r.IsCompleted);
+        if (f == null) { if (r.IsCompleted) Main.EndInvoke(r); Assert.Fail("no modal window"); }   // EndInvoke throws what the click threw
+        Ui(() => answer(f));
+        Assert.True(r.AsyncWaitHandle.WaitOne(60000), "the window stays modal");
+        Main.EndInvoke(r);
+    }
+    /// <summary>Answers Mono's file dialog as the user does: the file name typed in, then Open/Save.</summary>
+    public static Action<Form> FileName(string file) => f =>
+    {
+        object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+    };
     public string Log(string name = "printer.log")
     {
         using (var fs = new FileStream(Path.Combine(Dir, name), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))

@@ -93,6 +93,72 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void PcbCamGcodeIsImportedThroughTheEditorIntoTheProject()
+    {
+        string cam = w.Write("board-TOP.gcode", "G00 X1Y2\nG01 X3Y4\nM03\nM05\n");
+        w.Modal(w.Main.fLATCAMFILEToolStripMenuItem, MainWindow.FileName(cam));
+        string converted = Path.Combine(w.Dir, "board-TOP.Repetrel.Gcode");
+        Assert.Equal("G0 X1 Y2\nG1 E.1  X3 Y4\nM3\nM5\n", File.ReadAllText(converted));
+        ActionObjectTreeNode node = w.Ui(() => w.Nodes().Last(n => n.ACTIONOBJECT is GcodeActionObject));
+        Assert.Equal(Color.Red, node.ACTIONOBJECT.COLOR);   // TOP copper
+        Assert.StartsWith("G0 X1 Y2", w.Ui(() => w.Main.ProjectComposerControl1.FCTBGCODEEditor.Text));
+    }
+
+    [Fact]
+    public void GcodeEditorTextIsSavedToTheChosenFile()
+    {
+        string file = Path.Combine(w.Dir, "edited.gcode");
+        w.Ui(() =>
+        {
+            w.Main.RTBGCodeEditor.Text = "G28\nG1 X5 F600";
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(w.Main.RTBGCodeEditor, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });   // the editor in use
+        });
+        w.Modal(w.Main.TSMISaveGCode, MainWindow.FileName(file));
+        Assert.Equal("G28\nG1 X5 F600", File.ReadAllText(file).Replace("\r\n", "\n"));
+        Assert.Equal(file, w.Ui(() => w.Main.LastGcodeFileOpened));
+    }
+
+    [Fact]
+    public void RepetrelFolderIsZippedForTheSupportMail()
+    {
+        File.WriteAllText("C:/Repetrel/support-note.txt", "ticket 7");
+        string zip = "C:/Repetrel Rev " + w.Main.ShortVersion + ".zip";
+        File.Delete(zip);
+        // The code names the folder in lower case, which Mono does not fold: the README's start links both views of it.
+        Process.Start("sh", "-c \"[ -e 'c:\\repetrel' ] || ln -s 'C:\\Repetrel' 'c:\\repetrel'; [ -e C:/repetrel ] || ln -s Repetrel C:/repetrel\"").WaitForExit();
+        w.Modal(w.Main.rEPETRELToolStripMenuItem1, f => f.Close());   // the mail form with the zip attached (Mono: File.Exists does not fold, so a message)
+        using (var archive = System.IO.Compression.ZipFile.OpenRead(zip))
+            Assert.Contains(archive.Entries, e => e.FullName == "support-note.txt");
+    }
+
+    [Fact]
+    public void FileNamedOnTheCommandLineOpensAtStart()
+    {
+        // Its own folders, user (registry, settings) and temporary folder, so it neither meets the running window's lock nor its printer.
+        string run = Path.Combine(w.Dir, "cmdline"), home = Path.Combine(run, "home");
+        Directory.CreateDirectory(home);
+        // As the README's start prepares it (under MONO_IOMAP, CreateDirectory here would fold the backslash).
+        Process.Start("sh", $"-c \"cd '{run}' && mkdir -p 'C:\\Repetrel' C: && ln -s '../C:\\Repetrel' C:/Repetrel && mkdir C:/Repetrel/Parameters\"").WaitForExit();
+        string stl = w.Cube("cmdline.stl");
+        var info = new ProcessStartInfo("mono", $"\"{new Uri(typeof(Main).Assembly.CodeBase).LocalPath}\" \"{stl}\"") { UseShellExecute = false, WorkingDirectory = run, RedirectStandardError = true };
+        info.EnvironmentVariables["HOME"] = info.EnvironmentVariables["TMPDIR"] = home;
+        using (Process program = Process.Start(info))
+        {
+            string values = Path.Combine(home, ".mono/registry/CurrentUser/software/repetrel/values.xml");
+            Stopwatch sw = Stopwatch.StartNew();
+            bool opened = false;
+            while (!opened && sw.ElapsedMilliseconds < 60000 && !program.HasExited)
+            {
+                System.Threading.Thread.Sleep(200);
+                opened = File.Exists(values) && File.ReadAllText(values).Contains(">" + w.Dir + "<");   // the STL folder, noted on opening
+            }
+            if (!program.HasExited) program.Kill();
+            Assert.True(opened, program.HasExited ? program.StandardError.ReadToEnd() : "");
+        }
+    }
+
+    [Fact]
     public void SlicedStlComesBackIntoTheProjectAsGcode()
     {
         string stl = w.Cube("sliced.stl");
@@ -184,12 +250,17 @@ public class MainWindowTests
     }
 
     [Fact]
-    public void PdfAndWebPagesOpenOnTheirTabs()
+    public void PdfWebHelpAndMediaOpenOnTheirTabs()
     {
         string pdf = w.Write("manual.pdf", "%PDF-1.4\n");
         w.Ui(() => w.Main.loadPDFFile(pdf));
         Assert.Same(w.Main.TP_PDFVIewer, w.Ui(() => w.Main.tabControlView.SelectedTab));
         w.Ui(() => w.Main.NavigateToURL("http://printer-maker.example/wiki"));
         Assert.Same(w.Main.TPWebBrowser, w.Ui(() => w.Main.tabControlView.SelectedTab));
+        w.Ui(() => w.Main.loadPDF(pdf));                                     // a manual from the Help menu
+        Assert.Same(w.Main.TPHelp, w.Ui(() => w.Main.tabControlView.SelectedTab));
+        string clip = w.Write("howto.wav", "RIFF");
+        w.Modal(w.Main.openMediaFileToolStripMenuItem, MainWindow.FileName(clip));
+        Assert.Equal(clip, w.Ui(() => w.Main.axWindowsMediaPlayer1.URL));
     }
 }

@@ -6,8 +6,9 @@ using System.Windows.Forms;
 namespace Repetrel
 {
     /// <summary>
-    /// Starts the main window. One instance runs at a time: it holds a lock on
-    /// C:\Repetrel\Repetrel.lock; a second instance writes its file arguments to
+    /// Starts the main window. One instance runs at a time: it holds a lock on Repetrel.lock in
+    /// the temporary folder (not in C:\Repetrel, which the support zip reads whole); a second
+    /// instance writes its file arguments to
     /// C:\Repetrel\Args.txt, which the running window watches and opens, and exits.
     /// </summary>
     static class Program
@@ -17,7 +18,7 @@ namespace Repetrel
         [STAThread]
         static void Main(string[] args)
         {
-            instanceLock = new FileStream("C:\\Repetrel\\Repetrel.lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), "Repetrel.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
             try
             {
                 instanceLock.Lock(0, 1);
