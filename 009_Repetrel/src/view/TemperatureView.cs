@@ -188,7 +188,7 @@ namespace Repetrel.view
             axisWidth = rect.Width;
             float right = left + axisWidth;
 
-            float currentposition = 100;
+            float currentposition = left;
 
             long totalTime = righttime;
             int ticks = rect.Width / 10;
@@ -237,10 +237,11 @@ namespace Repetrel.view
 
             float x = 0;
             float tempDrawScale = (float)tempScale;
-            // Time units per pixel across the whole control width; dividing a reading's offset
-            // from lefttime by this gives its x position.
-            float tempDrawWidth = (righttime - lefttime) / this.Width;
-            bottom -= 23;
+            // Time units per pixel across the plot; a reading's offset from lefttime divided by
+            // this is its x from the plot's left edge, as the time labels are placed.
+            float tempDrawWidth = (righttime - lefttime) / rect.Width;
+            // Values are drawn above minTemp, as the temperature labels are.
+            bottom += (float)(minTemp * tempScale);
 
             foreach (FDMExtruder c in Main.main.printPanel.Extruders)
             {
@@ -266,7 +267,7 @@ namespace Repetrel.view
                     if (data.measurementTime < lefttime) continue;
                     if (data.measurementTime > righttime) break;
                     x = data.measurementTime - lefttime;
-                    x /= tempDrawWidth;  //stretch the graph to the wdith of the graph
+                    x = left + x / tempDrawWidth;  //stretch the graph to the wdith of the graph
                     if (c.TBPlotTemp.STATE)
                         c.ActualTemperatureList.AddLast(new PointF(x, (float)(bottom - tempDrawScale * data.Value1)));
                     if (c.TBPlotDesiredTemp.STATE)
