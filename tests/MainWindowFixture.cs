@@ -71,13 +71,11 @@ public sealed class MainWindow : IDisposable
     /// the name literally (a folder "C:\name" in the working folder), while MONO_IOMAP opens files
     /// at "C:/name/..."; the second is a link to the first.
     /// </summary>
-    static void WindowsFolder(string name)
+    public static void WindowsFolder(string name, string root = ".")
     {
         string literal = "C:\\" + name, mapped = "C:/" + name;
-        Directory.CreateDirectory(literal);
-        Directory.CreateDirectory("C:");
         // Another test may have made C:/name a plain folder: its files move into the literal one, then it becomes the link.
-        Process.Start("sh", $"-c \"if [ -d '{mapped}' ] && [ ! -L '{mapped}' ]; then cp -a '{mapped}/.' '{literal}/' && rm -rf '{mapped}'; fi; " +
+        Process.Start("sh", $"-c \"cd '{root}' && mkdir -p '{literal}' C: && if [ -d '{mapped}' ] && [ ! -L '{mapped}' ]; then cp -a '{mapped}/.' '{literal}/' && rm -rf '{mapped}'; fi; " +
             $"[ -e '{mapped}' ] || ln -s '../{literal}' '{mapped}'\"").WaitForExit();
     }
 

@@ -138,23 +138,18 @@ public class MainWindowTests
         // Its own folders, user (registry, settings) and temporary folder, so it neither meets the running window's lock nor its printer.
         string run = Path.Combine(w.Dir, "cmdline"), home = Path.Combine(run, "home");
         Directory.CreateDirectory(home);
-        // As the README's start prepares it (under MONO_IOMAP, CreateDirectory here would fold the backslash).
-        Process.Start("sh", $"-c \"cd '{run}' && mkdir -p 'C:\\Repetrel' C: && ln -s '../C:\\Repetrel' C:/Repetrel && mkdir C:/Repetrel/Parameters\"").WaitForExit();
+        MainWindow.WindowsFolder("Repetrel", run);
+        Directory.CreateDirectory(Path.Combine(run, "C:/Repetrel/Parameters"));
         string stl = w.Cube("cmdline.stl");
         var info = new ProcessStartInfo("mono", $"\"{new Uri(typeof(Main).Assembly.CodeBase).LocalPath}\" \"{stl}\"") { UseShellExecute = false, WorkingDirectory = run, RedirectStandardError = true };
         info.EnvironmentVariables["HOME"] = info.EnvironmentVariables["TMPDIR"] = home;
         using (Process program = Process.Start(info))
         {
             string values = Path.Combine(home, ".mono/registry/CurrentUser/software/repetrel/values.xml");
-            Stopwatch sw = Stopwatch.StartNew();
-            bool opened = false;
-            while (!opened && sw.ElapsedMilliseconds < 60000 && !program.HasExited)
-            {
-                System.Threading.Thread.Sleep(200);
-                opened = File.Exists(values) && File.ReadAllText(values).Contains(">" + w.Dir + "<");   // the STL folder, noted on opening
-            }
+            Func<bool> opened = () => File.Exists(values) && File.ReadAllText(values).Contains(">" + w.Dir + "<");   // the STL folder, noted on opening
+            w.Wait(() => opened() || program.HasExited, 60000);
             if (!program.HasExited) program.Kill();
-            Assert.True(opened, program.HasExited ? program.StandardError.ReadToEnd() : "");
+            Assert.True(opened(), program.HasExited ? program.StandardError.ReadToEnd() : "");
         }
     }
 
