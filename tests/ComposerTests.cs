@@ -21,10 +21,6 @@ namespace Repetrel.Tests
         public ComposerTests()
         {
             Directory.CreateDirectory(dir);
-            // The program's C:\ folders as Mono maps them (MONO_IOMAP=all) under the working folder;
-            // Mono's CreateDirectory does not map them itself.
-            Directory.CreateDirectory("C:/Repetrel/Parameters");
-            Directory.CreateDirectory("C:/Repetrel/Composition");
             pc = new ProjectComposer();
             pc.Dock = DockStyle.Fill;
             form.Controls.Add(pc);
@@ -261,9 +257,9 @@ namespace Repetrel.Tests
 
             pc.ProcessStlFilp("X");
 
-            // The result goes to C:\Repetrel\Composition\ (under the working folder here; with MONO_IOMAP
-            // Mono writes it to the folder tree C:/Repetrel/Composition/).
-            string mirror = new[] { "C:/Repetrel/Composition/Mirror_flip.stl", "C:\\Repetrel\\Composition\\Mirror_flip.stl" }.First(File.Exists);
+            // The result goes to C:\Repetrel\Composition\ (under the working folder here) and into the tree.
+            string mirror = "C:/Repetrel/Composition/Mirror_flip.stl";
+            Assert.Equal("Mirror_flip.stl", Path.GetFileName(Children[1].ACTIONOBJECT.FULLFILENAME.Replace('\\', '/')));
             Utils.StlObject mirrored = new Utils.StlObject();
             mirrored.LoadBytes(File.ReadAllBytes(mirror));
             var corners = mirrored.triangles.SelectMany(t => new[] { t.p1, t.p2, t.p3 }).ToList();

@@ -27,20 +27,18 @@ public class MainWindowCollection : ICollectionFixture<MainWindow> { }
 public sealed class MainWindow : IDisposable
 {
     public readonly string Dir = Path.Combine(Path.GetTempPath(), "mainwin-" + Guid.NewGuid().ToString("N"));
-    public readonly string Port, AuxPort;
+    public readonly string Port, AuxPort, Root;
     public readonly Process Printer, Aux;
     public Main Main;
 
     public MainWindow()
     {
         Directory.CreateDirectory(Dir);
-        foreach (string folder in new[] { "Repetrel", "PrintHistory", "RepetrelProjects", "ComLogFiles" }) WindowsFolder(folder);
-        Directory.CreateDirectory("C:/Repetrel/Parameters");
-        if (!Directory.Exists("c:")) Process.Start("ln", "-s C: c:").WaitForExit();   // the code writes both c:\ and C:\
+        Root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(Root, "Repetrel.sln"))) Root = Path.GetDirectoryName(Root.TrimEnd('/'));
+        Prepare(".", Root);
         File.WriteAllText("C:/Repetrel/Args.txt", "");   // a first start on a fresh machine: the file is there but holds nothing
-        string root = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "Repetrel.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-        string exe = Path.Combine(root, "stubs/FakePrinter/bin/fake_printer");
+        string exe = Path.Combine(Root, "stubs/FakePrinter/bin/fake_printer");
         int n = 6000 + Process.GetCurrentProcess().Id % 1000;
         Port = "/dev/ttyUSB" + n;
         AuxPort = "/dev/ttyUSB" + (n + 1000);
@@ -67,16 +65,14 @@ public sealed class MainWindow : IDisposable
     }
 
     /// <summary>
-    /// C:\name as the program's two kinds of path see it: Directory.Exists and the file watcher take
-    /// the name literally (a folder "C:\name" in the working folder), while MONO_IOMAP opens files
-    /// at "C:/name/..."; the second is a link to the first.
+    /// The README's start command in folder dir: C:\Repetrel with the shipped translation, and the links for the
+    /// code's lower-case names (c:\, c:\repetrel). The Windows path stand-in (LD_PRELOAD) folds the backslashes.
     /// </summary>
-    public static void WindowsFolder(string name, string root = ".")
+    public static void Prepare(string dir, string root)
     {
-        string literal = "C:\\" + name, mapped = "C:/" + name;
-        // Another test may have made C:/name a plain folder: its files move into the literal one, then it becomes the link.
-        Process.Start("sh", $"-c \"cd '{root}' && mkdir -p '{literal}' C: && if [ -d '{mapped}' ] && [ ! -L '{mapped}' ]; then cp -a '{mapped}/.' '{literal}/' && rm -rf '{mapped}'; fi; " +
-            $"[ -e '{mapped}' ] || ln -s '../{literal}' '{mapped}'\"").WaitForExit();
+        Directory.CreateDirectory(Path.Combine(dir, "C:/Repetrel/data/translations"));
+        File.Copy(Path.Combine(root, "009_Repetrel/data/translations/English.txt"), Path.Combine(dir, "C:/Repetrel/data/translations/English.txt"), true);
+        Process.Start("sh", $"-c \"cd '{dir}' && {{ [ -e c: ] || ln -s C: c:; }} && {{ [ -e C:/repetrel ] || ln -s Repetrel C:/repetrel; }}\"").WaitForExit();
     }
 
     bool blocked;

@@ -32,7 +32,6 @@ public class MainWindowTests
     {
         string gcode = w.Write("bracket.gcode", "G1 X10 Y10 F1200\nG1 X20\n");
         string project = Path.Combine(w.Dir, "job1.hyproj");
-        Directory.CreateDirectory("C:/RepetrelProjects/job1");   // saveProject copies the sources there
         w.Ui(() =>
         {
             w.Main.ProjectComposerControl1.OpenandSaveRecent(gcode);
@@ -125,9 +124,9 @@ public class MainWindowTests
         File.WriteAllText("C:/Repetrel/support-note.txt", "ticket 7");
         string zip = "C:/Repetrel Rev " + w.Main.ShortVersion + ".zip";
         File.Delete(zip);
-        // The code names the folder in lower case, which Mono does not fold: the README's start links both views of it.
-        Process.Start("sh", "-c \"[ -e 'c:\\repetrel' ] || ln -s 'C:\\Repetrel' 'c:\\repetrel'; [ -e C:/repetrel ] || ln -s Repetrel C:/repetrel\"").WaitForExit();
-        w.Modal(w.Main.rEPETRELToolStripMenuItem1, f => f.Close());   // the mail form with the zip attached (Mono: File.Exists does not fold, so a message)
+        Form mail = null;
+        w.Modal(w.Main.rEPETRELToolStripMenuItem1, f => (mail = f).Close());
+        Assert.Single(Assert.IsType<EmailForm>(mail).attachments);   // the mail form opens with the zip attached, not a message
         using (var archive = System.IO.Compression.ZipFile.OpenRead(zip))
             Assert.Contains(archive.Entries, e => e.FullName == "support-note.txt");
     }
@@ -138,8 +137,7 @@ public class MainWindowTests
         // Its own folders, user (registry, settings) and temporary folder, so it neither meets the running window's lock nor its printer.
         string run = Path.Combine(w.Dir, "cmdline"), home = Path.Combine(run, "home");
         Directory.CreateDirectory(home);
-        MainWindow.WindowsFolder("Repetrel", run);
-        Directory.CreateDirectory(Path.Combine(run, "C:/Repetrel/Parameters"));
+        MainWindow.Prepare(run, w.Root);
         string stl = w.Cube("cmdline.stl");
         var info = new ProcessStartInfo("mono", $"\"{new Uri(typeof(Main).Assembly.CodeBase).LocalPath}\" \"{stl}\"") { UseShellExecute = false, WorkingDirectory = run, RedirectStandardError = true };
         info.EnvironmentVariables["HOME"] = info.EnvironmentVariables["TMPDIR"] = home;
