@@ -108,6 +108,12 @@ namespace Repetrel.Tests
             recent.PerformClick();
             Assert.Equal(10, Children.Count);
             Assert.Equal(gcode, Children[9].ACTIONOBJECT.FULLFILENAME);
+
+            // A picture by name (the command line, a second start, a drop) becomes the picture object.
+            string jpg = Path.Combine(dir, "photo.jpg");
+            using (var bmp = new System.Drawing.Bitmap(4, 4)) bmp.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            pc.OpenandSaveRecent(jpg);
+            Assert.IsType<HyBitmapActionObject>(Children[10].ACTIONOBJECT);
         }
 
         [Fact]

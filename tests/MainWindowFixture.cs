@@ -92,10 +92,11 @@ public sealed class MainWindow : IDisposable
         while (sw.ElapsedMilliseconds < ms) { if (Ui(cond)) return true; Thread.Sleep(20); }
         return false;
     }
-    /// <summary>Clicks item, which opens a modal window, and answers that window (on the window's thread).</summary>
-    public void Modal(ToolStripItem item, Action<Form> answer)
+    /// <summary>Clicks item (or runs click), which opens a modal window, and answers that window (on the window's thread).</summary>
+    public void Modal(ToolStripItem item, Action<Form> answer) => Modal(item.PerformClick, answer);
+    public void Modal(Action click, Action<Form> answer)
     {
-        IAsyncResult r = Main.BeginInvoke((Action)item.PerformClick);
+        IAsyncResult r = Main.BeginInvoke(click);
         Form f = null;
         Wait(() => (f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Modal && o.Visible)) != null || r.IsCompleted);
         if (f == null) { if (r.IsCompleted) Main.EndInvoke(r); Assert.Fail("no modal window"); }   // EndInvoke throws what the click threw

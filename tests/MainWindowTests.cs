@@ -60,6 +60,7 @@ public class MainWindowTests
         Assert.True(w.Wait(() => { progress = Math.Max(progress, (float)w.Main.ProgressBarPrintJob.Value); return w.Log().Contains("<- G1 X30 F3000"); }));
         Assert.True(w.Wait(() => { progress = Math.Max(progress, (float)w.Main.ProgressBarPrintJob.Value); return !w.Main.serialCommTool1.PrintJobRunning(); }));
         Assert.InRange(progress, 50f, 100f);   // the worker puts the bar back to 0 after the job
+        Assert.True(w.Wait(() => w.Main.toolAction.Text == "Idle"));   // after the printer's M30, in the shipped translation
         Assert.Contains("G1 X30 F3000", File.ReadAllText("C:/PrintHistory/HyrelPrintFile.Gcode"));
     }
 
@@ -250,10 +251,56 @@ public class MainWindowTests
         Assert.Same(w.Main.TP_PDFVIewer, w.Ui(() => w.Main.tabControlView.SelectedTab));
         w.Ui(() => w.Main.NavigateToURL("http://printer-maker.example/wiki"));
         Assert.Same(w.Main.TPWebBrowser, w.Ui(() => w.Main.tabControlView.SelectedTab));
-        w.Ui(() => w.Main.loadPDF(pdf));                                     // a manual from the Help menu
+        Directory.CreateDirectory("C:/Repetrel/Manuals");
+        File.WriteAllText("C:/Repetrel/Manuals/guide.pdf", "%PDF-1.4\n");
+        w.Call("pDFTutorialsToolStripMenuItem_MouseHover", w.Main.pDFTutorialsToolStripMenuItem, EventArgs.Empty);   // the Help menu lists the folder
+        w.Ui(() => w.Main.pDFTutorialsToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "guide").PerformClick());
         Assert.Same(w.Main.TPHelp, w.Ui(() => w.Main.tabControlView.SelectedTab));
         string clip = w.Write("howto.wav", "RIFF");
         w.Modal(w.Main.openMediaFileToolStripMenuItem, MainWindow.FileName(clip));
         Assert.Equal(clip, w.Ui(() => w.Main.axWindowsMediaPlayer1.URL));
+    }
+
+    [Fact]
+    public void WindowPlaceIsStoredWhenItCloses()
+    {
+        FormClosingEventHandler keepOpen = (sender, e) => e.Cancel = true;   // the other tests share the window
+        RegMemory.SetString("mainWindow", "");   // nothing stored from an earlier run
+        w.Ui(() =>
+        {
+            w.Main.WindowState = FormWindowState.Normal;
+            w.Main.Bounds = new Rectangle(40, 30, 500, 350);
+            w.Main.FormClosing += keepOpen;
+            w.Main.Close();
+            w.Main.FormClosing -= keepOpen;
+        });
+        var next = new Form();   // the next start restores it as Main does
+        RegMemory.RestoreWindowPos("mainWindow", next);
+        Assert.Equal(new Rectangle(40, 30, 500, 350), next.DesktopBounds);
+    }
+
+    [Fact]
+    public void LogBoxToolbarFormatsColouredLinesAndSavesThemAsHtml()
+    {
+        PelvaVo.LogMasterRichTextBox log = w.Main.LogBox;
+        var rtb = log.Rtb;
+        void Click(string button) => typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(MainWindow.Field<ToolBar>(log, "tb1"), new object[] { new ToolBarButtonClickEventArgs(MainWindow.Field<ToolBarButton>(log, button)) });
+        bool bold = w.Ui(() =>
+        {
+            log.addColorText("Zalnotra Project Loaded Name=s1", Color.Lime);   // a line without its line break
+            log.addDataLogTD("toolbar line", Color.Red);                      // then one that starts with it
+            Click("tbbBold");                                                 // the caret at the end, where every append leaves it
+            rtb.Select(rtb.Text.IndexOf("toolbar line"), "toolbar".Length);
+            bool before = rtb.SelectionFont.Bold;
+            Click("tbbBold");
+            return before;
+        });
+        Assert.Equal(!bold, w.Ui(() => rtb.SelectionFont.Bold));
+        w.Ui(() => rtb.Select(rtb.TextLength, 0));
+        w.Modal(() => Click("tbbColor"), f => f.DialogResult = DialogResult.OK);
+        string html = Path.Combine(w.Dir, "log.html");
+        w.Modal(() => Click("tbbSave"), MainWindow.FileName(html));
+        Assert.Contains(bold ? "</b>toolbar<b>" : "<b>toolbar</b>", System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(html), "</?font[^>]*>", ""));
     }
 }

@@ -134,7 +134,7 @@ namespace Repetrel.Tests
                 f.load(printer);
                 int raised = 0;
                 f.eventPrinterChanged += (key, changed) => raised++;
-                Main.main.RTBGCodeEditor.Text = "NUDXMaxTravelInMM = 321\r\nCBZaxisUP=1\nCBInvertXHomeSense = 1\nnot a setting\n";
+                Main.main.RTBGCodeEditor.Text = "NUDXMaxTravelInMM = 321\r\nNUDYMaxTravelInMM = abc\nXHeadMasterLocation = x\nCBZaxisUP=1\nCBInvertXHomeSense = 1\nnot a setting\n";
 
                 f.laodSettingsFromTextBoxText();
                 f.applyAndSaveSettings();

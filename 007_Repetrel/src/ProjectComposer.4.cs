@@ -571,6 +571,7 @@ namespace Repetrel
 				break;
 			case Utils.ActionFileTypes.HYPROJ:
 				OpenandLoadProject(fullFileName); break;
+			case Utils.ActionFileTypes.IMG:
 			case Utils.ActionFileTypes.PNG:
 				openHyBMPandAdd2Treeview(fullFileName);
 				break;

@@ -140,7 +140,7 @@ namespace Repetrel
         {
             string selectedFileName;
             ToolStripMenuItem TSMI = (ToolStripMenuItem)sender;
-            selectedFileName =  (string)TSMI.Tag;
+            selectedFileName =  (string)((Dictionary<string, object>)TSMI.Tag)["path"];
             if (!selectedFileName.ToUpper().EndsWith(".PDF")) return;
             loadPDF(selectedFileName);
         }

@@ -39,6 +39,38 @@ namespace HtmlRichText
 		public bool SHOW_RAW_DATA { get; set; } = true;
 		public bool WORD_WRAP { get { return WordWrap; } set { WordWrap = value; } }
 
+		// Mono's RichTextBox throws from these getters with the caret at the end of appended text,
+		// where the control's own font and colour apply.
+		public new Font SelectionFont
+		{
+			get { try { return base.SelectionFont; } catch (NullReferenceException) { return Font; } }
+			set { base.SelectionFont = value; }
+		}
+
+		// Mono's setter also breaks its text store when the selection starts at the line break
+		// that ends a line with text; a line break shows no colour, so the selection skips it.
+		public new Color SelectionColor
+		{
+			get { try { return base.SelectionColor; } catch (NullReferenceException) { return ForeColor; } }
+			set
+			{
+				int start = SelectionStart, length = SelectionLength;
+				string text = length > 0 && start > 0 ? Text : "";
+				bool skip = text.Length > start && text[start] == '\n' && text[start - 1] != '\n', was = internalUpdating;
+				if (skip)
+				{
+					internalUpdating = true;
+					Select(start + 1, length - 1);
+				}
+				base.SelectionColor = value;
+				if (skip)
+				{
+					Select(start, length);
+					internalUpdating = was;
+				}
+			}
+		}
+
 		#region logging
 		/// <summary>Appends the text at the end in the given colour.</summary>
 		public void addColorText(string textToAdd, Color textColor)

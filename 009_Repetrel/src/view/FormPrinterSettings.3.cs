@@ -46,7 +46,8 @@ namespace Repetrel.view
 
         /// <summary>
         /// Sets every control save writes from read(name); a null answer leaves the control as it is.
-        /// Numbers outside a box's range are clamped to it; a combo value not in its list is skipped.
+        /// Numbers outside a box's range are clamped to it; a number that does not parse and a combo
+        /// value not in its list are skipped.
         /// </summary>
         private void setValues(Func<string, string> read)
         {
@@ -61,9 +62,10 @@ namespace Repetrel.view
             PrintPanel panel = Main.main.printPanel;
             if (panel != null)
             {
-                if ((s = read("XHeadMasterLocation")) != null) panel.XHeadMasterLocation = float.Parse(s);
-                if ((s = read("YHeadMasterLocation")) != null) panel.YHeadMasterLocation = float.Parse(s);
-                if ((s = read("ZHeadMasterLocation")) != null) panel.ZHeadMasterLocation = float.Parse(s);
+                float f;
+                if ((s = read("XHeadMasterLocation")) != null && float.TryParse(s, out f)) panel.XHeadMasterLocation = f;
+                if ((s = read("YHeadMasterLocation")) != null && float.TryParse(s, out f)) panel.YHeadMasterLocation = f;
+                if ((s = read("ZHeadMasterLocation")) != null && float.TryParse(s, out f)) panel.ZHeadMasterLocation = f;
             }
             if ((s = read("BedGridColor")) != null) GridColor.BackColor = ConvertTOColorFrom32Bit(s);
             if ((s = read("BedBackColor")) != null) background.BackColor = ConvertTOColorFrom32Bit(s);
@@ -76,8 +78,9 @@ namespace Repetrel.view
 
             foreach (NumericUpDown n in SettingsNuds)
             {
-                if (n != null && (s = read(n.Name)) != null)
-                    n.Value = Math.Max(n.Minimum, Math.Min(n.Maximum, decimal.Parse(s)));
+                decimal d;
+                if (n != null && (s = read(n.Name)) != null && decimal.TryParse(s, out d))
+                    n.Value = Math.Max(n.Minimum, Math.Min(n.Maximum, d));
             }
             foreach (CheckBox c in settingsCheckBoxes)
             {

@@ -496,6 +496,7 @@ namespace Repetrel.view
                     break;
                 case 30:
                     Main.main.toolKillJob.Enabled = false;
+                    Main.main.toolAction.Text = model.Trans.T("L_IDLE");
                     Main.main.serialCommTool1.NextStringToSendIndex = 99999999;
                     Main.main.tempView.temperatureDataSetJobView.WriteTemperatureDataSetTofile(Main.main.GCodePrintTemperatureHistoryFileName, Main.main.tempView.temperatureDataSetJobView);
                     Main.main.TALK("Job Finished"); 
