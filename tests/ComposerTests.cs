@@ -71,8 +71,8 @@ namespace Repetrel.Tests
         {
             string gcode = Write("part.gcode", "G1 X10 Y0 F1200\nG1 X10 Y10\n");
             string stl = Cube("cube.stl");
-            string drl = Write("board.drl", "M48\nMETRIC\nT1C0.8\n%\nT1\nX1.0Y1.0\nX4.0Y2.0\nM30\n");
-            string pcd = Write("scan.pcd", "X0 Y0 Z0.1\nX1 Y0 Z0.2\nX0 Y1 Z0.3\n");
+            string drl = Write("board.drl", "M48\nMETRIC\nT1C0.8\nT2C1.2\n%\nT1\nX10.0Y10.0\nX20.0Y10.0\nX20.0Y20.0\nT2\nX5.0Y30.0\nX40.0Y30.0\nM30\n");
+            string pcd = Write("scan.pcd", "G50 X0 Y0 Z5\nX0 Y0 Z0.2 Q30\nX10 Y0 Z0.2 Q40\nX20 Y0 Z0.2 Q45\nX0 Y10 Z0.4 Q35\nX10 Y10 Z0.4 Q50\nX20 Y10 Z0.4 Q55\n");
             string gbr = Write("board.gtl", "%FSLAX34Y34*%\n%MOMM*%\n%ADD10C,0.2*%\nD10*\nX0Y0D02*\nX100000Y0D01*\nM02*\n");
             string plt = Write("plot.plt", "IN;PU0,0;PD400,0;PD400,400;PU;");
             string svg = Write("shape.svg", "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"20mm\" height=\"10mm\" viewBox=\"0 0 20 10\"><rect x=\"1\" y=\"1\" width=\"5\" height=\"5\"/></svg>");
@@ -90,6 +90,7 @@ namespace Repetrel.Tests
             pc.openSVGandAdd2Treeview(svg);
             pc.openPickPlaceandAdd2Treeview(csv);
             pc.openHYTEXTandAdd2Treeview(hytxt);
+            pc.openDXFandAdd2Treeview(Write("notes.dxf", "not a drawing\n"));   // adds nothing
 
             Assert.Equal(new[] { TreeNodeType.GCode, TreeNodeType.STL, TreeNodeType.Drl, TreeNodeType.PointCloud, TreeNodeType.Gerber,
                 TreeNodeType.HPGL, TreeNodeType.SVG, TreeNodeType.PickPlace, TreeNodeType.Text }, Children.Select(n => n.TREENODETYPE).ToArray());
@@ -98,6 +99,14 @@ namespace Repetrel.Tests
             Assert.Same(Children[8], pc.latestNode);
             Assert.Equal("SN0001", Children[8].ACTIONOBJECT.TEXT);
             Assert.Equal(2, pc.DT_PickandPlacePCBData.Rows.Count);
+            // The drill holes keep the file's places, in the print code too.
+            DrillActionObject drill = (DrillActionObject)Children[2].ACTIONOBJECT;
+            Assert.Equal(new[] { (5f, 30f), (10f, 10f), (20f, 10f), (20f, 20f), (40f, 30f) }, drill.PathPoints.Select(p => (p.X, p.Y)).OrderBy(p => p).ToArray());
+            Assert.Contains("G0 X40 Y30", drill.GcodeEditor.Text);
+            // The point cloud's probe points give two layers and its bounds.
+            PointCloudActionObject cloud = (PointCloudActionObject)Children[3].ACTIONOBJECT;
+            Assert.Equal(2, cloud.ListLayerInfos.Count);
+            Assert.Equal((0f, 20f, 0f, 10f), (cloud.XMin, cloud.XMax, cloud.YMin, cloud.YMax));
 
             Utils.RegMemory.OpenRecentFileHandler = pc.OpenRecentFileHandler;
             // The G-code item's drop-down lists the file just opened, and its entry reopens it.
@@ -108,12 +117,17 @@ namespace Repetrel.Tests
             recent.PerformClick();
             Assert.Equal(10, Children.Count);
             Assert.Equal(gcode, Children[9].ACTIONOBJECT.FULLFILENAME);
+            // So does the pick-and-place CSV through its menu.
+            ToolStripMenuItem pnp = pc.TSMIEdit_AddObjects.DropDownItems.Find("pickAndPlaceGridToolStripMenuItem", true).OfType<ToolStripMenuItem>().Single();
+            Call(pc, "pickAndPlaceGridToolStripMenuItem_MouseHover", pnp, EventArgs.Empty);
+            pnp.DropDownItems.Cast<ToolStripItem>().First(i => i.Text.Contains("board.csv")).PerformClick();
+            Assert.Equal(ActionType.PickPlace, Children[10].ACTIONOBJECT.actionType);
 
             // A picture by name (the command line, a second start, a drop) becomes the picture object.
             string jpg = Path.Combine(dir, "photo.jpg");
             using (var bmp = new System.Drawing.Bitmap(4, 4)) bmp.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
             pc.OpenandSaveRecent(jpg);
-            Assert.IsType<HyBitmapActionObject>(Children[10].ACTIONOBJECT);
+            Assert.IsType<HyBitmapActionObject>(Children[11].ACTIONOBJECT);
         }
 
         [Fact]
@@ -188,6 +202,34 @@ namespace Repetrel.Tests
             pc.LoadGUIFromActionObjectProperties(ao);
             Assert.Equal(1234m, pc.NudFeedRate.Value);
             Assert.Equal(12.5m, pc.panelOffset.NUDXOffset.Value);
+
+            // A click on a node makes its object the one edited, each with its own values.
+            pc.openDXFandAdd2Treeview(Write("part.dxf", "0\nSECTION\n2\nENTITIES\n0\nLINE\n8\n0\n10\n0\n20\n0\n30\n0\n11\n10\n21\n0\n31\n0\n0\nENDSEC\n0\nEOF\n"));
+            ActionObject dxf = Children[1].ACTIONOBJECT;
+            dxf.FEEDRATE = 700;
+            ClickNode(Children[0]);
+            Assert.Equal(1234m, pc.NudFeedRate.Value);
+            ClickNode(Children[1]);
+            Assert.Equal(700m, pc.NudFeedRate.Value);
+            pc.panelOffset.NUDXOffset.Value = 5;
+            Assert.Equal(5f, dxf.xOffset, 3);
+            Assert.Equal(12.5f, ao.xOffset, 3);
+
+            // The Repeat tab: 2 by 1 at 40 mm with Preview adds one copy 40 mm away.
+            pc.NUDRepeatNumberX.Value = 2;
+            pc.NUDXRepeatOffset.Value = 40;
+            pc.CBRepeatPreview.Checked = true;
+            Call(pc, "RepeatActionOjbectApply_Click", pc, EventArgs.Empty);
+            Assert.Equal(3, Children.Count);
+            Assert.Equal(45f, Children[2].ACTIONOBJECT.xOffset, 3);
+        }
+
+        // A left click on the node, as the mouse gives it.
+        void ClickNode(TreeNode node)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2, 0);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pc.treeViewActionObjects, new object[] { e });
         }
 
         [Fact]

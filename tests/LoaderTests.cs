@@ -105,6 +105,7 @@ namespace Repetrel.Tests
             Assert.Equal(15f, dxf.XMax, 3);
             Assert.True(dxf.GCODEText.Length > 0);
             Assert.Equal(string.Join(Environment.NewLine, dxf.GCODEText), dxf.GcodeEditor.Text.Replace("\n", Environment.NewLine));
+            Assert.False(new DXFActionObject().LoadFile(Write("notes.dxf", "not a drawing\n")));   // netDxf gives null: no object
         }
 
         [Fact]

@@ -157,7 +157,7 @@ namespace Repetrel
         public float ZUPCLEAR { get; set; } = 5;
         public float ZPOS { get; set; }
         public float ZStep { get; set; }
-        public float ZQStep { get; set; }
+        public float ZQStep { get; set; } = 1f;
         public float ToolOffset { get; set; }
         public int FEEDRATE { get; set; } = 1000;
         public int ToolPosition { get; set; }

@@ -28,6 +28,7 @@ namespace Repetrel
         {
             if (!base.LoadFile(filename, IsReload) || !File.Exists(filename)) return false;
             DxfDocument doc = DxfDocument.Load(filename);
+            if (doc == null) return false;
             if (RTBRawTextDisplay != null) RTBRawTextDisplay.Text = File.ReadAllText(filename);
 
             double mm = doc.DrawingVariables.MillimetersPerUnit;

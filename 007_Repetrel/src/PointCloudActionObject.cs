@@ -174,6 +174,7 @@ namespace Repetrel
                 li.EndLine = probeLineNumber - 1;
             }
 
+            RefreshPointCloudSurface(probePoint3Ds);
             IsReady = true;
         }
 

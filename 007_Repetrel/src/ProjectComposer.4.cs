@@ -493,7 +493,7 @@ namespace Repetrel
 				case Utils.ActionFileTypes.HYBMP:
 					openHyBMPandAdd2Treeview();
 					break;
-				case Utils.ActionFileTypes.PNP:
+				case Utils.ActionFileTypes.CSV:
 					openPickPlaceandAdd2Treeview();
 					break;
 				case Utils.ActionFileTypes.SVG_FOLDER_IMAGES:
@@ -581,7 +581,7 @@ namespace Repetrel
 			case Utils.ActionFileTypes.PCD:
 				openPCDandAdd2Treeview(fullFileName);
 				break;
-			case Utils.ActionFileTypes.PNP:
+			case Utils.ActionFileTypes.CSV:
 				openPickPlaceandAdd2Treeview(fullFileName);
 				break;
 			case Utils.ActionFileTypes.SVG_FOLDER_IMAGES:

@@ -760,7 +760,7 @@ namespace Repetrel
             actionObject.TEXT = Path.GetFileName(actionObject.FULLFILENAME);
             SetEventAndControlToActionObject(actionObject);
             actionObject.RTBRawTextDisplay = this.RTBRawText;
-            actionObject.LoadFile(actionObject.FULLFILENAME, false);
+            if (!actionObject.LoadFile(actionObject.FULLFILENAME, false)) return null;
             actionObject.RecipeFIleName = Repetrel.Properties.Settings.Default.CurrentRecipeName;
             ActionObjectTreeNode node = addNode(TreeNodeType.DXF, actionObject, actionObject.TEXT, Nodes, actionObject.FULLFILENAME);
 

@@ -114,6 +114,7 @@ namespace Repetrel
             SetEventAndControlToActionObject(actionObject);
 
             actionObject.LoadFile(actionObject.FULLFILENAME, false);
+            actionObject.RebuildPointCloudFromEditorText();
             ActionObjectTreeNode n = addNode(TreeNodeType.PointCloud, actionObject, Path.GetFileName(actionObject.FULLFILENAME), Nodes, actionObject.FULLFILENAME);
             actionObject.treeNode = n;
             // UpdatingActionObjectFlag stays true while the GUI is filled from the object, so
@@ -416,7 +417,7 @@ namespace Repetrel
         public void openPickPlaceandAdd2Treeview()
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.PNP);
+            string default_directory = RegMemory.GetLastdirectoryUsed(ActionFileTypes.CSV);
 
             if (System.IO.Directory.Exists(default_directory))
                 openFileDialog1.InitialDirectory = default_directory;
@@ -440,7 +441,7 @@ namespace Repetrel
         }
         public void openPickPlaceandAdd2Treeview(string fullFileName)
         {
-            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.PNP)) return;
+            if (!RegMemory.RegisterFileToOpen(fullFileName, ActionFileTypes.CSV)) return;
             PickPlaceActionObject actionObject = new PickPlaceActionObject();
             actionObject.FULLFILENAME = fullFileName;
             FileInfo fi = new System.IO.FileInfo(fullFileName);

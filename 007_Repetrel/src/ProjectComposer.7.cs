@@ -153,6 +153,21 @@ namespace Repetrel
 
         #region Repeat an object
 
+        /// <summary>The Repeat tab's counts, offsets and preview go onto the selected objects.</summary>
+        private void RepeatValues_Changed(object sender, EventArgs e)
+        {
+            if (UpdatingActionObjectFlag) return;
+            foreach (ActionObject ao in GetSelectedActionObjectList(ActionType.Project))
+            {
+                ao.RepeatXNum = (int)NUDRepeatNumberX.Value;
+                ao.RepeatYNum = (int)NUDRepeatNumberY.Value;
+                ao.RepeatXOffset = (float)NUDXRepeatOffset.Value;
+                ao.RepeatYOffset = (float)NUDYRepeatOffset.Value;
+                ao.RepeatePreview = CBRepeatPreview.Checked;
+            }
+            RequestRedraw3D?.Invoke();
+        }
+
         private void RepeatActionOjbectApply_Click(object sender, EventArgs e)
         {
             // Repeating works only from the preview state, because the repeat counts and offsets

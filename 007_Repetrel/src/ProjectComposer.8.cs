@@ -190,6 +190,16 @@ namespace Repetrel
             LoadGUIFromActionObjectProperties(WORKINGACTIONOBJECT);
         }
 
+        /// <summary>The clicked node's object becomes the one being edited: the controls, panels and grid show it, its editor too.</summary>
+        private void treeViewActionObjects_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            ActionObject ao = ((ActionObjectTreeNode)e.Node).ACTIONOBJECT;
+            if (ao == null) return;
+            CurrentActionObject = WORKINGACTIONOBJECT = ao;
+            LoadGUIFromActionObjectProperties(ao);
+            if (ao is AperatureActionGroup) DisplayAperaturePadInfo(e);
+        }
+
         /// <summary>Shows the object's parameters in the controls (without writing them back) and its editor.</summary>
         public void LoadGUIFromActionObjectProperties(ActionObject ao)
         {
@@ -379,6 +389,7 @@ namespace Repetrel
             IsUpdateGcodeVisual = false;
             IsUpdatingGcodeVisual = true;
             if (GetSelectedActionObject() is GcodeActionObject g) g.UpdateVisualGcode(true);
+            else if (GetSelectedActionObject() is PointCloudActionObject p) p.RebuildPointCloudFromEditorText();
             IsUpdatingGcodeVisual = false;
         }
         #endregion

@@ -491,7 +491,7 @@ namespace Repetrel
             this.NudZQStep.Minimum = -100000M;
             this.NudZQStep.Maximum = 100000M;
             this.NudZQStep.DecimalPlaces = 3;
-            this.NudZQStep.Value = 0M;
+            this.NudZQStep.Value = 1M;   // a drill file's Excellon scale (openDRLandAdd2Treeview)
             this.NudZPos.Name = "NudZPos";
             this.NudZPos.Minimum = -100000M;
             this.NudZPos.Maximum = 100000M;
@@ -662,6 +662,9 @@ namespace Repetrel
             this.CBRepeatPreview.Name = "CBRepeatPreview";
             this.CBRepeatPreview.Text = "Preview";
             this.CBRepeatPreview.AutoSize = true;
+            foreach (System.Windows.Forms.NumericUpDown nud in new[] { this.NUDRepeatNumberX, this.NUDRepeatNumberY, this.NUDXRepeatOffset, this.NUDYRepeatOffset })
+                nud.ValueChanged += new System.EventHandler(this.RepeatValues_Changed);
+            this.CBRepeatPreview.CheckedChanged += new System.EventHandler(this.RepeatValues_Changed);
             this.RepeatActionOjbectApply.Name = "RepeatActionOjbectApply";
             this.RepeatActionOjbectApply.Text = "Apply repeat";
             this.RepeatActionOjbectApply.AutoSize = true;
@@ -858,6 +861,7 @@ namespace Repetrel
             this.treeViewActionObjects.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeViewActionObjects.HideSelection = false;
             this.treeViewActionObjects.Click += new System.EventHandler(this.treeViewActionObject_Click);
+            this.treeViewActionObjects.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeViewActionObjects_NodeMouseClick);
             this.treeViewActionObjects.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeViewActionObjects_NodeMouseDoubleClick);
             this.treeViewActionObjects.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeViewActionObjects_ItemDrag);
             this.TREEVIEWELEMENTS.Name = "TREEVIEWELEMENTS";

@@ -35,10 +35,18 @@ namespace netDxf
             return list;
         }
 
+        /// <summary>The drawing in the file, or null when the file cannot be read as DXF (as netDxf answers).</summary>
         public static DxfDocument Load(string file)
         {
-            using (FileStream fs = File.OpenRead(file))
-                return Load(fs);
+            try
+            {
+                using (FileStream fs = File.OpenRead(file))
+                    return Load(fs);
+            }
+            catch (Exception e) when (e is InvalidDataException || e is NotSupportedException || e is FormatException)
+            {
+                return null;
+            }
         }
 
         public static DxfDocument Load(Stream stream)
