@@ -222,6 +222,18 @@ namespace Repetrel.Tests
             Call(pc, "RepeatActionOjbectApply_Click", pc, EventArgs.Empty);
             Assert.Equal(3, Children.Count);
             Assert.Equal(45f, Children[2].ACTIONOBJECT.xOffset, 3);
+
+            // The editor's menu: a reset clears the object's X/Y offset, find and replace changes its text.
+            ClickNode(Children[0]);
+            ContextMenuStrip menu = ao.GcodeEditor.ContextMenuStrip;
+            menu.Items[2].PerformClick();
+            Assert.Equal((0f, 0f), (ao.xOffset, ao.yOffset));
+            ao.GcodeEditor.Select(3, 2);
+            menu.Items[5].PerformClick();
+            Assert.Equal("X1", pc.panelFindReplace.txtFind.Text);
+            pc.panelFindReplace.txtReplace.Text = "X9";
+            pc.panelFindReplace.btnReplaceAll.PerformClick();
+            Assert.StartsWith("G1 X9 Y1", ao.GcodeEditor.Text);
         }
 
         // A left click on the node, as the mouse gives it.
@@ -272,6 +284,18 @@ namespace Repetrel.Tests
             int first = Array.IndexOf(text, "G1 X1 Y2"), second = Array.IndexOf(text, "G1 X3 Y4");
             Assert.Equal(2, lines);
             Assert.True(Array.IndexOf(text, "G90 ; absolute") < first && first < second && second < Array.IndexOf(text, "; Ending"));
+
+            // The repeat file holds the chosen header and ending recipes around the objects' code.
+            pc.PreRecipeForGcode = Write("pre.gcode", "; pre recipe");
+            pc.PostRecipeForGcode = Write("post.gcode", "; post recipe");
+            root.fullFileName = Path.Combine(dir, "job.hyproj");
+            Directory.CreateDirectory(Path.Combine(dir, "job"));
+            pc.SelectAllActionObjects();
+            pc.CBRepeatPreview.Checked = true;
+            Call(pc, "RepeatGenerateGcode_Click", pc, EventArgs.Empty);
+            string repeat = File.ReadAllText(Path.Combine(dir, "job", "job_1x1.nc.gcode"));
+            Assert.StartsWith("; pre recipe", repeat);
+            Assert.True(repeat.IndexOf("G1 X3 Y4") > 0 && repeat.IndexOf("G1 X3 Y4") < repeat.IndexOf("; post recipe"));
         }
 
         [Fact]

@@ -172,6 +172,7 @@ namespace Repetrel.Tests
 
             Assert.Equal(new[] { "M104 T1 S200", "M109 T1", "G21", "G90", "T2", "M8", "G0 Z4", "M9", "G0 X0 Y0", "M104 T1 S0" }, lines);
             Assert.Equal("", project.ClearTextAndReadRecipe(""));
+            Assert.Equal("", project.ClearTextAndReadRecipe(Path.Combine(dir, "gone.rcp")));   // a recipe file removed since
         }
     }
 }

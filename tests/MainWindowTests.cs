@@ -61,6 +61,13 @@ public class MainWindowTests
         Assert.True(w.Wait(() => { progress = Math.Max(progress, (float)w.Main.ProgressBarPrintJob.Value); return !w.Main.serialCommTool1.PrintJobRunning(); }));
         Assert.InRange(progress, 50f, 100f);   // the worker puts the bar back to 0 after the job
         Assert.True(w.Wait(() => w.Main.toolAction.Text == "Idle"));   // after the printer's M30, in the shipped translation
+
+        // Text selected in the composer's editor goes to the printer as a job, and without one.
+        Repetrel.GcodeClasses.GcodeEditor editor = w.Ui(() => w.Nodes().Last(n => n.ACTIONOBJECT is GcodeActionObject).ACTIONOBJECT.GcodeEditor);
+        w.Ui(() => { editor.Text = "G1 X41 F3000\nG1 X42 F3000\n"; editor.Select(0, 12); editor.ContextMenuStrip.Items[0].PerformClick(); });
+        Assert.True(w.Wait(() => w.Log().Contains("<- G1 X41 F3000")));
+        w.Ui(() => { editor.Select(13, 12); editor.ContextMenuStrip.Items[1].PerformClick(); });
+        Assert.True(w.Wait(() => w.Log().Contains("G1 X42 F3000\n")));
         Assert.Contains("G1 X30 F3000", File.ReadAllText("C:/PrintHistory/HyrelPrintFile.Gcode"));
     }
 
@@ -139,8 +146,8 @@ public class MainWindowTests
         string run = Path.Combine(w.Dir, "cmdline"), home = Path.Combine(run, "home");
         Directory.CreateDirectory(home);
         MainWindow.Prepare(run, w.Root);
-        string stl = w.Cube("cmdline.stl");
-        var info = new ProcessStartInfo("mono", $"\"{new Uri(typeof(Main).Assembly.CodeBase).LocalPath}\" \"{stl}\"") { UseShellExecute = false, WorkingDirectory = run, RedirectStandardError = true };
+        string stl = w.Cube("cmdline.stl"), sms = w.Write("note.smstxt", "not an object"), shell = w.Write("run.shelltxt", "ls");
+        var info = new ProcessStartInfo("mono", $"\"{new Uri(typeof(Main).Assembly.CodeBase).LocalPath}\" \"{sms}\" \"{shell}\" \"{stl}\"") { UseShellExecute = false, WorkingDirectory = run, RedirectStandardError = true };
         info.EnvironmentVariables["HOME"] = info.EnvironmentVariables["TMPDIR"] = home;
         using (Process program = Process.Start(info))
         {
@@ -286,17 +293,18 @@ public class MainWindowTests
         var rtb = log.Rtb;
         void Click(string button) => typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
             .Invoke(MainWindow.Field<ToolBar>(log, "tb1"), new object[] { new ToolBarButtonClickEventArgs(MainWindow.Field<ToolBarButton>(log, button)) });
-        bool bold = w.Ui(() =>
+        bool bold = false, after = false;   // in one call: the printer's reports are logged in between
+        w.Ui(() =>
         {
             log.addColorText("Zalnotra Project Loaded Name=s1", Color.Lime);   // a line without its line break
             log.addDataLogTD("toolbar line", Color.Red);                      // then one that starts with it
             Click("tbbBold");                                                 // the caret at the end, where every append leaves it
             rtb.Select(rtb.Text.IndexOf("toolbar line"), "toolbar".Length);
-            bool before = rtb.SelectionFont.Bold;
+            bold = rtb.SelectionFont.Bold;
             Click("tbbBold");
-            return before;
+            after = rtb.SelectionFont.Bold;
         });
-        Assert.Equal(!bold, w.Ui(() => rtb.SelectionFont.Bold));
+        Assert.Equal(!bold, after);
         w.Ui(() => rtb.Select(rtb.TextLength, 0));
         w.Modal(() => Click("tbbColor"), f => f.DialogResult = DialogResult.OK);
         string html = Path.Combine(w.Dir, "log.html");

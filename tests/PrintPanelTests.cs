@@ -150,6 +150,10 @@ public class PrintPanelTests
         Assert.True(Sent("M741 T91S1"));
         s.Ui(() => { p.RTBRawData.Text = "100 3200"; C<ToolStripMenuItem>("WriteLedTable").PerformClick(); });
         Assert.True(Sent("M743 T91S2") && Sent("M742 T91 S5 ;100 3200"));
+        // Firmware records reach the device whole while the link strips comments (its default).
+        s.Modal(C<ToolStripMenuItem>("loadFirmwareHexFileToolStripMenuItem"), MainWindow.FileName(s.Write("head.hex", ":10000000AABBCCDD\n:00000001FF\n")));
+        s.Ui(() => C<ToolStripMenuItem>("updateDeviceFirmwareToolStripMenuItem").PerformClick());
+        Assert.True(Sent("M748 T91 :10000000AABBCCDD") && Sent("M748 T91 :00000001FF"));
         s.Ui(() => C<ToolStripMenuItem>("yoke1ToolStripMenuItem").PerformClick());
     }
 

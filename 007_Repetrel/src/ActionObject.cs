@@ -200,6 +200,7 @@ namespace Repetrel
 
         public ActionObject()
         {
+            GcodeEditor.Tag = this;
         }
 
         #region file
@@ -320,12 +321,19 @@ namespace Repetrel
             return Matrix4.Invert(GetTransformMatrix(withZ));
         }
 
-        /// <summary>Reads an object saved as XML by its own type, as the given kind, named by its file.</summary>
+        /// <summary>Reads an object saved as XML by its own type, as the given kind, named by its file; null when the file is not that XML.</summary>
         protected static T ReadXml<T>(string fileName, ActionType type) where T : ActionObject
         {
             T read;
-            using (FileStream fs = File.OpenRead(fileName))
-                read = (T)new XmlSerializer(typeof(T)).Deserialize(fs);
+            try
+            {
+                using (FileStream fs = File.OpenRead(fileName))
+                    read = (T)new XmlSerializer(typeof(T)).Deserialize(fs);
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
             read.actionType = type;
             read.FULLFILENAME = fileName;
             return read;

@@ -66,6 +66,28 @@ namespace Repetrel.GcodeClasses
             Multiline = true;
             WordWrap = false;
             ScrollBars = RichTextBoxScrollBars.Both;
+            AllowDrop = true;
+            // The reset names the editor's object (its Tag) as the sender.
+            ContextMenuStrip = new ContextMenuStrip();
+            ContextMenuStrip.Items.Add("Send selected text to printer", null, (s, e) => SendTextToPrint?.Invoke(this, new GcodeEditorEventArgs(SelectedText)));
+            ContextMenuStrip.Items.Add("Send selected text without starting a job", null, (s, e) => SendTextToPrintWithoutStartingJob?.Invoke(this, new GcodeEditorEventArgs(SelectedText)));
+            ContextMenuStrip.Items.Add("Reset offset", null, (s, e) => requestResetEvent?.Invoke(Tag, EventArgs.Empty));
+            ContextMenuStrip.Items.Add("Save as", null, (s, e) => RequestSaveAs?.Invoke());
+            ContextMenuStrip.Items.Add("Find", null, (s, e) => RequestFindReplace?.Invoke(SelectedText, false));
+            ContextMenuStrip.Items.Add("Find and replace", null, (s, e) => RequestFindReplace?.Invoke(SelectedText, true));
+        }
+
+        protected override void OnDragEnter(DragEventArgs e)
+        {
+            e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
+            base.OnDragEnter(e);
+        }
+
+        /// <summary>Files dropped on the editor are handed on to be opened.</summary>
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            if (e.Data.GetData(DataFormats.FileDrop) is string[] files) RequestOpenFiles?.Invoke(files);
+            base.OnDragDrop(e);
         }
 
         public List<byte[]> gcodeBytesList

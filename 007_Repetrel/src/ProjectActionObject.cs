@@ -52,11 +52,11 @@ namespace Repetrel
         }
 
         /// <summary>
-        /// The lines of a recipe file joined with '\n'; "" when no recipe is chosen.
+        /// The lines of a recipe file joined with '\n'; "" when no recipe is chosen or its file is gone.
         /// </summary>
         static string ReadRecipe(string recipeFile)
         {
-            if (string.IsNullOrWhiteSpace(recipeFile)) return "";
+            if (string.IsNullOrWhiteSpace(recipeFile) || !File.Exists(recipeFile)) return "";
             string[] lines = File.ReadAllLines(recipeFile);
             return string.Join("\n", lines).TrimEnd('\n');
         }

@@ -876,6 +876,7 @@ namespace Repetrel
 			if(ext.Equals(".shelltxt"))
 			{
 				actionObject = ShellActionObject.getShellActionObjectFromXML(fullFileName);
+				if(actionObject == null) return;
 				addNode(TreeNodeType.Shell, actionObject, actionObject.TEXT, fullFileName);
 			}
 			// latestNode is expected to be the node that addNode just created. For any other
@@ -908,6 +909,7 @@ namespace Repetrel
 			if(ext.Equals(".smstxt"))
 			{
 				actionObject = SMSActionObject.getSMSActionObjectFromXML(fullFileName);
+				if(actionObject == null) return;
 				addNode(TreeNodeType.TextMessage, actionObject, (actionObject as SMSActionObject).SMSNumber, fullFileName);
 			}
 			latestNode.ACTIONOBJECT = actionObject;

@@ -427,7 +427,7 @@ namespace Repetrel
                 // The output is assembled in this order: pre-recipe, header, a lift to the
                 // clearance height plus the Z offset, the body of each object, the ending, and
                 // then the post-recipe.
-                sb.Append((pao).ClearTextAndReadRecipe(pao.PRERECIPEFORGCODE));
+                sb.Append((pao).ClearTextAndReadRecipe(PreRecipeForGcode));
                 sb.AppendLine();
                 sb.Append((pao).CreateGcodeHeader());
                 sb.Append("\nG0 Z" + (pao.ZUPCLEAR + pao.zOffset).ToString() + "\n");
@@ -444,7 +444,7 @@ namespace Repetrel
 
                 sb.Append((pao).CreateEndingGcode());
                 sb.AppendLine();
-                sb.Append((pao).LastTextReadReceipe(pao.POSTRECIPEFORGCODE));
+                sb.Append((pao).LastTextReadReceipe(PostRecipeForGcode));
                 sb.AppendLine("\n;End of Gcode from Gerber Pad object " + pao.fullFileName + " <\n\n");
                 StreamWriter file = new StreamWriter(sFileName);
                 file.Write(sb.ToString());

@@ -458,6 +458,8 @@ namespace Repetrel
             ProjectComposerControl1.StartZalnotraPrintJob = StartZalnotraPrintJob;
             ProjectComposerControl1.HotInjectCommand = HotInjectCommand;
             ProjectComposerControl1.StartPrintJob = StartPrintJob;
+            ProjectComposerControl1.SendTextToPrint += (s, e) => StartZalnotraPrintJob(e.Text);
+            ProjectComposerControl1.SendTextToPrintWithoutStartingJob += (s, e) => { foreach (string line in e.Text.Split('\n')) WarmInjectCommands.AddLast(line); };
             ProjectComposerControl1.ConvertZalnotraViewToSlic3rMultiMaterialFileSet = ConvertZalnotraViewToSlic3rMultiMaterialFileSet;
 
             if (BootDebugMode) MessageBox.Show("Loading default recipes");

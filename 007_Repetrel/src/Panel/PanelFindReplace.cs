@@ -22,9 +22,10 @@ namespace Repetrel.Panel
             PanelLayout.NameFields(this);
         }
 
-        /// <summary>Takes the text to look for (from the editor's selection) and finds it; FindReplace also readies the replace box.</summary>
+        /// <summary>Shows the panel, takes the text to look for (from the editor's selection) and finds it; FindReplace also readies the replace box.</summary>
         public void RequestFindReplace(string text, bool FindReplace)
         {
+            if (Parent is TabPage page && page.Parent is TabControl tabs) tabs.SelectedTab = page;   // the panel comes forward
             txtFind.Text = text ?? "";
             txtReplace.Enabled = btnReplaceAll.Enabled = FindReplace;
             if (FindReplace) txtReplace.Focus();
