@@ -139,8 +139,17 @@ public sealed class MainWindow : IDisposable
         SerialCommTool tool = Main.serialCommTool1;
         if (!Ui(() => tool.serialPort1.IsOpen)) Apply(tool, Port, "TSMI_115200_Baud");
         Assert.True(Wait(() => tool.connected), "no hello from the stand-in printer (LD_PRELOAD ptyshim.so?)");
-        Assert.True(Wait(() => tool.acknowledgeCounter == 0));
+        Assert.True(JobEnded());
         return tool;
+    }
+    /// <summary>No job of an earlier step still going: its park moves sent and the printer's M30 back (or killed).</summary>
+    public bool JobEnded()
+    {
+        Func<bool> ended = () => Main.serialCommTool1.acknowledgeCounter == 0 && Main.HotInjectCommands.Count == 0 && Main.WarmInjectCommands.Count == 0
+            && !Main.printPanel.BGWPrintBigJob.IsBusy && !Main.toolKillJob.Enabled;
+        if (!Wait(ended)) return false;
+        Thread.Sleep(200);   // the M30 answer follows its acknowledgement
+        return Wait(ended);
     }
 
     public IEnumerable<ActionObjectTreeNode> Nodes()

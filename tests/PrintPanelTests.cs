@@ -104,6 +104,7 @@ public class PrintPanelTests
     {
         int parks = System.Text.RegularExpressions.Regex.Matches(s.Log("printer.log"), "M103 T10").Count;
         s.Ui(() => Main.main.StartZalnotraPrintJob(string.Join("\n", Enumerable.Range(0, 400).Select(i => "G1 X" + (i % 50) + " F3000"))));
+        s.Ui(() => p.TBRunPause.STATE = false);          // as a fresh panel, whatever the printer's last pause or resume left
         Click("TBRunPause");                              // STATE true: run
         Click("TBRunPause");                              // STATE false: pause at end of move
         Assert.True(s.Wait(() => C<GroupBox>("groupBoxPrintControl").Text == "Paused on end of move"));

@@ -36,6 +36,7 @@ public class SerialTests
         var tool = s.Connect();
         s.Ui(() => { Main.main.HotInjectCommand("M105"); Main.main.StartZalnotraPrintJob("M104 S200 ; heat"); });
         Assert.True(s.Wait(() => s.Log("printer.log").Contains("<- M104 S200 \n") && s.Log("printer.log").Contains("<- \\tM105\n")));
+        Assert.True(s.JobEnded());   // the first job's M30 would end the next one
         s.Ui(() => { tool.CBAddChecksum.Checked = true; Main.main.StartZalnotraPrintJob("M140 S60 ; bed"); });
         Assert.True(s.Wait(() => s.Log("printer.log").Contains("<- M140 S60 *475\n")));   // sum of "M140 S60 "
         s.Ui(() => tool.CBAddChecksum.Checked = false);
@@ -46,13 +47,18 @@ public class SerialTests
     public void MemoryJobIsPacedByTheAckWindowAndEndsOnM30()
     {
         var tool = s.Connect();
-        string job = string.Join("\n", Enumerable.Range(1, 400).Select(i => $"G1 X{i} ; move {i}")) + "\nM30";
+        string job = string.Join("\n", Enumerable.Range(1, 400).Select(i => $"G1 X{i} F1234 ; move {i}")) + "\nM30";
+        s.Ui(() => tool.serialPort1.Write(new byte[] { 0x02 }, 0, 1));   // the printer holds its acknowledgements
+        Assert.True(s.Wait(() => s.Log("printer.log").Contains("<- 0x02")));
         s.Ui(() => Main.main.StartZalnotraPrintJob(job));
-        int maxOwed = 0;
-        Assert.True(s.Wait(() => { maxOwed = Math.Max(maxOwed, tool.acknowledgeCounter); return !tool.PrintJobRunning(); }));
-        Assert.InRange(maxOwed, 1, 10);
+        Assert.True(s.Wait(() => tool.acknowledgeCounter == 10));
+        System.Threading.Thread.Sleep(300);
+        Assert.Equal(10, s.Ui(() => tool.acknowledgeCounter));
+        Assert.Equal(10, System.Text.RegularExpressions.Regex.Matches(s.Log("printer.log"), "F1234").Count);
+        s.Ui(() => tool.serialPort1.Write(new byte[] { 0x01 }, 0, 1));   // the held ones, then the rest as acknowledged
+        Assert.True(s.Wait(() => !tool.PrintJobRunning()));
         Assert.True(s.Wait(() => s.Log("printer.log").Contains("-> >MC:M30:S0")));
-        Assert.Equal(100f, s.Ui(() => (float)Main.main.ProgressBarPrintJob.Value));
+        Assert.Equal(100f, tool.ProgressBarPrintJobValue);   // the worker puts the bar itself back to 0 after its park moves
     }
 
     [Fact]
