@@ -36,16 +36,8 @@ namespace Repetrel
         public override bool LoadFile(string filename, bool IsReload = false)
         {
             if (!File.Exists(filename)) return false;
-            FontActionObject read;
-            try
-            {
-                using (FileStream fs = File.OpenRead(filename))
-                    read = (FontActionObject)new XmlSerializer(typeof(FontActionObject)).Deserialize(fs);
-            }
-            catch (InvalidOperationException)
-            {
-                return false;
-            }
+            FontActionObject read = ReadXml<FontActionObject>(filename, ActionType.Text);
+            if (read == null) return false;
             foreach (PropertyInfo p in typeof(FontActionObject).GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && p.GetCustomAttribute<XmlIgnoreAttribute>() == null)
                     p.SetValue(this, p.GetValue(read, null), null);
