@@ -76,7 +76,6 @@ namespace Repetrel.Tests
             string gbr = Write("board.gtl", "%FSLAX34Y34*%\n%MOMM*%\n%ADD10C,0.2*%\nD10*\nX0Y0D02*\nX100000Y0D01*\nM02*\n");
             string plt = Write("plot.plt", "IN;PU0,0;PD400,0;PD400,400;PU;");
             string svg = Write("shape.svg", "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"20mm\" height=\"10mm\" viewBox=\"0 0 20 10\"><rect x=\"1\" y=\"1\" width=\"5\" height=\"5\"/></svg>");
-            string csv = Write("board.csv", "Designator,Footprint,Mid X,Mid Y\nR1,0603,10,20\nC1,0805,30,5\n");
             string hytxt = Path.Combine(dir, "label.hytxt");
             using (FileStream fs = File.Create(hytxt))
                 new System.Xml.Serialization.XmlSerializer(typeof(FontActionObject)).Serialize(fs, new FontActionObject { TEXT = "SN0001", ISSERIALNUMBER = true });
@@ -88,17 +87,15 @@ namespace Repetrel.Tests
             pc.openGBRandAdd2Treeview(gbr);
             pc.openPlotandAdd2Treeview(plt);
             pc.openSVGandAdd2Treeview(svg);
-            pc.openPickPlaceandAdd2Treeview(csv);
             pc.openHYTEXTandAdd2Treeview(hytxt);
             pc.openDXFandAdd2Treeview(Write("notes.dxf", "not a drawing\n"));   // adds nothing
 
             Assert.Equal(new[] { TreeNodeType.GCode, TreeNodeType.STL, TreeNodeType.Drl, TreeNodeType.PointCloud, TreeNodeType.Gerber,
-                TreeNodeType.HPGL, TreeNodeType.SVG, TreeNodeType.PickPlace, TreeNodeType.Text }, Children.Select(n => n.TREENODETYPE).ToArray());
+                TreeNodeType.HPGL, TreeNodeType.SVG, TreeNodeType.Text }, Children.Select(n => n.TREENODETYPE).ToArray());
             Assert.Equal(new[] { ActionType.Gcode, ActionType.STLFile, ActionType.DrillFile, ActionType.PointCloud, ActionType.Gerber,
-                ActionType.HPGL, ActionType.SVG, ActionType.PickPlace, ActionType.Text }, Children.Select(n => n.ACTIONOBJECT.actionType).ToArray());
-            Assert.Same(Children[8], pc.latestNode);
-            Assert.Equal("SN0001", Children[8].ACTIONOBJECT.TEXT);
-            Assert.Equal(2, pc.DT_PickandPlacePCBData.Rows.Count);
+                ActionType.HPGL, ActionType.SVG, ActionType.Text }, Children.Select(n => n.ACTIONOBJECT.actionType).ToArray());
+            Assert.Same(Children[7], pc.latestNode);
+            Assert.Equal("SN0001", Children[7].ACTIONOBJECT.TEXT);
             // The drill holes keep the file's places, in the print code too.
             DrillActionObject drill = (DrillActionObject)Children[2].ACTIONOBJECT;
             Assert.Equal(new[] { (5f, 30f), (10f, 10f), (20f, 10f), (20f, 20f), (40f, 30f) }, drill.PathPoints.Select(p => (p.X, p.Y)).OrderBy(p => p).ToArray());
@@ -115,19 +112,14 @@ namespace Repetrel.Tests
                 ? m.DropDownItems.Cast<ToolStripItem>().FirstOrDefault(i => i.Text.Contains("part.gcode")) : null;
             Assert.NotNull(recent);
             recent.PerformClick();
-            Assert.Equal(10, Children.Count);
-            Assert.Equal(gcode, Children[9].ACTIONOBJECT.FULLFILENAME);
-            // So does the pick-and-place CSV through its menu.
-            ToolStripMenuItem pnp = pc.TSMIEdit_AddObjects.DropDownItems.Find("pickAndPlaceGridToolStripMenuItem", true).OfType<ToolStripMenuItem>().Single();
-            Call(pc, "pickAndPlaceGridToolStripMenuItem_MouseHover", pnp, EventArgs.Empty);
-            pnp.DropDownItems.Cast<ToolStripItem>().First(i => i.Text.Contains("board.csv")).PerformClick();
-            Assert.Equal(ActionType.PickPlace, Children[10].ACTIONOBJECT.actionType);
+            Assert.Equal(9, Children.Count);
+            Assert.Equal(gcode, Children[8].ACTIONOBJECT.FULLFILENAME);
 
             // A picture by name (the command line, a second start, a drop) becomes the picture object.
             string jpg = Path.Combine(dir, "photo.jpg");
             using (var bmp = new System.Drawing.Bitmap(4, 4)) bmp.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
             pc.OpenandSaveRecent(jpg);
-            Assert.IsType<HyBitmapActionObject>(Children[11].ACTIONOBJECT);
+            Assert.IsType<HyBitmapActionObject>(Children[9].ACTIONOBJECT);
         }
 
         [Fact]

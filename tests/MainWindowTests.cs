@@ -47,6 +47,30 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void PickAndPlaceTablesOpenIntoThePrintPanelsGrids()
+    {
+        string centres = w.Write("board.csv", "Designator,Footprint,Mid X,Mid Y,Rotation\nR1,0603,10.5,20,90\nC1,0805,30,5.25,0\n");
+        string feeders = w.Write("reelsSOURCE.csv", "Feeder,Part,X,Y\nF1,0603,100,10\nF2,0805,100,20\nF3,1206,100,30\n");
+        ProjectComposer pc = w.Main.ProjectComposerControl1;
+        Func<DataGridView, int> rows = g => w.Ui(() => g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+        w.Ui(() => pc.OpenandSaveRecent(centres));   // a file named on the command line or by a second start
+        PickPlaceActionObject board = w.Ui(() => w.Nodes().Select(n => n.ACTIONOBJECT).OfType<PickPlaceActionObject>().Last());
+        Assert.Equal((10.5f, 30f, 5.25f, 20f), (board.XMin, board.XMax, board.YMin, board.YMax));
+        Assert.Equal(2, rows(w.Main.printPanel.DGVPickNPlacePCB));
+
+        // The menu's OPEN CSV takes the feeder file; its history then reopens the centres.
+        ToolStripMenuItem pnp = w.Ui(() => pc.TSMIEdit_AddObjects.DropDownItems.Find("pickAndPlaceGridToolStripMenuItem", true).OfType<ToolStripMenuItem>().Single());
+        Action hover = () => typeof(ProjectComposer).GetMethod("pickAndPlaceGridToolStripMenuItem_MouseHover", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(pc, new object[] { pnp, EventArgs.Empty });
+        w.Ui(hover);
+        w.Modal(w.Ui(() => pnp.DropDownItems["OPEN NEW.CSV"]), MainWindow.FileName(feeders));
+        Assert.Equal(3, rows(w.Main.printPanel.DGVPickNPlaceFeeder));
+        w.Ui(() => { hover(); pnp.DropDownItems.Cast<ToolStripItem>().First(i => i.Text.Contains("board.csv")).PerformClick(); });
+        Assert.Equal(2, w.Ui(() => w.Nodes().Count(n => n.ACTIONOBJECT is PickPlaceActionObject && n.ACTIONOBJECT.FULLFILENAME == centres)));
+        Assert.Equal(2, rows(w.Main.printPanel.DGVPickNPlacePCB));
+    }
+
+    [Fact]
     public void GcodeFilePrintsToTheStandInPrinterWithProgress()
     {
         w.Connect();

@@ -75,7 +75,15 @@ namespace Repetrel
                 XMin = PartCenters.Min(p => p.X); XMax = PartCenters.Max(p => p.X);
                 YMin = PartCenters.Min(p => p.Y); YMax = PartCenters.Max(p => p.Y);
             }
-            if (WorkingPickPlaceDGV != null) WorkingPickPlaceDGV.DataSource = PartDatatable;
+            if (WorkingPickPlaceDGV != null)
+            {
+                // Bound with the grid not sizing its columns, as the print panel's designer adds them: Mono sizes
+                // each column as binding adds it and fails on the new-row cells the following columns do not have yet.
+                DataGridViewAutoSizeColumnsMode mode = WorkingPickPlaceDGV.AutoSizeColumnsMode;
+                WorkingPickPlaceDGV.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+                WorkingPickPlaceDGV.DataSource = PartDatatable;
+                WorkingPickPlaceDGV.AutoSizeColumnsMode = mode;
+            }
             return true;
         }
 
