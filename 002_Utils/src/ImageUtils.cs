@@ -143,6 +143,7 @@ namespace Utils
                 // The tab has to be selected so it is actually on screen, because CopyFromScreen
                 // below reads whatever pixels are visible at that position.
                 tabControl.SelectedTab = tabPage;
+                tabControl.Refresh();
                 tabPageBounds = tabPage.ClientRectangle;
                 Point pointToScreen = tabPage.PointToScreen(Point.Empty);
 
@@ -224,26 +225,27 @@ namespace Utils
             int width = rct.Right - rct.Left;
             int height = rct.Bottom - rct.Top;
 
-            var bmp = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            var font = new Font("Arial", 16);
-
-            
-            using ( var gfxBmp = Graphics.FromImage(bmp) )
+            using (var bmp = new Bitmap(width, height, PixelFormat.Format32bppArgb))
+            using (var font = new Font("Arial", 16))
             {
-                var hdcBitmap = gfxBmp.GetHdc();
 
-                PrintWindow(handle, hdcBitmap, 0);
+                using ( var gfxBmp = Graphics.FromImage(bmp) )
+                {
+                    var hdcBitmap = gfxBmp.GetHdc();
 
-                // The HDC must be released before DrawString, since GDI+ drawing on a Graphics
-                // with an outstanding HDC fails.
-                gfxBmp.ReleaseHdc(hdcBitmap);
+                    PrintWindow(handle, hdcBitmap, 0);
 
-                if( writeStringOnImage.Length > 0 )
-                    gfxBmp.DrawString(writeStringOnImage, font, Brushes.Red, 10, 10);
+                    // The HDC must be released before DrawString, since GDI+ drawing on a Graphics
+                    // with an outstanding HDC fails.
+                    gfxBmp.ReleaseHdc(hdcBitmap);
+
+                    if( writeStringOnImage.Length > 0 )
+                        gfxBmp.DrawString(writeStringOnImage, font, Brushes.Red, 10, 10);
+                }
+
+
+                bmp.Save(filePath, ImageFormat.Jpeg);
             }
-
-
-            bmp.Save(filePath, ImageFormat.Jpeg);
 
             return true;
 
@@ -277,18 +279,19 @@ namespace Utils
             // get screen information
             var screen = Screen.AllScreens[screenIndex];
 
-            var bmp = new Bitmap(screen.Bounds.Width, screen.Bounds.Height, PixelFormat.Format32bppArgb);
-            var font = new Font("Arial", 16);
-
-            using (var gfxBmp = Graphics.FromImage(bmp))
+            using (var bmp = new Bitmap(screen.Bounds.Width, screen.Bounds.Height, PixelFormat.Format32bppArgb))
+            using (var font = new Font("Arial", 16))
             {
-                gfxBmp.CopyFromScreen(screen.Bounds.X, screen.Bounds.Y, 0, 0, screen.Bounds.Size);
+                using (var gfxBmp = Graphics.FromImage(bmp))
+                {
+                    gfxBmp.CopyFromScreen(screen.Bounds.X, screen.Bounds.Y, 0, 0, screen.Bounds.Size);
 
-                if (writeStringOnImage.Length > 0)
-                    gfxBmp.DrawString(writeStringOnImage, font, Brushes.Red, 10, 10);
+                    if (writeStringOnImage.Length > 0)
+                        gfxBmp.DrawString(writeStringOnImage, font, Brushes.Red, 10, 10);
+                }
+
+                bmp.Save(filePath, ImageFormat.Jpeg);
             }
-
-            bmp.Save(filePath, ImageFormat.Jpeg);
 
             return true;
         }
