@@ -112,7 +112,7 @@ namespace FileThumbnailLib
                     extractVector(szFile.Substring(nFirstVertex, nLastVertex - nFirstVertex), out valx, out valy, out valz);
                     // The next search starts after "endfacet" (8 characters); otherwise the
                     // "facet" inside it would match again.
-                    idx = nEndFacet + 8;
+                    idx = nEndFacet < 0 ? szFile.Length : nEndFacet + 8;
 
                     mesh.Positions.Add(new Point3D(valx, valy, valz));
 
@@ -258,6 +258,7 @@ namespace FileThumbnailLib
                 // If the exported bytes cannot be read as an image, the icon is returned.
                 try
                 {
+                    memStream.Position = 0;
                     file_image = (Bitmap)System.Drawing.Image.FromStream(memStream);
                 }
                 catch (Exception)
