@@ -48,8 +48,9 @@ namespace FileThumbnailLib
                 // Bad base64 or image data is caught below, which leaves the default icon.
                 byte[] bitmapData = Convert.FromBase64String(base64Bitmap);
                 using (var stream = new System.IO.MemoryStream(bitmapData))
+                using (var image = System.Drawing.Image.FromStream(stream))
                 {
-                    file_image = (Bitmap)System.Drawing.Image.FromStream(stream);
+                    file_image = new Bitmap(image);
 
                 }
             }
