@@ -101,6 +101,7 @@ namespace Repetrel
                                         // in the same way.
                                         if (GUID[0] == 0xf2 && GUID[1] == 0xab)
                                         {
+                                            if (gattReadCharacteristic != null) gattReadCharacteristic.ValueChanged -= this.Characteristic_ValueChanged;
                                             gattReadCharacteristic = characteristic;                                            
                                             characteristic.ValueChanged += this.Characteristic_ValueChanged;
                                         }
