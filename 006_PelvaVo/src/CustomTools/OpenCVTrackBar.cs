@@ -177,7 +177,9 @@ namespace CustomTools
             "Smooth Gaussian",
             "Smooth Bilateral",
             "Smooth Median",
-            "EqualizeHisto"});
+            "Smooth Blur",
+            "EqualizeHisto",
+            "Sobel"});
             this.comboBoxEffect1.Location = new System.Drawing.Point(1, 0);
             this.comboBoxEffect1.Name = "comboBoxEffect1";
             this.comboBoxEffect1.Size = new System.Drawing.Size(111, 21);
