@@ -4,6 +4,7 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 namespace Repetrel
 {
@@ -156,8 +157,8 @@ namespace Repetrel
 
         /// <summary>
         /// Width and height count only when written with an "mm" suffix. A missing marker gives an
-        /// empty size. A value that fails to parse stays 0 and uses the current culture's number
-        /// format.
+        /// empty size. A value that fails to parse stays 0, and values are read with the invariant
+        /// number format.
         /// </summary>
         public SizeF GetSizeF(string filename)
         {
@@ -179,7 +180,7 @@ namespace Repetrel
             float width = 0;
             float height = 0;
 
-            float.TryParse(swidth, out width);
+            float.TryParse(swidth, NumberStyles.Float, CultureInfo.InvariantCulture, out width);
 
             prestr = "height=\"";
             index = filebody.IndexOf (prestr);
@@ -196,7 +197,7 @@ namespace Repetrel
 
 
 
-            float.TryParse(sheight, out height);
+            float.TryParse(sheight, NumberStyles.Float, CultureInfo.InvariantCulture, out height);
 
             return new SizeF(width, height);
         }
