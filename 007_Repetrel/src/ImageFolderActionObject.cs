@@ -51,6 +51,12 @@ namespace Repetrel
                     }
                 }
 
+            newObj.fileList = new List<string>(fileList);
+            newObj.LayerCount = LayerCount;
+            newObj.resolution = resolution;
+            newObj.ImageSize = ImageSize;
+            newObj.ActualImageSize = ActualImageSize;
+            newObj.currentImageIndex = 100000;
             newObj.actionType = actionType;
             return newObj;
             }
