@@ -137,6 +137,10 @@ namespace Repetrel
             string line = "";
             float z = 0, x = 0, y = 0;
             probePoint3Ds.Clear();
+            ProbeMinZ = float.MaxValue;
+            ProbeMaxZ = float.MinValue;
+            ProbeMinQ = float.MaxValue;
+            ProbeMaxQ = float.MinValue;
             ListLayerInfos.Clear();
             PrevZValue = 0;
             probeLineNumber = 0;
@@ -317,7 +321,7 @@ namespace Repetrel
             {
                 GL.DeleteBuffers(3, bufs);
                 GL.DeleteBuffers(2, edgebufs);
-                GL.DeleteBuffers(1, texture);
+                GL.DeleteTextures(1, texture);
                 GL.DeleteBuffers(1, textureBufferId);
             }
 
@@ -440,7 +444,7 @@ namespace Repetrel
             {
                 GL.DeleteBuffers(3, bufs);
                 GL.DeleteBuffers(2, edgebufs);
-                GL.DeleteBuffers(1, texture);
+                GL.DeleteTextures(1, texture);
                 GL.DeleteBuffers(1, textureBufferId);
                 bufs = null;
             }
@@ -654,7 +658,7 @@ namespace Repetrel
                         RBFInterpolation.HsvToRgb(value, 1, 1, out int R, out int G, out int B);
                         // Only bars with positive height are drawn; points at or below the floor
                         // are omitted.
-                        if (z > 0) CubeStl.Draw(Color.FromArgb(R, G, B), new Vector3(p.X, p.Y, p.Z - ProbeMinZ), Vector3.Zero, new Vector3(XYScaleLevel, XYScaleLevel, z));
+                        if (z > 0) CubeStl.Draw(Color.FromArgb(R, G, B), new Vector3(p.X, p.Y, Math.Max(ProbeMinZ, ZFloor)), Vector3.Zero, new Vector3(XYScaleLevel, XYScaleLevel, z));
                     }
                 }
                 else
@@ -761,9 +765,12 @@ namespace Repetrel
         public void ResetProbePoint3Ds()
         {
             this.probePoint3Ds.Clear();
-            // Only Z bounds are reset here; Q bounds and layer info keep their values.
+            // Z bounds and layer info are reset here; Q bounds keep their values.
             this.ProbeMinZ = float.MaxValue;
             this.ProbeMaxZ = float.MinValue;
+            ListLayerInfos.Clear();
+            PrevZValue = 0;
+            probeLineNumber = 0;
         }
 
         public void InsertPlot(string probe)
