@@ -499,8 +499,8 @@ namespace Repetrel
             float fixtureDepth = bottomRight.Y - topLeft.Y;
 
             if (fixtureWidth == 0) fixtureWidth = bedWidth;
-            // The depth fallback uses bedHeight, while the other centring methods use bedDepth.
-            if (fixtureDepth == 0) fixtureDepth = bedHeight;
+            // The depth fallback uses bedDepth, like the other centring methods.
+            if (fixtureDepth == 0) fixtureDepth = bedDepth;
 
 
             Rect3D bbBB = new Rect3D();
