@@ -12,8 +12,8 @@ namespace Repetrel
 	{
 		#region Side-Effect project path changes
 		/// <summary>
-		/// ADD pushes the add/remove entry first and then the POSITION snapshot, while REMOVE
-		/// pushes them in the opposite order. undoAction and redoAction step two entries at a time
+		/// ADD and REMOVE both push the add/remove entry first and then the POSITION snapshot.
+		/// undoAction and redoAction step two entries at a time
 		/// and read one fixed slot in each pair, so changing this order changes which entry undo
 		/// and redo act on. PARAM and POSITION push nothing here.
 		/// </summary>
@@ -31,8 +31,8 @@ namespace Repetrel
 				break;
 				case UndoRedoType.REMOVE:
 				{
-					PushActionObjectMoveHistory(true);
 					PushActionObjectAddRemoveHistory(UndoRedoType.REMOVE);
+					PushActionObjectMoveHistory(true);
 				}
 				break;
 				case UndoRedoType.PARAM:
@@ -281,18 +281,22 @@ namespace Repetrel
 		}
 
 		/// <summary>
-		/// Only instance fields declared non-public on the runtime type are searched. Fields
-		/// inherited from base classes are not included by GetFields with these flags.
+		/// Instance fields declared non-public on the runtime type and then on each base class
+		/// are searched, nearest type first.
 		/// </summary>
 		public static object GetPrivateFieldValue(object obj, string fieldName)
 		{
 			Type t = obj.GetType();
-			FieldInfo[] fields = t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
-			if(fields != null)
+			while(t != null)
 			{
-				FieldInfo field = fields.FirstOrDefault(f => f.Name == fieldName);
-				if(field != null)
-					return field.GetValue(obj);
+				FieldInfo[] fields = t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
+				if(fields != null)
+				{
+					FieldInfo field = fields.FirstOrDefault(f => f.Name == fieldName);
+					if(field != null)
+						return field.GetValue(obj);
+				}
+				t = t.BaseType;
 			}
 			return null;
 		}
@@ -879,8 +883,10 @@ namespace Repetrel
 				if(actionObject == null) return;
 				addNode(TreeNodeType.Shell, actionObject, actionObject.TEXT, fullFileName);
 			}
-			// latestNode is expected to be the node that addNode just created. For any other
-			// extension no node is added, and this line assigns to whatever node was added last.
+			else
+				return;
+			// latestNode is expected to be the node that addNode just created. Any other
+			// extension returns above, before a node would be needed.
 			latestNode.ACTIONOBJECT = actionObject;
 			CurrentActionObject = WORKINGACTIONOBJECT = actionObject;
 			LoadGUIFromActionObjectProperties();
@@ -912,6 +918,8 @@ namespace Repetrel
 				if(actionObject == null) return;
 				addNode(TreeNodeType.TextMessage, actionObject, (actionObject as SMSActionObject).SMSNumber, fullFileName);
 			}
+			else
+				return;
 			latestNode.ACTIONOBJECT = actionObject;
 			CurrentActionObject = WORKINGACTIONOBJECT = actionObject;
 			LoadGUIFromActionObjectProperties();
