@@ -584,6 +584,7 @@ namespace Repetrel
                 string freeCadPath = getFreeCADLocation();
                 proccessFreeCadConverter = new Process();
                 proccessFreeCadConverter.EnableRaisingEvents = true;
+                proccessFreeCadConverter.SynchronizingObject = this;
                 proccessFreeCadConverter.StartInfo.UseShellExecute = false;
                 proccessFreeCadConverter.StartInfo.RedirectStandardOutput = true;
                 proccessFreeCadConverter.StartInfo.FileName = freeCadPath;
@@ -625,8 +626,8 @@ namespace Repetrel
         }
 
         /// <summary>
-        /// Runs on a worker thread when the converter exits, so opening the mesh is marshalled back
-        /// to the UI thread with Invoke.
+        /// Runs on the UI thread through SynchronizingObject when the converter exits, after the
+        /// output has been read.
         /// </summary>
         public void FileConversionExited(object sender, System.EventArgs e)
         {
@@ -664,7 +665,7 @@ namespace Repetrel
             // Opening the subkey for write lets the chosen folder be saved below; a missing
             // "hydra" key leaves it null.
             Microsoft.Win32.RegistryKey regkeyHydra = printerKey.OpenSubKey("hydra", true);
-            object s = regkeyHydra.GetValue("LastRecipePath", InstallationPath + @"\Recipes");
+            object s = regkeyHydra?.GetValue("LastRecipePath", InstallationPath + @"\Recipes") ?? InstallationPath + @"\Recipes";
             // If the remembered folder is gone, the dialog starts at C:\.
             if (!Directory.Exists(s.ToString()))
             {
@@ -675,7 +676,7 @@ namespace Repetrel
             ofd.Filter = "Recipe Files (.rcp)|*.rcp";
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                regkeyHydra.SetValue("LastRecipePath", Path.GetDirectoryName(ofd.FileName));
+                regkeyHydra?.SetValue("LastRecipePath", Path.GetDirectoryName(ofd.FileName));
                 return ofd.FileName;
             }
             // An empty string is returned on cancel.
@@ -698,9 +699,11 @@ namespace Repetrel
         private void Paste_Click(object sender, EventArgs e)
         {
             NumericUpDown num = (NumericUpDown)((ContextMenuStrip)((ToolStripItem)sender).Owner).SourceControl;
-            // Clipboard text that is not a number throws here, and a value outside the control's
-            // range throws on assignment.
-            num.Value = Convert.ToDecimal(System.Windows.Forms.Clipboard.GetText());
+            // Clipboard text that is not a number, or a value outside the control's range, is
+            // ignored.
+            decimal value;
+            if (decimal.TryParse(System.Windows.Forms.Clipboard.GetText(), out value) && value >= num.Minimum && value <= num.Maximum)
+                num.Value = value;
         }
 
         private void Delete_Click(object sender, EventArgs e)
