@@ -515,7 +515,7 @@ namespace Repetrel
         private void convertToPolarGCodeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ActionObject actionObject = GetSelectedActionObject();
-            if (actionObject.actionType != ActionType.Gcode)
+            if (actionObject == null || actionObject.actionType != ActionType.Gcode)
             {
                 MessageBox.Show("Can't convert to Polar Gcode.");
                 return;
@@ -699,9 +699,9 @@ namespace Repetrel
             {
                 lastD = Math.Abs(D - LastDiscRotationA);
                 lastA = Math.Abs(A - LastArmRotationB);
-                // The feed here is computed with the full move distance, while the gate above uses
-                // the remaining segment length.
-                currentF = Utils.Convertion.CalculateFeedRate((float)dist, lastD, lastA, LastCartesionFeedRate);
+                // The feed here is computed with the remaining segment length, which the gate
+                // above also uses.
+                currentF = Utils.Convertion.CalculateFeedRate(dst, lastD, lastA, LastCartesionFeedRate);
                 if (currentF != LastPolarFeedRate)
                     szNewGcodeLine += " F" + currentF.ToString("0.0000");
                 LastPolarFeedRate = currentF;
