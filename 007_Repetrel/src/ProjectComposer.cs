@@ -234,7 +234,7 @@ namespace Repetrel
             ParameterDefaultNuds[65] = panelSubReceipe.NudSubReceipeFeedMax02;
             ParameterDefaultNuds[66] = panelSubReceipe.NudSubReceipeFeedMax03;
             ParameterDefaultNuds[67] = panelSubReceipe.NudSubReceipeFeedMax04;
-            ParameterDefaultNuds[68] = panelSubReceipe.NudSubReceipeFeedMax02;
+            ParameterDefaultNuds[68] = panelSubReceipe.NudSubReceipeFeedMax05;
         }
 
         /// <summary>
