@@ -404,7 +404,7 @@ namespace Repetrel
             {
                 int IndexInTheString = RawFileList.IndexOf(fileNameToAdd);
                 // The +1 removes the comma after the old entry along with it.
-                RawFileList = RawFileList.Remove(IndexInTheString, fileNameToAdd.Length + 1);
+                RawFileList = RawFileList.Remove(IndexInTheString, Math.Min(fileNameToAdd.Length + 1, RawFileList.Length - IndexInTheString));
             }
             // An empty list splits into one empty entry, so adding "a" to "" returns "a,".
             fileNames = RawFileList.Split(',');
@@ -493,9 +493,9 @@ namespace Repetrel
         }
 
         /// <summary>
-        /// Maps the clicked item's position in its parent drop-down to the same index in the
-        /// comma-separated list. If the sender is not a menu item, position 0 (the first name) is
-        /// used.
+        /// Finds the clicked item's Tag path in the comma-separated list, or else maps its position
+        /// in its parent drop-down to the same index. If the sender is not a menu item, position 0
+        /// (the first name) is used.
         /// </summary>
         public string ProcessOpenRecentFileMouseClick(object sender, EventArgs e, string RecentFileNamestring)
         {
@@ -504,7 +504,8 @@ namespace Repetrel
             ToolStripMenuItem dd = sender as ToolStripMenuItem;
             if (dd != null)
             {
-                clickedmenuposition = ((ToolStripMenuItem)dd.OwnerItem).DropDownItems.IndexOf(dd);
+                int tagIndex = Array.IndexOf(RecentFileNames, dd.Tag as string);
+                clickedmenuposition = tagIndex >= 0 ? tagIndex : ((ToolStripMenuItem)dd.OwnerItem).DropDownItems.IndexOf(dd);
             }
 
             // Returns "" after a message when the position is past the list or the file is gone.
@@ -649,7 +650,7 @@ namespace Repetrel
             {
                 int i = fileName.LastIndexOf(Path.DirectorySeparatorChar);
                 pictureBoxAutoViewer.Image = Image.FromFile(_fileName);
-                if (CBFlipImageVertical.Checked) PictureViewerEditor.Image.RotateFlip(RotateFlipType.Rotate180FlipX);
+                if (CBFlipImageVertical.Checked) pictureBoxAutoViewer.Image.RotateFlip(RotateFlipType.Rotate180FlipX);
                 fileListGroupBox.Text = fileName.Substring(i);
                 fileListGroupBox.Refresh();
                 PictureViewerEditor.Refresh();
@@ -816,7 +817,7 @@ namespace Repetrel
             excuteLaunch. FileName = "python";
             // Both paths are quoted so names with spaces stay one argument each.
             excuteLaunch.Arguments=" saveAsMesh.py \""+fromFileName+"\" \""+toFileName+"\"";
-            excuteLaunch.WorkingDirectory = "c:\\ProgramFiles\\FreeCAD0.13\\bin\\";
+            excuteLaunch.WorkingDirectory = "c:\\Program Files\\FreeCAD0.13\\bin\\";
             
             try
             {
