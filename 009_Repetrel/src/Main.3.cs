@@ -314,9 +314,9 @@ namespace Repetrel
                         break;
 
                     case 16: //hp-u1
-                        tmp = hotHeadSettings.Split('|')[12];
-                        printPanel.Extruders[12].SoapString = tmp;
-                        printPanel.Extruders[12].DeSerialize(tmp);
+                        tmp = hotHeadSettings.Split('|')[10];
+                        printPanel.Extruders[10].SoapString = tmp;
+                        printPanel.Extruders[10].DeSerialize(tmp);
                         break;
 
                     case 21: //s1
@@ -352,9 +352,9 @@ namespace Repetrel
                         break;
 
                     case 26: //s6
-                        tmp = hotHeadSettings.Split('|')[10];
-                        printPanel.Extruders[10].SoapString = tmp;
-                        printPanel.Extruders[10].DeSerialize(tmp);
+                        tmp = hotHeadSettings.Split('|')[12];
+                        printPanel.Extruders[12].SoapString = tmp;
+                        printPanel.Extruders[12].DeSerialize(tmp);
                         break;
 
                     case 41:  //optical
@@ -430,10 +430,10 @@ namespace Repetrel
                         case ActionType.DrillFile:
                             newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
-                            ((DrillActionObject)iteratedNode.ACTIONOBJECT).LoadFile(newIteratedNode.fileName);
+                            ((DrillActionObject)iteratedNode.ACTIONOBJECT).LoadFile(iteratedNode.fileName);
                             ((DrillActionObject)iteratedNode.ACTIONOBJECT).sortDrillPath();
                             ((DrillActionObject)iteratedNode.ACTIONOBJECT).CreatePathPoints();
-                            foreach (DrillActionGroup dag in ((DrillActionObject)newIteratedNode.ACTIONOBJECT).toolList)
+                            foreach (DrillActionGroup dag in ((DrillActionObject)iteratedNode.ACTIONOBJECT).toolList)
                             {
                             }
                             break;
@@ -443,7 +443,7 @@ namespace Repetrel
                         case ActionType.CNCFile:
                             newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
                             baseNode = ProjectComposerControl1.addNode(SerializableTreeCollection.getTreeNodeType(iteratedNode.ACTIONOBJECT), iteratedNode.ACTIONOBJECT, newNodeName, iteratedNode.fileName);
-                            ((CNCActionObject)iteratedNode.ACTIONOBJECT).LoadFile(newIteratedNode.fileName);
+                            ((CNCActionObject)iteratedNode.ACTIONOBJECT).LoadFile(iteratedNode.fileName);
                             break;
                         case ActionType.Gcode:
                             newNodeName = Path.GetFileNameWithoutExtension(iteratedNode.ACTIONOBJECT.FULLFILENAME);
@@ -721,7 +721,7 @@ namespace Repetrel
         {
 
 
-            string myDocuments = Environment.SpecialFolder.Personal.ToString();
+            string myDocuments = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
             string tempFolderFilePath = myDocuments;
             tempFolderFilePath += ("\\AMF_Temp_Files");
