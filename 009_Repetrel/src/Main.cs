@@ -258,6 +258,7 @@ namespace Repetrel
                 System.Media.SystemSounds.Question.Play();
                 Application.Exit();
                 Application.ExitThread();
+                Environment.Exit(0);
             }
 
             if (BootDebugMode) MessageBox.Show("starting Repetrel now");
