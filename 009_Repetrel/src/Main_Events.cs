@@ -792,7 +792,7 @@ namespace Repetrel
             OpenFileDialog dlg = new OpenFileDialog() {
                 Multiselect = true,
                 ValidateNames = true,
-                Filter = "WMV|.wmv|WAV|*.wav|MP3|*.mp3|MP4|*.mp4|MKV|*.mkv"
+                Filter = "WMV|*.wmv|WAV|*.wav|MP3|*.mp3|MP4|*.mp4|MKV|*.mkv"
             };
 
             using (var fileDialog = dlg)
