@@ -265,8 +265,8 @@ namespace Repetrel.View
 			{
 				try
 				{
-                    // A folder path fails File.Exists, so folder rows show "Invalid EXE path" on
-                    // double-click instead of opening.
+                    // A folder path fails File.Exists, so folder rows are opened in Explorer by
+                    // the Directory.Exists branch below.
                     if (File.Exists(textBoxEXELocation.Text))
                     {
                         // The running-instance check matches on the file name without extension,
@@ -282,6 +282,10 @@ namespace Repetrel.View
                         {
                             Process.Start(textBoxEXELocation.Text);
                         }
+                    }
+                    else if (CHOOSEFOLDER && Directory.Exists(textBoxEXELocation.Text))
+                    {
+                        Process.Start("explorer.exe", "\"" + textBoxEXELocation.Text + "\"");
                     }
                     else
                     {
