@@ -50,13 +50,13 @@ namespace Repetrel.view
                     case 13: SetupBootloader(2); break;
                     case 14: SetupBootloader(3); break;
                     case 15: SetupBootloader(4); break;
-                    case 16: SetupBootloader(12); break;
+                    case 16: SetupBootloader(10); break;
                     case 21: SetupBootloader(5); break;
                     case 22: SetupBootloader(6); break;
                     case 23: SetupBootloader(7); break;
                     case 24: SetupBootloader(8); break;
                     case 25: SetupBootloader(9); break;
-                    case 26: SetupBootloader(10); break;
+                    case 26: SetupBootloader(12); break;
                     case 41: SetupBootloader(11); break;
                     case 91: HotBed1.Enabled = true; hotBed1ToolStripMenuItem.Enabled = true; HotBed1.Text = "HotBed"; break;
                     case 92: HotBed2.Enabled = true; HotBed2.Text = "HotBed"; break;
@@ -287,7 +287,7 @@ namespace Repetrel.view
                         DisableExtruder(12);
                         break;
                     case 41:
-                        DisableExtruder(13);
+                        DisableExtruder(11);
                         break;
                     case 91: HotBed1.Enabled = false; hotBed1ToolStripMenuItem.Enabled = false; break;
                     case 92: HotBed2.Enabled = false; break;
@@ -664,11 +664,11 @@ namespace Repetrel.view
                 case 14: SetLaserState(3, S); break;
                 case 15: SetLaserState(4, S); break;
                 case 16: SetLaserState(10, S); break;
-                case 21: SetLaserState(6, S); break;
-                case 22: SetLaserState(7, S); break;
-                case 23: SetLaserState(8, S); break;
-                case 24: SetLaserState(9, S); break;
-                case 25: SetLaserState(10, S); break;
+                case 21: SetLaserState(5, S); break;
+                case 22: SetLaserState(6, S); break;
+                case 23: SetLaserState(7, S); break;
+                case 24: SetLaserState(8, S); break;
+                case 25: SetLaserState(9, S); break;
                 case 26: SetLaserState(12, S); break;
                 case 41: SetLaserState(11, S); break;
                 case 10:
@@ -679,11 +679,11 @@ namespace Repetrel.view
                     SetLaserState(4, S);
                     break;
                 case 20:
+                    SetLaserState(5, S);
                     SetLaserState(6, S);
                     SetLaserState(7, S);
                     SetLaserState(8, S);
                     SetLaserState(9, S);
-                    SetLaserState(10, S);
                     break;
 
             }
@@ -954,6 +954,9 @@ namespace Repetrel.view
             fdmExtruder8.TBFusionChamberHeaterEnable.STATE = false;
             fdmExtruder9.TBFusionChamberHeaterEnable.STATE = false;
             fdmExtruder10.TBFusionChamberHeaterEnable.STATE = false;
+            fdmExtruder11.TBFusionChamberHeaterEnable.STATE = false;
+            fdmExtruder12.TBFusionChamberHeaterEnable.STATE = false;
+            fdmExtruder13.TBFusionChamberHeaterEnable.STATE = false;
         }
 
         public void UpdateFanDuty(float Duty)
@@ -982,7 +985,7 @@ namespace Repetrel.view
                 case 24: UpdateExtruderFanDuty(8, Duty); break;
                 case 25: UpdateExtruderFanDuty(9, Duty); break;
                 case 26: UpdateExtruderFanDuty(12, Duty); break;
-                case 41: UpdateExtruderFanDuty(14, Duty); break;
+                case 41: UpdateExtruderFanDuty(11, Duty); break;
                 case 10:
                     UpdateExtruderFanDuty(0, Duty);
                     UpdateExtruderFanDuty(1, Duty);
@@ -1013,6 +1016,7 @@ namespace Repetrel.view
             if ((decimal)DesiredDuty > Extruders[extruderIndex].NUDFanDutyCycle.Maximum)
             {
                 Extruders[extruderIndex].NUDFanDutyCycle.Value = Extruders[extruderIndex].NUDFanDutyCycle.Maximum;
+                Extruders[extruderIndex].TBFanControl.STATE = true;
             }
             else if ((decimal)DesiredDuty < Extruders[extruderIndex].NUDFanDutyCycle.Minimum)
             {
