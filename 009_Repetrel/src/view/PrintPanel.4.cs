@@ -688,8 +688,7 @@ namespace Repetrel.view
                 if (NUDArray[ i ] != null)
                 {
                     SafeLoad.Load(NUDArray[i], ZoffsetString[i]);
-                    i++;
-                    if (i == ZoffsetString.Length)
+                    if (i + 1 == ZoffsetString.Length)
                         return false;
                 }
             }
@@ -1079,7 +1078,6 @@ namespace Repetrel.view
                     catch (Exception)
                     {
                     }
-                    RTBRawData.addColorText(parts[i] + "\n", Color.Lime);
                 }
 
             }
