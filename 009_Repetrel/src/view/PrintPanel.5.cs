@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Media;
+using System.Globalization;
 using Repetrel;
 
 namespace Repetrel.view
@@ -370,19 +371,19 @@ namespace Repetrel.view
 
         public void ExecuteG1(float targetX, float targetY, float targetZ)
         {
-            injectManualCommand("G1 X" + targetX.ToString() + " Y" + targetY.ToString() + " Z" + targetZ.ToString());
+            injectManualCommand("G1 X" + targetX.ToString(CultureInfo.InvariantCulture) + " Y" + targetY.ToString(CultureInfo.InvariantCulture) + " Z" + targetZ.ToString(CultureInfo.InvariantCulture));
             UpdateAbsValues(targetX, targetY);
         }
 
         public void ExecuteG1(float targetX, float targetY)
         {
-            injectManualCommand("G1 X" + targetX.ToString() + " Y" + targetY.ToString());
+            injectManualCommand("G1 X" + targetX.ToString(CultureInfo.InvariantCulture) + " Y" + targetY.ToString(CultureInfo.InvariantCulture));
             UpdateAbsValues(targetX, targetY);
         }
 
         public void ExecuteG0(float targetX, float targetY, float targetZ)
         {
-            injectManualCommand("G0 X" + targetX.ToString() + " Y" + targetY.ToString() + " Z" + targetZ.ToString());
+            injectManualCommand("G0 X" + targetX.ToString(CultureInfo.InvariantCulture) + " Y" + targetY.ToString(CultureInfo.InvariantCulture) + " Z" + targetZ.ToString(CultureInfo.InvariantCulture));
             UpdateAbsValues(targetX, targetY);
         }
 
@@ -425,7 +426,7 @@ namespace Repetrel.view
 
             float targetZ = -50.0f;
             if (TBMMInch.STATE) targetZ = -2.0f;
-            injectManualCommand("G928 Z" + targetZ.ToString());
+            injectManualCommand("G928 Z" + targetZ.ToString(CultureInfo.InvariantCulture));
         }
 
         private void ButtonSetZandMoveUP250mm_Click(object sender, EventArgs e)
@@ -435,7 +436,7 @@ namespace Repetrel.view
             float targetZ = -250.0f;
             // -10 inches is 254 mm, close to the 250 mm metric move.
             if (TBMMInch.STATE) targetZ = -10.0f;
-            injectManualCommand("G928 Z" + targetZ.ToString());
+            injectManualCommand("G928 Z" + targetZ.ToString(CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -541,7 +542,7 @@ namespace Repetrel.view
         private void CBToggleSuctionHead2OnOff_CheckedChanged(object sender, EventArgs e)
         {
 
-            if (CBToggleSuctionHead1OnOff.Checked)
+            if (CBToggleSuctionHead2OnOff.Checked)
             {
                 injectManualCommand("M8 S100"); //turn suction on
             }
@@ -591,7 +592,7 @@ namespace Repetrel.view
         /// </summary>
         public void SendToXYLocation(float DesiredX, float DesiredY, bool updatelabels)
         {
-            WarmInjectCommand("G0 X" + DesiredX.ToString() + " Y" + DesiredY.ToString() + "\n");
+            WarmInjectCommand("G0 X" + DesiredX.ToString(CultureInfo.InvariantCulture) + " Y" + DesiredY.ToString(CultureInfo.InvariantCulture) + "\n");
             if (!updatelabels) return;
             XDeltaOffset = DesiredX;
             YDeltaOffset = DesiredY;
@@ -789,12 +790,12 @@ namespace Repetrel.view
                     if (row.Cells[3].Value == null) return false;
                     float PartCenterY = Convert.ToSingle(row.Cells[3].Value);
 
-                    Feederoptions = row.Cells[14].Value.ToString().ToUpper();
+                    Feederoptions = Convert.ToString(row.Cells[14].Value).ToUpper();
                     // "false" in column 14, in any case, skips the row even if parts remain.
                     if (Feederoptions == "FALSE") continue;
 
-                    posisiveFeederOffsetDirection = row.Cells[13].Value.ToString();
-                    string feederOffsetDirections = row.Cells[4].Value.ToString();
+                    posisiveFeederOffsetDirection = Convert.ToString(row.Cells[13].Value);
+                    string feederOffsetDirections = Convert.ToString(row.Cells[4].Value);
 
                     if (feederOffsetDirections != null)
                     {
@@ -897,7 +898,7 @@ namespace Repetrel.view
                 float totalRotation = 0;
 
                 string roatationStr = GetSelectedPartRotation();
-                if (roatationStr != null)
+                if (!String.IsNullOrEmpty(roatationStr))
                 {
                     totalRotation = Convert.ToSingle(roatationStr);
 
@@ -983,7 +984,7 @@ namespace Repetrel.view
             if (currentPartIndex < 1) return;
             currentPartIndex--;
 
-            DGVPickNPlacePCB.CurrentCell = GetCurrentDGV().Rows[currentPartIndex].Cells[0];
+            DGVPickNPlacePCB.CurrentCell = DGVPickNPlacePCB.Rows[currentPartIndex].Cells[0];
             PlaceCurrentComponent();
         }
 
