@@ -167,6 +167,11 @@ namespace Repetrel.view
 
         void DeviceDataReceived(byte[] data)        
         {
+            if (InvokeRequired)
+            {
+                Invoke(new UsbHidDevice.DataReceivedDelegate(DeviceDataReceived), new object[] { data });
+                return;
+            }
             int jog_value = 0;
             byte jog_direction = 0;
             byte Axis = 0;
@@ -291,6 +296,7 @@ namespace Repetrel.view
             {
                 btn_ok.BackColor = Color.Lime;
             });
+            Device.DataReceived -= new UsbHidDevice.DataReceivedDelegate(DeviceDataReceived);
             Device.DataReceived += new UsbHidDevice.DataReceivedDelegate(DeviceDataReceived);
             System.Media.SystemSounds.Asterisk.Play();
 
