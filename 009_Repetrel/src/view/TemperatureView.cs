@@ -211,7 +211,7 @@ namespace Repetrel.view
 
             if (isTemp)
             {
-                minTemp = -20;
+                if (minTemp < -20) minTemp = -20;
                 for (double t = minTemp; t <= maxTemp; t += tempTick)
                 {
                     // Converts a temperature to y so that minTemp sits on the bottom edge and
