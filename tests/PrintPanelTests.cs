@@ -100,6 +100,36 @@ public class PrintPanelTests
     }
 
     [Fact]
+    public void EachHeadAddressReachesItsOwnPanel()
+    {
+        FDMExtruder u1 = s.Ui(() => p.Extruders[10]), optical = s.Ui(() => p.Extruders[11]), bed = s.Ui(() => p.HotBed1);
+        s.Ui(() =>
+        {
+            p.ProcessZalnotraMessage(">RG:091");
+            p.ProcessZalnotraMessage(">RG:041");
+            p.ProcessZalnotraMessage(">BL:016");                   // address 16: the panel in slot 10
+            p.ProcessZalnotraMessage(">MC:M106:T41:S300");         // above the fan's maximum: full speed
+        });
+        Assert.Equal("No Firmware", s.Ui(() => u1.groupMkFamily.Text));
+        Assert.True(s.Ui(() => optical.TBFanControl.STATE));
+        s.Ui(() => { optical.TBFusionChamberHeaterEnable.STATE = true; p.ProcessZalnotraMessage(">MC:M103:T10"); });
+        Assert.False(s.Ui(() => optical.TBFusionChamberHeaterEnable.STATE));
+        s.Ui(() => p.ProcessZalnotraMessage(">RM:041"));
+        Assert.False(s.Ui(() => optical.Enabled));
+        Assert.True(s.Ui(() => bed.Enabled));
+        // "Settings from project" on the head at 16 reads that head's part of the project's settings.
+        decimal saved = s.Ui(() => u1.NudDesiredFushionTemp.Value);
+        s.Ui(() =>
+        {
+            Main.main.hotHeadSettings = p.GetCurrentMachineSoapStringConfig();
+            u1.NudDesiredFushionTemp.Value = saved + 1;
+            typeof(Main).GetMethod("loadSettingsFromProject", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main.main, new object[] { 16 });
+        });
+        Assert.Equal(saved, s.Ui(() => u1.NudDesiredFushionTemp.Value));
+        s.Ui(() => { p.ProcessZalnotraMessage(">RM:091"); p.ProcessZalnotraMessage(">RM:016"); });
+    }
+
+    [Fact]
     public void RunPauseResumeAndAbortAJob()
     {
         int parks = System.Text.RegularExpressions.Regex.Matches(s.Log("printer.log"), "M103 T10").Count;
@@ -173,6 +203,15 @@ public class PrintPanelTests
         });
         Assert.True(Sent("G0 X100 Y50") && Sent("M601 T11 S1 ;left nozzle vacuum on") && Sent("G0 X10 Y20"));
         Assert.Equal("2", s.Ui(() => p.DGVPickNPlaceFeeder.Rows[0].Cells[12].Value.ToString()));
+        // A board row without a rotation and a feeder row without an enable flag still place.
+        s.Ui(() =>
+        {
+            p.DGVPickNPlacePCB.Rows.Add("R2", "True", "30", "40", "Top", null, "0603", "P1");
+            p.DGVPickNPlaceFeeder.Rows[0].Cells[14].Value = null;
+            p.DGVPickNPlacePCB.CurrentCell = p.DGVPickNPlacePCB.Rows[1].Cells[0];
+            OnClick(C<Button>("button12"));
+        });
+        Assert.True(Sent("G0 X102 Y50") && Sent("G0 X30 Y40"));
     }
 
     [Fact]
