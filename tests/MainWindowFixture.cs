@@ -71,7 +71,7 @@ public sealed class MainWindow : IDisposable
     public static void Prepare(string dir, string root)
     {
         Directory.CreateDirectory(Path.Combine(dir, "C:/Repetrel/data/translations"));
-        File.Copy(Path.Combine(root, "009_Repetrel/data/translations/English.txt"), Path.Combine(dir, "C:/Repetrel/data/translations/English.txt"), true);
+        File.Copy(Path.Combine(root, "Repetrel/data/translations/English.txt"), Path.Combine(dir, "C:/Repetrel/data/translations/English.txt"), true);
         Process.Start("sh", $"-c \"cd '{dir}' && {{ [ -e c: ] || ln -s C: c:; }} && {{ [ -e C:/repetrel ] || ln -s Repetrel C:/repetrel; }}\"").WaitForExit();
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for the third-party CodeFull toolkit (served by no registry): CodeFullToolkit.Vector,
-// the three-component vector that the program names (an alias in ProjectComposer.7.cs) and that
+// the three-component vector that the program names (an alias in ProjectComposer.ToolsMenu.cs) and that
 // the PLY mesh uses for positions and normals.
 namespace CodeFullToolkit
 {

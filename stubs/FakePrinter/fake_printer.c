@@ -2,7 +2,7 @@
  * Stand-in for the printer's motion controller at the other end of the serial cable.
  *
  * Opens a pseudo-terminal, links it under a port name Mono's SerialPort.GetPortNames() lists
- * (default /dev/ttyUSB77), and answers the way 009_Repetrel/src/SerialCommTool.cs and
+ * (default /dev/ttyUSB77), and answers the way Repetrel/src/SerialCommTool.cs and
  * view/PrintPanel*.cs expect:
  *   - one ACK byte 0x06 per line received (held back while paused),
  *   - 0x07 in answer to a ping 0x07,
@@ -149,7 +149,7 @@ static struct head *find_head(int addr)
     return NULL;
 }
 
-/* Tool numbers 0-9 are head indexes (PrintPanel.3.cs GetHeadAddressFromIndex); larger ones are
+/* Tool numbers 0-9 are head indexes (PrintPanel.Heads.cs GetHeadAddressFromIndex); larger ones are
    head addresses already. */
 static int tool_to_addr(int t)
 {

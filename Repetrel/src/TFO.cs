@@ -177,7 +177,7 @@ namespace Repetrel
         /// </summary>
         [Description("Can_Motor")] GBCanMotor,                         // 41     New CAN Motor
         /// <summary>
-        /// The head types the print panel's head tiles are set to (PrintPanel.2.Designer.cs, PrintPanel.6.cs).
+        /// The head types the print panel's head tiles are set to (PrintPanel.HeadTabs.Designer.cs, PrintPanel.PickPlaceAndOutputs.Designer.cs).
         /// </summary>
         [Description("HeatBed")] HeatBed,                              // 42     Hot bed tile
         [Description("Standard_Head")] Standard_Head,                  // 43     Standard print head tile
