@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Repetrel.Tests
 {
-    /// <summary>The loaders of the other action objects (issue 8), each on a file made here.</summary>
+    /// <summary>The loaders of the other action objects, each on a file made here.</summary>
     public class LoaderTests : TempFolderTests
     {
         static STLTriangle Tri(float x0, float y0, float x1, float y1, float x2, float y2, float z)

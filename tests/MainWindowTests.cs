@@ -1,4 +1,4 @@
-// The program's jobs through the main window as Program starts it (issue 15); fixture: tests/MainWindowFixture.cs.
+// The program's jobs through the main window as Program starts it; fixture: tests/MainWindowFixture.cs.
 using System;
 using System.Diagnostics;
 using System.Drawing;

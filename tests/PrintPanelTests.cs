@@ -1,4 +1,4 @@
-// Print panel jobs against the stand-in printer (issue 14); fixture: tests/MainWindowFixture.cs.
+// Print panel jobs against the stand-in printer; fixture: tests/MainWindowFixture.cs.
 using System;
 using System.Drawing;
 using System.Linq;
