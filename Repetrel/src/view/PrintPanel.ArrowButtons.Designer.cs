@@ -2,7 +2,7 @@ namespace Repetrel.view
 {
     partial class PrintPanel
     {
-        private void InitializeComponentPart8()
+        private void InitializeArrowButtons()
         {
             this.arrowButtonYPlus.MaximumSize = new System.Drawing.Size(80, 150);
             this.arrowButtonYPlus.MinimumSize = new System.Drawing.Size(80, 150);

@@ -8,7 +8,7 @@ namespace Repetrel.view
     
     public partial class PrintPanel : UserControl
     {
-        private void InitializeComponentPart4()
+        private void InitializeCncTabs()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PrintPanel));
             this.geTabcontrol3.Location = new System.Drawing.Point(1, 3);

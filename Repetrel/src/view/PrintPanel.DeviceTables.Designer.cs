@@ -10,7 +10,7 @@ namespace Repetrel.view
         /// <summary>
         /// Sets up toolbar, Z sensor and I/O tabs; every control must be constructed beforehand.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeDeviceTables()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PrintPanel));
             this.RTBProcessedData.MouseDoubleClick += RTBProcessedData_MouseDoubleClick;

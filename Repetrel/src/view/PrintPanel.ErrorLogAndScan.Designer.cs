@@ -5,7 +5,7 @@ namespace Repetrel.view
 {
     public partial class PrintPanel
     {
-        private void InitializeComponentPart5()
+        private void InitializeErrorLogAndScan()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(PrintPanel));
 

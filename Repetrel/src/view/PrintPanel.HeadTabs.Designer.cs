@@ -883,13 +883,13 @@ namespace Repetrel.view {
             this.fdmExtruder9.MaximumSize = new System.Drawing.Size(131, 342);
             this.fdmExtruder9.MinimumSize = new System.Drawing.Size(131, 342);
             this.fdmExtruder9.Name = "fdmExtruder9";
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
-            this.InitializeComponentPart6();
-            this.InitializeComponentPart7();
-            this.InitializeComponentPart8();
+            this.InitializePickPlaceAndOutputs();
+            this.InitializePickPlaceOffsets();
+            this.InitializeCncTabs();
+            this.InitializeErrorLogAndScan();
+            this.InitializeDeviceTables();
+            this.InitializeManualControls();
+            this.InitializeArrowButtons();
         }
     }
 }

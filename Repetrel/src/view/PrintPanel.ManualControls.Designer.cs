@@ -6,7 +6,7 @@ namespace Repetrel.view
         /// Part 7 of InitializeComponent: the live coordinate labels, the manual control pages
         /// (jog, A/B/C, job status), the print job worker and the first half of arrowButtonYPlus.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializeManualControls()
         {
             // 
             // label1

@@ -19,7 +19,7 @@ namespace Repetrel.view
   /// Sets properties and handlers only; every control it touches must already be constructed
   /// beforehand.
   /// </summary>
-  private void InitializeComponentPart2()
+  private void InitializePickPlaceAndOutputs()
   {
     System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 =
         new System.Windows.Forms.DataGridViewCellStyle();

@@ -11,7 +11,7 @@ namespace Repetrel.view
         /// Decimal arrays encode scale and sign: {5,0,0,131072} is 0.05, -2147483648 flag makes
         /// -500.
         /// </summary>
-        private void InitializeComponentPart3() 
+        private void InitializePickPlaceOffsets() 
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle13 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle14 = new System.Windows.Forms.DataGridViewCellStyle();
