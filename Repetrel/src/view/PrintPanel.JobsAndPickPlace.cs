@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Media;
-using System.Globalization;
 using Repetrel;
 
 namespace Repetrel.view
@@ -371,19 +370,19 @@ namespace Repetrel.view
 
         public void ExecuteG1(float targetX, float targetY, float targetZ)
         {
-            injectManualCommand("G1 X" + targetX.ToString(CultureInfo.InvariantCulture) + " Y" + targetY.ToString(CultureInfo.InvariantCulture) + " Z" + targetZ.ToString(CultureInfo.InvariantCulture));
+            injectManualCommand("G1 X" + targetX.ToString(Utils.GCode.format) + " Y" + targetY.ToString(Utils.GCode.format) + " Z" + targetZ.ToString(Utils.GCode.format));
             UpdateAbsValues(targetX, targetY);
         }
 
         public void ExecuteG1(float targetX, float targetY)
         {
-            injectManualCommand("G1 X" + targetX.ToString(CultureInfo.InvariantCulture) + " Y" + targetY.ToString(CultureInfo.InvariantCulture));
+            injectManualCommand("G1 X" + targetX.ToString(Utils.GCode.format) + " Y" + targetY.ToString(Utils.GCode.format));
             UpdateAbsValues(targetX, targetY);
         }
 
         public void ExecuteG0(float targetX, float targetY, float targetZ)
         {
-            injectManualCommand("G0 X" + targetX.ToString(CultureInfo.InvariantCulture) + " Y" + targetY.ToString(CultureInfo.InvariantCulture) + " Z" + targetZ.ToString(CultureInfo.InvariantCulture));
+            injectManualCommand("G0 X" + targetX.ToString(Utils.GCode.format) + " Y" + targetY.ToString(Utils.GCode.format) + " Z" + targetZ.ToString(Utils.GCode.format));
             UpdateAbsValues(targetX, targetY);
         }
 
@@ -426,7 +425,7 @@ namespace Repetrel.view
 
             float targetZ = -50.0f;
             if (TBMMInch.STATE) targetZ = -2.0f;
-            injectManualCommand("G928 Z" + targetZ.ToString(CultureInfo.InvariantCulture));
+            injectManualCommand("G928 Z" + targetZ.ToString(Utils.GCode.format));
         }
 
         private void ButtonSetZandMoveUP250mm_Click(object sender, EventArgs e)
@@ -436,7 +435,7 @@ namespace Repetrel.view
             float targetZ = -250.0f;
             // -10 inches is 254 mm, close to the 250 mm metric move.
             if (TBMMInch.STATE) targetZ = -10.0f;
-            injectManualCommand("G928 Z" + targetZ.ToString(CultureInfo.InvariantCulture));
+            injectManualCommand("G928 Z" + targetZ.ToString(Utils.GCode.format));
         }
 
         /// <summary>
@@ -592,7 +591,7 @@ namespace Repetrel.view
         /// </summary>
         public void SendToXYLocation(float DesiredX, float DesiredY, bool updatelabels)
         {
-            WarmInjectCommand("G0 X" + DesiredX.ToString(CultureInfo.InvariantCulture) + " Y" + DesiredY.ToString(CultureInfo.InvariantCulture) + "\n");
+            WarmInjectCommand("G0 X" + DesiredX.ToString(Utils.GCode.format) + " Y" + DesiredY.ToString(Utils.GCode.format) + "\n");
             if (!updatelabels) return;
             XDeltaOffset = DesiredX;
             YDeltaOffset = DesiredY;
