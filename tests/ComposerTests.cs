@@ -277,6 +277,11 @@ namespace Repetrel.Tests
             Assert.Equal(2, lines);
             Assert.True(Array.IndexOf(text, "G90 ; absolute") < first && first < second && second < Array.IndexOf(text, "; Ending"));
 
+            // The print list finds the objects under the project node and counts their lines.
+            pc.CreateGCodeLists();
+            Assert.Equal(2, pc.GCodeDXFTextActionActionObjectsToPrint.Count);
+            Assert.Equal(2, pc.numberOfLinesOfGCodeToPrint);
+
             // The repeat file holds the chosen header and ending recipes around the objects' code.
             pc.PreRecipeForGcode = Write("pre.gcode", "; pre recipe");
             pc.PostRecipeForGcode = Write("post.gcode", "; post recipe");

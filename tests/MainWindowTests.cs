@@ -121,6 +121,10 @@ public class MainWindowTests
         Assert.Equal("M6 T1\nG1 X5\n", w.Ui(() => w.Main.ToolpathStrings[1]));
         Assert.Equal("M6 T2\nG1 Y5\nM17\n", w.Ui(() => w.Main.subroutinesStrings[0]));
         Assert.StartsWith("M6 T1\nG1 X5\nM6 T2", w.Ui(() => w.Main.RTBGCodeEditor.Text));
+
+        // The block after the last tool change is kept too.
+        w.Ui(() => w.Main.LoadDataFromFile(w.Write("last.cnc", "N10 M6 T1\nN20 G1 X5\nN30 M6 T2\nN40 G1 Y5")));
+        Assert.Equal("M6 T2\nG1 Y5\n", w.Ui(() => w.Main.ToolpathStrings.Last()));
     }
 
     [Fact]

@@ -47,15 +47,28 @@ namespace Repetrel.Tests
         {
             var box = new LogMasterRichTextBox();
             box.EnableALLLogging(dir);
+            box.LOG_EVENTS = false;
             box.addErrorLog("E42 thermistor open");
+            box.addEventLog("homed, shown but not logged");
             box.DisableALLLogging();
             box.addErrorLog("after disable");
 
             DateTime now = DateTime.Now;
             string file = Path.Combine(dir, now.Year.ToString(), now.Month.ToString(), now.Day + ".txt");
             string logged = File.ReadAllText(file);
-            Assert.Contains("E42 thermistor open", logged);
+            // Each entry is written once, and only for a category whose logging is on.
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(logged, "E42 thermistor open"));
+            Assert.DoesNotContain("homed", logged);
             Assert.DoesNotContain("after disable", logged);
+
+            // Starting the file stream again closes the open one first, so the day file reopens.
+            ToolStripItem start = box.Rtb.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text.StartsWith("Start File Stream"));
+            start.PerformClick();
+            start.PerformClick();
+            box.LOG_ERRORS = true;
+            box.addErrorLog("E43 after restart");
+            box.DisableALLLogging();
+            Assert.Contains("E43 after restart", File.ReadAllText(file));
         }
 
         [Fact]
@@ -89,6 +102,25 @@ namespace Repetrel.Tests
                 box.addEventLog("line " + i + "\n");
             Assert.True(box.Rtb.Lines.Length <= 12, box.Rtb.Lines.Length + " lines kept");
             Assert.Contains("line 39", box.Rtb.Text);
+
+            // Lines added with their own font are trimmed the same way.
+            var fonts = new LogMasterRichTextBox();
+            fonts.NudMaxLinesToDisplay.Value = 10;
+            for (int i = 0; i < 40; i++)
+                fonts.addEventLogTD("font line " + i, Color.White, fonts.Font);
+            Assert.True(fonts.Rtb.Lines.Length <= 12, fonts.Rtb.Lines.Length + " lines kept");
+            Assert.Contains("font line 39", fonts.Rtb.Text);
+        }
+
+        [Fact]
+        public void ParseShowsTimeStreamLinesAndDropsOthers()
+        {
+            var box = new LogMasterRichTextBox();
+            box.Rtb.Text = "abcd;12:00;ERR;Motor;stall\n0123;12:00;ERR;Motor;\n0124;12:01;ERR;Motor;stall";
+            box.ParseRtbAndColorize();
+            Assert.Contains("123 12:00 ERR   Motor>  ", box.Rtb.Text);
+            Assert.Contains("124 12:01 ERR   Motor>  stall", box.Rtb.Text);
+            Assert.DoesNotContain("abcd", box.Rtb.Text);
         }
 
         [Fact]

@@ -69,6 +69,12 @@ namespace Repetrel.Tests
                 var list = new RegMemory.GetFilesHistoryList(type.ToString(), 25);
                 Assert.Equal(file, list.fileHistoryList.First.Value.file);
             }
+
+            // A picture registered with its extension's type is listed in the picture history.
+            string picture = Path.Combine(dir, "photo.png");
+            File.WriteAllText(picture, "x");
+            Assert.True(RegMemory.RegisterFileToOpen(picture, RegMemory.GetActionFileTypeWithExtension(".png")));
+            Assert.Equal(picture, new RegMemory.GetFilesHistoryList("BMP", 25).fileHistoryList.First.Value.file);
         }
 
         [Fact]

@@ -224,10 +224,6 @@ namespace PelvaVo
 			int bookmark = Rtb.SelectionStart;
 			int charsToColor = textToAdd.Length;
 
-			// When any Log* flag is on, every displayed string is also written to disk. Callers
-			// such as addEventLog can therefore write the same text twice.
-			if( ( LogData1 || LogError || LogEvents ) || LogEventData ) Log( textToAdd );
-
 			Rtb.AppendText( textToAdd );
 			Rtb.SelectionStart = bookmark;
 			Rtb.SelectionLength = charsToColor;
@@ -290,6 +286,7 @@ namespace PelvaVo
 			{
 				Rtb.SelectionStart = 0;
 				Rtb.SelectionLength = Rtb.Text.Length / 2;
+				Rtb.SelectedText = "";
 				Rtb.SelectionStart = Rtb.Text.Length - 1;
 				Rtb.ScrollToCaret();
 			}
@@ -1407,8 +1404,8 @@ namespace PelvaVo
 			}
 		}
 		/// <summary>
-		/// Accepts only lines with exactly 5 ';'-separated fields whose first field is 4
-		/// characters. For example "0123;12:00;ERR;Motor;stall" becomes "123 12:00 ERR   Motor&gt;
+		/// Accepts only lines with exactly 5 ';'-separated fields whose first field is a
+		/// 4-character number. For example "0123;12:00;ERR;Motor;stall" becomes "123 12:00 ERR   Motor&gt;
 		/// stall". All other lines are dropped.
 		/// </summary>
 		public void reformatlines( string stringToParse )
@@ -1417,11 +1414,11 @@ namespace PelvaVo
 			string[] S = stringToParse.Split( ';' );
 			if( S.Length == 5 )
 			{
-				if( S[0].Length == 4 ) //we have a good time field:
+				int val; //value of our time stamp.
+				if( S[0].Length == 4 && int.TryParse( S[0], out val ) ) //we have a good time field:
 				{
-					// A non-numeric 4-character field throws here. The leading-zero example above
-					// loses its zero because the value goes through int.
-					int val = Convert.ToInt32( S[0] ); //value of our time stamp.
+					// The leading-zero example above loses its zero because the value goes
+					// through int.
 
 					string EventType = S[2];
 					string EventBody = S[3];
@@ -1445,6 +1442,8 @@ namespace PelvaVo
 		public void ColorPaste( string PasteString, Color PasteColor )
 		{
 			int charsToColor = PasteString.Length;
+			if( charsToColor == 0 )
+				return;
 			int bookmark = Rtb.SelectionStart;
 			Clipboard.SetText( PasteString );
 			Rtb.Paste();
@@ -2159,7 +2158,8 @@ namespace PelvaVo
 
 		private void startFileStreamToToolStripMenuItem_Click( object sender, EventArgs e )
 		{
-			// Opens a new writer even if one is already open, and does not close the earlier one.
+			if( LogFileIsOpen )
+				LogFile.Close();
 			OpenLogFileStream();
 		}
 

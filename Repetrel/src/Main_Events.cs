@@ -473,7 +473,8 @@ namespace Repetrel
 
             // Splits the program into tool blocks. An M6 line closes the text gathered so far into
             // ToolpathStrings and starts a new block with itself. An M17 line ends the current
-            // block and moves it into subroutinesStrings.
+            // block and moves it into subroutinesStrings. The text after the last of them is the
+            // last tool block.
             string[] Gcodes = wholeDamnFile.Split('\n');
             int miscounter = 0;
             string workingGcodeString = "";
@@ -500,6 +501,7 @@ namespace Repetrel
                 sb.Append(workingGcodeString + "\n");
 
             }
+            ToolpathStrings.Add(ToolPathStringForToolPath.ToString());
             RTBGCodeEditor.Text = sb.ToString();
             colorizeFlag = true;
         }

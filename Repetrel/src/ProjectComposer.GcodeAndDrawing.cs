@@ -132,8 +132,7 @@ namespace Repetrel
             {
                 if (node.ACTIONOBJECT != null)
                 {
-                    // Only these four types are collected, and children are searched only under a
-                    // node of one of these types. Descendants of any other node are never reached.
+                    // Only these four types are collected; children are searched under every node.
                     if ((node.ACTIONOBJECT.actionType == ActionType.Gcode)
                         || (node.ACTIONOBJECT.actionType == ActionType.DXFFile)
                         || (node.ACTIONOBJECT.actionType == ActionType.Text)
@@ -149,10 +148,9 @@ namespace Repetrel
                                 numberOfLinesOfGCodeToPrint += node.ACTIONOBJECT.GCODEText.Length;
                             }
                         }
-
-                        SearchForGcodeRecursively(node.Nodes);
                     }
                 }
+                SearchForGcodeRecursively(node.Nodes);
             }
         }
 

@@ -129,6 +129,7 @@ namespace Utils
                     case "PNG":
                     case "BMP":
                     case "HYBMP":
+                    case "IMG":
                         registerdFilesFromHistory = Settings1.Default.RecentHyBitmapFileNames;
                         break;
                     case "PDF":
@@ -625,6 +626,7 @@ namespace Utils
                 case "PNG":
                 case "BMP":
                 case "HYBMP":
+                case "IMG":
                     Settings1.Default.RecentHyBitmapFileNames = fileString;
                     break;
                 case "PCD":
