@@ -61,6 +61,7 @@ public sealed class MainWindow : IDisposable
     {
         var p = Process.Start(new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
         p.StandardOutput.ReadLine();   // the first line names the port: the link exists now
+        new Thread(() => p.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();   // the rest is read, or a full pipe stops the stand-in
         return p;
     }
 
